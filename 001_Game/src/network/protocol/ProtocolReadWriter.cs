@@ -1,0 +1,511 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using LuaInterface;
+
+
+namespace network.protocol
+{
+    public class ProtocolReadWriter
+    {
+        static public Dictionary<string, KeyValuePair<WireType, int>> DataTypeInfo = new Dictionary<string, KeyValuePair<WireType, int>>();
+        static public Dictionary<string, ProtocolReadFunc> TypeValReadFuncs = new Dictionary<string, ProtocolReadFunc>()
+        {
+            { "int8", null }, { "uint8", null }, { "bool", null }, { "int16", null }, { "uint16", null }, { "int32", null }, { "uint32", null }, { "int64", null }, { "uint64", null }, { "float", null }, { "double", null }, { "string", null },
+        };
+
+        public enum WireType
+        {
+            WT_SMALL_NUMBER,          // 固定1个字节
+            WT_MIDDLE_NUMBER,         // 固定2个字节
+            WT_BIG_NUMBER,            // 固定4个字节
+            WT_SUPER_NUMBER,          // 固定8个字节
+            WT_LENGTH_DELIMI,         // 4个字节长度 + 具体数据
+        };
+
+        public delegate void ProtocolReadFunc(ByteBuffer buffer);
+        public delegate void ProtocolWriteFunc(ByteBuffer buffer);
+
+        public ProtocolReadWriter()
+        {
+        }
+
+        public void Init()
+        {
+            DataTypeInfo.Add("int8", new KeyValuePair<WireType, int>(WireType.WT_SMALL_NUMBER, 1));
+            DataTypeInfo.Add("uint8", new KeyValuePair<WireType, int>(WireType.WT_SMALL_NUMBER, 1));
+            DataTypeInfo.Add("bool", new KeyValuePair<WireType, int>(WireType.WT_SMALL_NUMBER, 1));
+            DataTypeInfo.Add("int16", new KeyValuePair<WireType, int>(WireType.WT_MIDDLE_NUMBER, 2));
+            DataTypeInfo.Add("uint16", new KeyValuePair<WireType, int>(WireType.WT_MIDDLE_NUMBER, 2));
+            DataTypeInfo.Add("int32", new KeyValuePair<WireType, int>(WireType.WT_BIG_NUMBER, 4));
+            DataTypeInfo.Add("uint32", new KeyValuePair<WireType, int>(WireType.WT_BIG_NUMBER, 4));
+            DataTypeInfo.Add("int64", new KeyValuePair<WireType, int>(WireType.WT_SUPER_NUMBER, 8));
+            DataTypeInfo.Add("uint64", new KeyValuePair<WireType, int>(WireType.WT_SUPER_NUMBER, 8));
+            DataTypeInfo.Add("float", new KeyValuePair<WireType, int>(WireType.WT_BIG_NUMBER, 4));
+            DataTypeInfo.Add("double", new KeyValuePair<WireType, int>(WireType.WT_SUPER_NUMBER, 8));
+        }
+
+        // 编码成协议
+        public void Req(UInt16 code, ByteBuffer buff, LuaTable reader, Group group)
+        {
+            Msg msg = group.GetMsg(code);
+            Struct st = group.GetType(msg.Name + ".req");
+            WriteCustom(reader, buff, st, group);
+        }
+
+        // 自定义结构编码
+        private void WriteCustom(LuaTable reader, ByteBuffer buff, Struct st, Group group, Field fieldParent = null, bool isTableObject = false)
+        {
+
+            foreach (var pair in reader.Keys)
+            {
+                string keyName = pair.ToString();
+                Field field = st.GetField( keyName );
+                if (field == null)
+                {
+                    continue;
+                }
+
+                WriteFiled(reader, buff, group, field);
+            }
+        }
+
+        // 编码一个字段
+        private void WriteFiled(LuaTable reader, ByteBuffer buff, Group group, Field field)
+        {
+            WriteOneKey(field, buff);
+
+            if (field.IsArray)
+            {
+                // 数组编码
+                // 预留数据长度
+                int NowWritePosiont = buff.ToBytes().Length;
+                buff.WriteInt(0);
+                // 元素个数,根据实际个数重写
+                int nPlace = buff.ToBytes().Length;
+                buff.WriteUint16(0);
+                UInt16 dataLength = 0;
+
+                // 编码所有元素
+                LuaTable tbDataBuf = (LuaTable)reader[field.Name];
+                foreach (var fieldReaderString in tbDataBuf.Keys)
+                {
+                    WriteOneVal(tbDataBuf, buff, field, group, (double)fieldReaderString, true);
+                    dataLength++;
+                }
+
+                int arrayCount = buff.ToBytes().Length - NowWritePosiont - 4; //第一个记录一个字段的长度, 后面4个字节保留数组的总长度
+                // 置入元素总数
+                buff.ReplaceUshort(nPlace, dataLength);
+                // 置入数组总长度
+                buff.ReplaceInt32(NowWritePosiont, arrayCount);
+            }
+            else
+            {
+                this.WriteOneVal(reader, buff, field, group);
+            }
+        }
+
+        // 编码一个值
+        private void WriteOneVal(LuaTable reader, ByteBuffer buff, Field field, Group group, double key = 0, bool isArray = false)
+        {
+            object val = null;
+            // 根据基础类型写协议
+            if (!isArray)
+            {
+                val = reader[field.Name];
+            }
+            else
+            {
+                val = reader[key];
+            }
+
+            if (TypeValReadFuncs.ContainsKey(field.Type))
+            {
+                switch (field.Type)
+                {
+                    case "int8":
+                        short ws1 = (short)(double)val;
+                        buff.WriteByte((byte)ws1);
+                        break;
+                    case "uint8":
+                        ushort ws2 = (ushort)(double)val;
+                        buff.WriteByte((byte)ws2);
+                        break;
+                    case "bool":
+                        Boolean ws8 = (Boolean)val;
+                        if (ws8)
+                        {
+                            buff.WriteByte((byte)1);
+                        }
+                        else
+                        {
+                            buff.WriteByte((byte)0);
+                        }
+                        break;
+                    case "int16":
+                        short ws3 = (short)(double)val;
+                        buff.WriteInt16(ws3);
+                        break;
+                    case "uint16":
+                        UInt16 ws4 = (UInt16)(double)val;
+                        buff.WriteUint16(ws4);
+                        break;
+                    case "int32":
+                        int ws5 = (int)(double)val;
+                        buff.WriteInt(ws5);
+                        break;
+                    case "uint32":
+                        uint ws6 = (uint)(double)val;
+                        buff.WriteUint(ws6);
+                        break;
+                    case "int64":
+                        Int64 ws9 = (Int64)(double)val;
+                        buff.WriteLong(ws9);
+                        break;
+                    case "uint64":
+                        UInt64 ws10 = (UInt64)(double)val;
+                        buff.WriteUlong(System.Convert.ToUInt64(ws10));
+                        break;
+                    case "float":
+                        float ws11 = (float)(double)val;
+                        buff.WriteFloat(System.Convert.ToSingle(ws11));
+                        break;
+                    case "double":
+                        double ws12 = (double)val;
+                        buff.WriteDouble(ws12);
+                        break;
+                    case "string":
+                        string ws7 = (string)val;
+                        buff.WriteString(ws7);
+                        break;
+                }
+            }
+            else
+            {
+                int NowWritePosiont = buff.ToBytes().Length;
+                buff.WriteInt(0);
+
+                // 根据自定义结构写协议
+                Struct st = group.GetType(field.Type);
+                LuaTable tableObject = (LuaTable)val;
+                this.WriteCustom(tableObject, buff, st, group);
+
+                int nArySize = buff.ToBytes().Length - NowWritePosiont - 4;
+                buff.ReplaceInt32(NowWritePosiont, nArySize);
+            }
+        }
+
+        // 编码一个key
+        private void WriteOneKey(Field field, ByteBuffer buff)
+        {
+            if (field.IsArray)
+            {
+                byte a = (byte)(field.Id << 3 | (byte)WireType.WT_LENGTH_DELIMI);
+                buff.WriteUnit8(a);
+            }
+            else
+            {
+                if (DataTypeInfo.ContainsKey(field.Type))
+                {
+                    // 基础类型
+                    byte a = (byte)(field.Id << 3 | (byte)DataTypeInfo[field.Type].Key);
+                    buff.WriteUnit8(a);
+                }
+                else
+                {
+                    // 自定义类型
+                    byte a = (byte)(field.Id << 3 | (byte)WireType.WT_LENGTH_DELIMI);
+                    buff.WriteUnit8(a);
+                }
+            }
+        }
+
+        // 解码协议
+        public void RecvRet(UInt16 code, ByteBuffer buff, LuaTable writer, Group group)
+        {
+            Msg msg = group.GetMsg(code);
+            Struct st = group.GetType(msg.Name + ".ret");
+            ReadCustom(writer, buff, st, group, buff.ToBytes().Length);
+        }
+
+        // 自定义结构解码
+        private void ReadCustom(LuaTable writer, ByteBuffer bytebuff, Struct st, Group group, int length)
+        {
+            int endpos = bytebuff.LeftSize() - length;
+            for (int i = 1; i <= 32; ++i )
+            {
+                if (bytebuff.LeftSize() <= endpos )
+                {
+                    break;
+                }
+                this.ReadField(writer, bytebuff, st, group);
+            }
+        }
+
+        private void ReadField(LuaTable writer, ByteBuffer bytebuff, Struct st, Group group)
+        {
+            Field field = this.ReadOneKey(bytebuff, st);
+            if (field == null)
+            {
+                return;
+            }
+
+            if (field.IsArray)
+            {
+                int length = bytebuff.ReadInt();
+                UInt16 len_array = bytebuff.ReadUshort();
+                int message_end = bytebuff.LeftSize() - length;
+
+                LuaTable tbDataBuf = LuaManager.Lua.lua.NewTable();
+                writer[field.Name] = tbDataBuf;
+
+                for (int i = 1; i <= len_array; ++i)
+                {
+                    if (bytebuff.LeftSize() <= message_end)
+                    {
+                        break;
+                    }
+                    this.ReadOneValue(tbDataBuf, bytebuff, field, group, i, true);
+                }
+            }
+            else
+            {
+                this.ReadOneValue(writer, bytebuff, field, group);
+            }
+        }
+
+        // 解码一个key
+        private Field ReadOneKey(ByteBuffer bytebuff, Struct st)
+        {
+            byte keyandtype = bytebuff.ReadByte();
+            UInt16 id = (UInt16)(keyandtype >> 3);
+            int iWire_Type = (int)keyandtype & 7;
+
+            //数据类型：4（0100）表示数据长度。比如string，bytes，message，
+            WireType wire_type = (WireType)iWire_Type;
+
+            Field field = st.GetField(id);
+            if (field != null)
+            {
+                return field;
+            }
+
+            int length = 0;
+            switch (wire_type)
+            {
+                case WireType.WT_SMALL_NUMBER:
+                    length = 1;
+                    break;
+                case WireType.WT_MIDDLE_NUMBER:
+                    length = 2;
+                    break;
+                case WireType.WT_BIG_NUMBER:
+                    length = 4;
+                    break;
+                case WireType.WT_SUPER_NUMBER:
+                    length = 8;
+                    break;
+                case WireType.WT_LENGTH_DELIMI:
+                    length = bytebuff.ReadInt();
+                    break;
+            }
+            bytebuff.Consume(length);
+            return null;
+        }
+
+
+        private void ReadOneValue(LuaTable writer, ByteBuffer bytebuff, Field field, Group group, int arryIndex = 0, bool isArray = false)
+        {
+            // 基础类型
+            if (TypeValReadFuncs.ContainsKey(field.Type))
+            {
+                switch (field.Type)
+                {
+                    case "int8":
+                        byte bs1 = bytebuff.ReadByte();
+                        int bs1_v = (int)bs1;
+                        if (bs1 >= 128)
+                        {
+                            bs1_v -= 256;
+                        }
+                        if (isArray)
+                        {
+                            writer[arryIndex] = bs1_v;
+                        }
+                        else
+                        {
+                            writer[field.Name] = bs1_v;
+                        }
+                        break;
+                    case "uint8":
+                        byte bs2 = bytebuff.ReadByte();
+                        if (isArray)
+                        {
+                            writer[arryIndex] = bs2;
+                        }
+                        else
+                        {
+                            writer[field.Name] = (uint)bs2;
+                        }
+                        break;
+                    case "bool":
+                        byte bs8 = bytebuff.ReadByte();
+                        if (isArray)
+                        {
+                            if (bs8 == 1)
+                            {
+                                writer[arryIndex] = (Boolean)true;
+                            }
+                            else
+                            {
+                                writer[arryIndex] = (Boolean)false;
+                            }
+                        }
+                        else
+                        {
+                            if (bs8 == 1)
+                            {
+                                writer[field.Name] = (Boolean)true;
+                            }
+                            else
+                            {
+                                writer[field.Name] = (Boolean)false;
+                            }
+                        }
+                        break;
+                    case "int16":
+                        Int16 bs3 = bytebuff.ReadShort();
+                        if (isArray)
+                        {
+                            writer[arryIndex] = bs3;
+                        }
+                        else
+                        {
+                            writer[field.Name] = bs3;
+                        }
+                        break;
+                    case "uint16":
+                        UInt16 bs4 = bytebuff.ReadUshort();
+                        if (isArray)
+                        {
+                            writer[arryIndex] = bs4;
+                        }
+                        else
+                        {
+                            writer[field.Name] = bs4;
+                        }
+                        break;
+                    case "int32":
+                        int bs5 = bytebuff.ReadInt();
+                        if (isArray)
+                        {
+                            writer[arryIndex] = bs5;
+                        }
+                        else
+                        {
+                            writer[field.Name] = bs5;
+                        }
+                        break;
+                    case "uint32":
+                        uint bs6 = bytebuff.ReadUint();
+                        if (isArray)
+                        {
+                            writer[arryIndex] = bs6;
+                        }
+                        else
+                        {
+                            writer[field.Name] = bs6;
+                        }
+                        break;
+                    case "int64":
+                        Int64 bs9 = bytebuff.ReadLong();
+                        if (isArray)
+                        {
+                            writer[arryIndex] = bs9;
+                        }
+                        else
+                        {
+                            writer[field.Name] = bs9;
+                        }
+                        break;
+                    case "uint64":
+                        UInt64 bs10 = bytebuff.ReadUlong();
+                        if (isArray)
+                        {
+                            writer[arryIndex] = bs10;
+                        }
+                        else
+                        {
+                            writer[field.Name] = bs10;
+                        }
+                        break;
+                    case "string":
+                        string bs7 = bytebuff.ReadString();
+                        if (isArray)
+                        {
+                            writer[arryIndex] = bs7;
+                        }
+                        else
+                        {
+                            writer[field.Name] = bs7;
+                        }
+                        break;
+                    case "float":
+                        float bs11 = bytebuff.ReadFloat();
+                        if (isArray)
+                        {
+                            writer[arryIndex] = bs11;
+                        }
+                        else
+                        {
+                            writer[field.Name] = bs11;
+                        }
+                        break;
+                    case "double":
+                        double bs12 = bytebuff.ReadDouble();
+                        if (isArray)
+                        {
+                            writer[arryIndex] = bs12;
+                        }
+                        else
+                        {
+                            writer[field.Name] = bs12;
+                        }
+                        break;
+                }
+
+                return;
+            }
+
+            LuaTable newWriterObject = LuaManager.Lua.lua.NewTable();
+            // 自定义类型
+            int length = bytebuff.ReadInt();
+            Struct st = group.GetType(field.Type);
+            if (st == null)
+            {
+                bytebuff.Consume(length);
+            }
+            else
+            {
+                this.ReadCustom(newWriterObject, bytebuff, st, group, length);
+            }
+
+            if (isArray)
+            {
+                if (string.IsNullOrEmpty(field.Key))
+                {
+                    writer[arryIndex] = newWriterObject;
+                }
+                else
+                {
+                    writer[newWriterObject[field.Key]] = newWriterObject;
+                }
+            }
+            else
+            {
+                writer[field.Name] = newWriterObject;
+            }
+        }
+    }
+}

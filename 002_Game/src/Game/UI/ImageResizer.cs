@@ -1,0 +1,35 @@
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.EventSystems;
+
+namespace Game.UI
+{
+    public class ImageResizer : UIBehaviour
+    {
+        private RectTransform _transfrom;
+        private Vector2 _originalSize;
+        private float _scaleX = 1f;
+        private float _scaleY = 1f;
+
+        /// <summary>
+        /// Size is captured once here. Resize scales this base, so calls never compound: base
+        /// 100x40 with Resize(2, 0.5) gives 200x20.
+        /// </summary>
+        protected override void Awake()
+        {
+            _transfrom = this.GetComponent<RectTransform>();
+            _originalSize = new Vector2(_transfrom.sizeDelta.x, _transfrom.sizeDelta.y);
+        }
+
+        public void Resize(float scaleX, float scaleY)
+        {
+            _scaleX = scaleX;
+            _scaleY = scaleY;
+            // Before Awake, the scales are only stored.
+            if (_transfrom != null)
+            {
+                _transfrom.sizeDelta = new Vector2(_originalSize.x*_scaleX, _originalSize.y*_scaleY);
+            }
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Game.UI
+{
+    /// <summary>
+    /// Declares no members.
+    /// </summary>
+    internal class VKBar
+    {
+    }
+}
