@@ -12,6 +12,7 @@ public class ManagerFactory
     private static LevelLoader mLevelLoader = null;
     private static WWWLoader mWWWLoader = null;
     private static LoginUtil mLoginUtil = null;
+    private static ResourceManager mResourceManager = null;
 
     private static LuaManager mLuaManager = null;
     private static NetworkManager mNetworkManager = null;
@@ -77,6 +78,12 @@ public class ManagerFactory
         if (null == mLoginUtil)
         {
             mLoginUtil = mRootGameObject.AddComponent<LoginUtil>();
+        }
+
+        mResourceManager = mRootGameObject.GetComponent<ResourceManager>();
+        if (null == mResourceManager)
+        {
+            mResourceManager = mRootGameObject.AddComponent<ResourceManager>();
         }
 
         mLuaManager = LuaManager.Instance;

@@ -39,6 +39,7 @@ public class NetworkManager
             if (mInstance == null)
             {
                 mInstance = new NetworkManager();
+                mInstance.protocolReadWriter.Init();
             }
             return mInstance;
         }

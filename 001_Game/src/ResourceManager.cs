@@ -116,6 +116,8 @@ public class ResourceManager : MonoBehaviour
             return null;
         }
         AssetBundleAssetOperation operation = null;
+        // The operation waits under the variant name the bundle is loaded and stored under.
+        assetBundleName = RemapVariantName(assetBundleName);
         // Load dependencies.
         //下载资源是异步，加载依赖是同步调用
         LoadAssetBundle(assetBundleName, false, isPrefab);
@@ -136,6 +138,7 @@ public class ResourceManager : MonoBehaviour
             return null;
         }
         AssetBudleSceneOperation operation = null;
+        assetBundleName = RemapVariantName(assetBundleName);
         // Load dependencies.
         //下载资源是异步，加载依赖是同步调用
         LoadAssetBundle(assetBundleName);

@@ -1,0 +1,3 @@
+// LuaMonoBehaviour (the name LuaMonoBehaviourWrap gives the scripts) is UIMonoBehaviour: one class
+// under two names.
+global using LuaMonoBehaviour = UIMonoBehaviour;

@@ -1,0 +1,146 @@
+// Replacement of the Lua bridge on KeraLua: LuaTable, a C# handle on a Lua table.
+// Indexing reads C# values (numbers as double, strings, bools, LuaTable, LuaFunction, objects,
+// null for nil) and writes any C# value (numbers of every width, bools, strings, LuaTable,
+// objects as userdata).
+using System.Collections;
+using System.Collections.Generic;
+using KLua = KeraLua.Lua;
+using LuaStatus = KeraLua.LuaStatus;
+using LuaRegistry = KeraLua.LuaRegistry;
+using LuaType = KeraLua.LuaType;
+
+namespace LuaInterface
+{
+	public class LuaTable : LuaBase
+	{
+		internal LuaTable(LuaScriptMgr mgr, int reference) : base(mgr, reference)
+		{
+		}
+
+		public object this[string key]
+		{
+			get { return Get(key); }
+			set { Set(key, value); }
+		}
+
+		public object this[int key]
+		{
+			get { return Get(key); }
+			set { Set(key, value); }
+		}
+
+		public object this[object key]
+		{
+			get { return Get(key); }
+			set { Set(key, value); }
+		}
+
+		// The keys: 1..n of the sequence first, in order, then the others; numbers as double.
+		public ICollection Keys
+		{
+			get
+			{
+				KLua s = mgr.Current();
+				int top = s.GetTop();
+				s.CheckStack(4);
+				PushSelf(s);
+				int t = s.GetTop();
+				long n = s.RawLen(t);
+				List<object> keys = new List<object>();
+				for (long i = 1; i <= n; i++)
+				{
+					if (s.RawGetInteger(t, i) != LuaType.Nil)
+					{
+						keys.Add((double)i);
+					}
+					s.Pop(1);
+				}
+				s.PushNil();
+				while (s.Next(t))
+				{
+					s.Pop(1);
+					if (s.IsInteger(-1))
+					{
+						long k = s.ToInteger(-1);
+						if (k >= 1 && k <= n)
+						{
+							continue;
+						}
+					}
+					keys.Add(mgr.ToObject(s, -1));
+				}
+				s.SetTop(top);
+				return keys;
+			}
+		}
+
+		// The function stored under name (no metamethods), or null.
+		public LuaFunction RawGetFunc(string name)
+		{
+			KLua s = mgr.Current();
+			int top = s.GetTop();
+			PushSelf(s);
+			LuaScriptMgr.PushString(s, name);
+			s.RawGet(-2);
+			LuaFunction f = s.Type(-1) == LuaType.Function ? (LuaFunction)mgr.ToObject(s, -1) : null;
+			s.SetTop(top);
+			return f;
+		}
+
+		// t[key], through the metatable if the table has one.
+		object Get(object key)
+		{
+			KLua s = mgr.Current();
+			int top = s.GetTop();
+			s.CheckStack(4);
+			PushSelf(s);
+			if (s.GetMetaTable(-1))
+			{
+				s.SetTop(top);
+				s.RawGetInteger(LuaRegistry.Index, mgr.refGet);
+				PushSelf(s);
+				mgr.PushVar(s, key);
+				if (s.PCall(2, 1, 0) != LuaStatus.OK)
+				{
+					throw LuaScriptMgr.PopError(s, top);
+				}
+			}
+			else
+			{
+				mgr.PushVar(s, key);
+				s.RawGet(-2);
+			}
+			object value = mgr.ToObject(s, -1);
+			s.SetTop(top);
+			return value;
+		}
+
+		// t[key] = value, through the metatable if the table has one.
+		void Set(object key, object value)
+		{
+			KLua s = mgr.Current();
+			int top = s.GetTop();
+			s.CheckStack(4);
+			PushSelf(s);
+			if (s.GetMetaTable(-1))
+			{
+				s.SetTop(top);
+				s.RawGetInteger(LuaRegistry.Index, mgr.refSet);
+				PushSelf(s);
+				mgr.PushVar(s, key);
+				mgr.PushVar(s, value);
+				if (s.PCall(3, 0, 0) != LuaStatus.OK)
+				{
+					throw LuaScriptMgr.PopError(s, top);
+				}
+			}
+			else
+			{
+				mgr.PushVar(s, key);
+				mgr.PushVar(s, value);
+				s.RawSet(-3);
+			}
+			s.SetTop(top);
+		}
+	}
+}

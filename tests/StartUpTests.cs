@@ -1,0 +1,67 @@
+using System.Linq;
+using LuaInterface;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Tests
+{
+    // The game's start as the engine does it: a "StartUp" object with StartUp, then frames.
+    public class StartUpTests
+    {
+        [Fact]
+        public void StartUpSetsUpTicksEveryFrameAndForwardsPause()
+        {
+            EngineLoop.Reset();
+            GameObject root = new GameObject("StartUp");
+            root.AddComponent<StartUp>();
+
+            Assert.NotNull(root.GetComponent<LevelLoader>());
+            Assert.NotNull(root.GetComponent<WWWLoader>());
+            Assert.NotNull(root.GetComponent<LoginUtil>());
+            Assert.Single(root.GetComponents<AndroidProxy>());
+            Assert.Equal(30, Application.targetFrameRate);
+            Assert.Equal(SleepTimeout.NeverSleep, Screen.sleepTimeout);
+
+            LuaFunction load = LuaManager.Lua.lua.GetFunction("load");
+            ((LuaFunction)load.Call("function Update() ticks = (ticks or 0) + 1 end")[0]).Call();
+            EngineLoop.Step();
+            EngineLoop.Step();
+            LuaTable main = LuaManager.Lua.Require("Main.Main") as LuaTable;
+            Assert.Equal(false, main["paused"]);
+            Assert.Equal(2.0, ((LuaFunction)load.Call("return ticks")[0]).Call()[0]);
+
+            EngineLoop.SetPause(true);
+            Assert.Equal(true, main["paused"]);
+
+            // A second Setup while set up adds nothing.
+            ManagerFactory.Instance.Setup();
+            Assert.Single(root.GetComponents<LevelLoader>());
+
+            LevelLoader levelLoader = root.GetComponent<LevelLoader>();
+            Object.DestroyImmediate(root);
+            Assert.True(levelLoader == null);
+            ((LuaFunction)load.Call("Update = nil")[0]).Call();
+        }
+
+        [Fact]
+        public void PauseHookErrorGoesToPrintLog()
+        {
+            EngineLoop.Reset();
+            GameObject root = new GameObject("StartUp");
+            root.AddComponent<StartUp>();
+            LuaTable main = LuaManager.Lua.Require("Main.Main") as LuaTable;
+            PrintLog._error = string.Empty;
+            main["paused"] = null;
+
+            // The hook kept at start raises when Main's state is broken.
+            LuaFunction load = LuaManager.Lua.lua.GetFunction("load");
+            ((LuaFunction)load.Call("local m = require('Main.Main'); setmetatable(m, {__newindex = function() error('pause failed') end})")[0]).Call();
+            EngineLoop.SetPause(true);
+            Assert.Contains("pause failed", PrintLog._error);
+            ((LuaFunction)load.Call("setmetatable(require('Main.Main'), nil)")[0]).Call();
+            Object.DestroyImmediate(root);
+        }
+    }
+}
