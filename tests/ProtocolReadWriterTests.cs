@@ -7,48 +7,34 @@ namespace Tests
     // A request that ProtocolReadWriter.Req encodes from a Lua table decodes back through RecvRet.
     public class ProtocolReadWriterTests
     {
+        // The .req and .ret share every field; the request has one more, which the reply skips.
+        const string Fields = @"
+    1 a int8
+    2 b uint8
+    3 c bool
+    4 d int16
+    5 e uint16
+    6 f int32
+    7 g uint32
+    8 h int64
+    9 i uint64
+    10 j float
+    11 k double
+    12 s string
+    13 nums int32[]
+    14 items Item[] key=id
+    15 best Item
+    16 list Item[]
+";
+
         const string Protocol = @"
 struct Item
     1 id uint32
     2 name string
 end
 message 7 roundtrip
-req
-    1 a int8
-    2 b uint8
-    3 c bool
-    4 d int16
-    5 e uint16
-    6 f int32
-    7 g uint32
-    8 h int64
-    9 i uint64
-    10 j float
-    11 k double
-    12 s string
-    13 nums int32[]
-    14 items Item[] key=id
-    15 best Item
-    16 list Item[]
-    17 extra int32
-ret
-    1 a int8
-    2 b uint8
-    3 c bool
-    4 d int16
-    5 e uint16
-    6 f int32
-    7 g uint32
-    8 h int64
-    9 i uint64
-    10 j float
-    11 k double
-    12 s string
-    13 nums int32[]
-    14 items Item[] key=id
-    15 best Item
-    16 list Item[]
-end
+req" + Fields + @"    17 extra int32
+ret" + Fields + @"end
 ";
 
         [Fact]
