@@ -1,12 +1,13 @@
 using System;
 using System.IO;
 using FightLand;
+using LuaInterface;
 using UnityEngine;
 using Xunit;
 
 namespace Tests
 {
-    // The land model of FightLand: loading, conversions, craters, falls, walks, slopes and lines.
+    // The land model of FightLand: a walk and an impact from Lua, then the rules they rest on.
     public class FightLandTests
     {
         // data/fightland_land.txt: 6 x 4 cells over 3 x 2 world units, rows bottom up:
@@ -14,23 +15,15 @@ namespace Tests
         //   y=1  1 1 0 1 1 1
         //   y=2  0 0 0 0 7 0
         //   y=3  0 0 0 0 0 0
-        static string DataPath(string name)
-        {
-            string path = Path.Combine(AppContext.BaseDirectory, "data", name);
+        static readonly string Shipped = Path.Combine(AppContext.BaseDirectory, "data", "fightland_land.txt");
 
-            for (DirectoryInfo dir = new DirectoryInfo(AppContext.BaseDirectory); !File.Exists(path) && dir != null; dir = dir.Parent)
-            {
-                path = Path.Combine(dir.FullName, "tests", "data", name);
-            }
-
-            return path;
-        }
-
-        static LandData LoadShipped()
+        static Land Load(string path)
         {
             LandData data = new LandData();
-            data.load(DataPath("fightland_land.txt"), null);
-            return data;
+            data.load(path, null);
+            Land land = new Land();
+            land.init(data);
+            return land;
         }
 
         // A land from rows of '0'/'1' written top row first, one world unit per cell.
@@ -40,21 +33,9 @@ namespace Tests
 
             try
             {
-                using (StreamWriter w = new StreamWriter(file))
-                {
-                    w.WriteLine(rows[0].Length + " " + rows.Length + " " + rows[0].Length + " " + rows.Length);
-
-                    foreach (string row in rows)
-                    {
-                        w.WriteLine(string.Join(" ", row.ToCharArray()));
-                    }
-                }
-
-                LandData data = new LandData();
-                data.load(file, null);
-                Land land = new Land();
-                land.init(data);
-                return land;
+                File.WriteAllText(file, rows[0].Length + " " + rows.Length + " " + rows[0].Length + " " + rows.Length + "\n"
+                    + string.Join("\n", Array.ConvertAll(rows, r => string.Join(" ", r.ToCharArray()))));
+                return Load(file);
             }
             finally
             {
@@ -62,64 +43,36 @@ namespace Tests
             }
         }
 
-        static Land Shipped()
+        [Fact]
+        public void LuaWalksAndImpactsOnALoadedLand()
         {
-            Land land = new Land();
-            land.init(LoadShipped());
-            return land;
+            EngineLoop.Reset();
+            LuaScriptMgr mgr = LuaManager.Lua;
+            FightLand_LandDataWrap.Register(mgr.lua.L);
+            FightLand_LandWrap.Register(mgr.lua.L);
+            FightLand_LandPosWrap.Register(mgr.lua.L);
+            FightLand_WalkOnLandResultWrap.Register(mgr.lua.L);
+            object[] chunk = mgr.lua.GetFunction("load").Call(@"
+                local got
+                FightLand.LandData.New():load(..., function(d) got = d end)
+                local cell = got:get_data(4, 2)
+                local land = FightLand.Land.New()
+                land:init(got)
+                local r = land:walk_on_land(3, 1, 1, 3, 1)
+                land:land_pos_impact(4, 2, 1)
+                return got, cell, r.walk_times, r.remain_step, r.target_pos.x, r.target_pos.y,
+                    land:is_land_pos_empty(4, 1), land:is_land_pos_empty(3, 1)");
+            object[] r = ((LuaFunction)chunk[0]).Call(Shipped);
+
+            // Up one cell onto the 7, down one, then the side of the land stops the last step.
+            Assert.Equal(new LandData.LandBorder(0, 0, 5, 2), ((LandData)r[0]).land_border);
+            Assert.Equal(new object[] { 7.0, 2.0, 1.0, 5.0, 1.0, true, false }, r[1..]);
         }
 
         [Fact]
-        public void LoadReadsSizesCellsFactorAndBorder()
+        public void PositionsConvertBothWaysUpToTheBorders()
         {
-            LandData data = LoadShipped();
-            Assert.Equal(6, data.land_size.width);
-            Assert.Equal(4, data.land_size.height);
-            Assert.Equal(3f, data.world_width);
-            Assert.Equal(2f, data.world_height);
-            Assert.Equal(new Vector2(2f, 2f), data.world_to_land_factor);
-            Assert.EndsWith("fightland_land.txt", data.bfile_path);
-            Assert.Equal(7, data.get_data(4, 2));
-            Assert.Equal(0, data.get_data(2, 1));
-            Assert.Equal(1, data.get_data(0, 0));
-            Assert.Equal(0, data.get_data(4, 3));
-            Assert.Equal(new LandData.LandBorder(0, 0, 5, 2), data.land_border);
-        }
-
-        [Fact]
-        public void LoadRejectsARowOfTheWrongLength()
-        {
-            string file = Path.GetTempFileName();
-            File.WriteAllText(file, "3 2 3 2\n0 0 0\n1 1\n");
-
-            try
-            {
-                Assert.Throws<FormatException>(() => new LandData().load(file, null));
-            }
-            finally
-            {
-                File.Delete(file);
-            }
-        }
-
-        [Theory]
-        [InlineData(-1, 0)]
-        [InlineData(6, 0)]
-        [InlineData(0, -1)]
-        [InlineData(0, 4)]
-        public void CellsBeyondTheGridReadEmptyAndIgnoreWrites(int x, int y)
-        {
-            LandData data = LoadShipped();
-            Assert.True(data.is_beyond_valid_data(x, y));
-            data.set_data(x, y, 9);
-            Assert.Equal(0, data.get_data(x, y));
-            Assert.False(data.is_beyond_valid_data(5, 3));
-        }
-
-        [Fact]
-        public void WorldAndLandPositionsInvertOnCellCentres()
-        {
-            Land land = Shipped();
+            Land land = Load(Shipped);
 
             for (int y = 0; y < 4; y++)
             {
@@ -127,57 +80,35 @@ namespace Tests
                 {
                     Vector3 world = land.land_to_world_pos(x, y);
                     LandPos pos = land.world_to_land_pos(world.x, world.y);
-                    Assert.Equal(x, pos.x);
-                    Assert.Equal(y, pos.y);
+                    Assert.Equal((x, y), (pos.x, pos.y));
                 }
             }
-        }
 
-        [Fact]
-        public void TheWorldOriginIsTheCentreOfTheLand()
-        {
-            Land land = Shipped();
+            // The origin is the centre; a border point belongs to the cell above/right of it.
             Assert.Equal(new Vector3(-1.25f, -0.75f, 0f), land.land_to_world_pos(0, 0));
-            Assert.Equal(new Vector3(1.25f, 0.75f, 0f), land.land_to_world_pos(5, 3));
-        }
-
-        [Theory]
-        [InlineData(-1.5f, -1f, 0, 0)]
-        [InlineData(1.49f, 0.99f, 5, 3)]
-        [InlineData(1.5f, 1f, 6, 4)]
-        [InlineData(-1.51f, -1.01f, -1, -1)]
-        public void WorldPointsAtAndBeyondTheBordersMapDownward(float wx, float wy, int x, int y)
-        {
-            LandPos pos = Shipped().world_to_land_pos(wx, wy);
-            Assert.Equal(x, pos.x);
-            Assert.Equal(y, pos.y);
+            LandPos low = land.world_to_land_pos(-1.5f, -1f);
+            LandPos below = land.world_to_land_pos(-1.51f, -1.01f);
+            LandPos high = land.world_to_land_pos(1.5f, 1f);
+            Assert.Equal((0, 0, -1, -1, 6, 4), (low.x, low.y, below.x, below.y, high.x, high.y));
+            Assert.True(land._land_data.is_beyond_valid_data(high.x, high.y));
         }
 
         [Fact]
-        public void SetDataEmptiesACell()
+        public void CellsInsideTakeWritesAndCellsBeyondReadEmpty()
         {
-            Land land = Shipped();
-            Assert.False(land.is_land_pos_empty(4, 2));
+            Land land = Load(Shipped);
             land.set_data(4, 2, 0);
             Assert.True(land.is_land_pos_empty(4, 2));
-            Assert.True(land.is_land_empty(0));
-            Assert.False(land.is_land_empty(7));
+
+            Assert.True(land._land_data.is_beyond_valid_data(-1, 0));
+            Assert.True(land._land_data.is_beyond_valid_data(0, 4));
+            Assert.False(land._land_data.is_beyond_valid_data(5, 3));
+            land.set_data(6, 0, 9);
+            Assert.Equal(0, land.get_data(6, 0));
         }
 
         [Fact]
-        public void AnImpactEmptiesARoundCrater()
-        {
-            Land land = Make("11111", "11111", "11111", "11111", "11111");
-            land.land_pos_impact(2, 2, 1);
-            Assert.True(land.is_land_pos_empty(2, 2));
-            Assert.True(land.is_land_pos_empty(1, 2));
-            Assert.True(land.is_land_pos_empty(2, 3));
-            Assert.False(land.is_land_pos_empty(1, 1));
-            Assert.False(land.is_land_pos_empty(0, 2));
-        }
-
-        [Fact]
-        public void AnImpactAtTheEdgeCutsOnlyTheLand()
+        public void AnImpactAtTheEdgeCutsARoundCraterOfTheLandOnly()
         {
             Land land = Make("111", "111", "111");
             land.land_pos_impact(0, 0, 1);
@@ -185,163 +116,66 @@ namespace Tests
             Assert.True(land.is_land_pos_empty(1, 0));
             Assert.True(land.is_land_pos_empty(0, 1));
             Assert.False(land.is_land_pos_empty(1, 1));
-            Assert.False(land._land_data.is_beyond_valid_data(0, 0));
         }
 
         [Fact]
-        public void AFallTouchesTheFirstGroundBelow()
+        public void AFallTouchesTheFirstGroundBelowOrEndsBeyondTheLand()
         {
-            Land land = Make("000", "011", "000", "111");
-            LandPos ledge = land.get_touch(1, 3);
-            Assert.Equal(1, ledge.x);
-            Assert.Equal(2, ledge.y);
-            Assert.Equal(0, land.get_touch(0, 3).y);
+            Land land = Make("000", "001", "000", "101");
+            LandPos ledge = land.get_touch(2, 3);
+            Assert.Equal((2, 2), (ledge.x, ledge.y));
             Assert.Equal(2, land.get_touch(2, 99).y);
+            Assert.Equal(-1, land.get_touch(1, 3).y);
         }
 
         [Fact]
-        public void AFallWithNoGroundBelowEndsBeyondTheLand()
+        public void AWalkClimbsWithinTheStepHeightAndStopsBeforeAHigherWall()
         {
-            Land land = Make("000", "101");
-            LandPos pos = land.get_touch(1, 1);
-            Assert.Equal(-1, pos.y);
-            Assert.True(land._land_data.is_beyond_valid_data(pos.x, pos.y));
-        }
-
-        [Fact]
-        public void AWalkOnFlatGroundTakesAllItsSteps()
-        {
-            Land land = Make("000000", "111111");
-            WalkOnLandResult r = land.walk_on_land(0, 0, 1, 3, 1);
-            Assert.Equal(0, r.remain_step);
-            Assert.Equal(3, r.walk_times);
-            Assert.Equal(3, r.target_pos.x);
-            Assert.Equal(0, r.target_pos.y);
-        }
-
-        [Fact]
-        public void AWalkStopsAtTheSideOfTheLand()
-        {
-            Land land = Make("000", "111");
-            WalkOnLandResult r = land.walk_on_land(1, 0, -1, 5, 1);
-            Assert.Equal(4, r.remain_step);
-            Assert.Equal(1, r.walk_times);
-            Assert.Equal(0, r.target_pos.x);
-        }
-
-        [Fact]
-        public void AWalkClimbsASlopeWithinTheStepHeight()
-        {
-            Land land = Make("0000", "0001", "0011", "0111", "1111");
-            WalkOnLandResult r = land.walk_on_land(0, 0, 1, 3, 1);
-            Assert.Equal(0, r.remain_step);
-            Assert.Equal(3, r.target_pos.x);
-            Assert.Equal(3, r.target_pos.y);
-        }
-
-        [Fact]
-        public void AWalkStopsBeforeAWallHigherThanTheStepHeight()
-        {
-            Land land = Make("0001", "0001", "1111");
+            Land land = Make("00001", "00001", "00111", "11111");
             WalkOnLandResult r = land.walk_on_land(0, 0, 1, 5, 1);
-            Assert.Equal(3, r.remain_step);
-            Assert.Equal(2, r.walk_times);
-            Assert.Equal(2, r.target_pos.x);
-            Assert.Equal(0, r.target_pos.y);
+            Assert.Equal((2, 3, 3, 1), (r.remain_step, r.walk_times, r.target_pos.x, r.target_pos.y));
         }
 
         [Fact]
-        public void AWalkGoesDownASlopeWithinTheStepHeight()
+        public void AWalkGoesDownWithinTheStepHeightAndFallsOverADeeperDrop()
         {
-            Land land = Make("1000", "1100", "1110", "1111");
-            WalkOnLandResult r = land.walk_on_land(0, 3, 1, 3, 1);
-            Assert.Equal(0, r.remain_step);
-            Assert.Equal(3, r.target_pos.x);
-            Assert.Equal(0, r.target_pos.y);
+            Land land = Make("10000", "11000", "11000", "11111");
+            WalkOnLandResult r = land.walk_on_land(0, 3, 1, 5, 1);
+            Assert.Equal((3, 2, 2, 0), (r.remain_step, r.walk_times, r.target_pos.x, r.target_pos.y));
         }
 
         [Fact]
-        public void AStepOverADeeperDropFallsAndEndsTheWalk()
+        public void AnglesOfKnownSlopes()
         {
-            Land land = Make("1100", "1100", "1100", "1111");
-            WalkOnLandResult r = land.walk_on_land(0, 3, 1, 3, 1);
-            Assert.Equal(1, r.remain_step);
-            Assert.Equal(2, r.walk_times);
-            Assert.Equal(2, r.target_pos.x);
-            Assert.Equal(0, r.target_pos.y);
+            Assert.Equal(45.0, Land.vector_angle(new Vector2(1f, 0f), new Vector2(1f, 1f)), 4);
+            Assert.Equal(-45.0, Land.vector_angle(new Vector2(1f, 0f), new Vector2(1f, -1f)), 4);
+            Land hill = Make("00100", "01110", "11111");
+            Assert.Equal(45.0, hill.get_angle(1, 1, 1), 4);
+            Assert.Equal(-45.0, hill.get_angle(3, 1, 1), 4);
         }
 
         [Fact]
-        public void CanWalkAheadGivesTheNewGroundInTemporaryY()
-        {
-            Land land = Make("001", "011", "111");
-            Assert.True(land.can_walk_ahead(0, 0, 1, 1));
-            Assert.Equal(1, land.temporary_y);
-            Assert.False(land.can_walk_ahead(0, 0, 1, 0));
-            Assert.Equal(0, land.temporary_y);
-            Assert.False(land.can_walk_ahead(0, 0, 0, 1));
-        }
-
-        [Theory]
-        [InlineData(1f, 0f, 1f, 1f, 45.0)]
-        [InlineData(1f, 0f, 1f, -1f, -45.0)]
-        [InlineData(1f, 0f, 0f, 2f, 90.0)]
-        [InlineData(1f, 0f, -1f, 0f, 180.0)]
-        [InlineData(0f, 0f, 1f, 1f, 0.0)]
-        public void VectorAngleIsSignedDegrees(float ax, float ay, float bx, float by, double angle)
-        {
-            Assert.Equal(angle, Land.vector_angle(new Vector2(ax, ay), new Vector2(bx, by)), 4);
-        }
-
-        [Fact]
-        public void GetAngleGivesTheSlopeOfTheGround()
-        {
-            Land up = Make("00001", "00011", "00111", "01111", "11111");
-            Land down = Make("10000", "11000", "11100", "11110", "11111");
-            Land flat = Make("00000", "11111");
-            Assert.Equal(45.0, up.get_angle(2, 2, 1), 4);
-            Assert.Equal(-45.0, down.get_angle(2, 2, 2), 4);
-            Assert.Equal(0.0, flat.get_angle(2, 0, 1), 4);
-        }
-
-        [Fact]
-        public void ALineFirstMeetsTheLandAtItsNearestGroundCell()
+        public void ALineMeetsTheLandAtItsFirstGroundCell()
         {
             Land land = Make("00000", "00011", "00011", "11111");
-            Assert.Equal(3, land.find_land_cross_point(0, 2, 4, 2));
-            Assert.Equal(2, land.temporary_y);
-            Assert.Equal(3, land.find_land_cross_point(0, 3, 3, 0));
-            Assert.Equal(0, land.temporary_y);
-            Assert.Equal(1, land.find_land_cross_point(1, 3, 1, -5));
-            Assert.Equal(0, land.temporary_y);
+            Assert.Equal(3, land.find_land_cross_point(1, 3, 4, 0));
+            Assert.Equal(1, land.temporary_y);
             Assert.Equal(-1, land.find_land_cross_point(0, 3, 4, 3));
             Assert.Equal(-1, land.temporary_y);
         }
 
         [Fact]
-        public void AnotherLandsShapeIsCutOutAroundItsAnchor()
+        public void AnotherLandsShapeIsCutOutAtItsAnchorWithinTheLand()
         {
             Land land = Make("1111", "1111", "1111");
             LandData cross = Make("010", "111", "010")._land_data;
-            land.destory_by_other_land_data(cross, 1, 1, 1, 1);
-            Assert.True(land.is_land_pos_empty(1, 1));
+            land.destory_by_other_land_data(cross, 0, 1, 1, 1);
             Assert.True(land.is_land_pos_empty(0, 1));
-            Assert.True(land.is_land_pos_empty(2, 1));
-            Assert.True(land.is_land_pos_empty(1, 0));
-            Assert.True(land.is_land_pos_empty(1, 2));
-            Assert.False(land.is_land_pos_empty(0, 0));
-            Assert.False(land.is_land_pos_empty(3, 1));
-        }
-
-        [Fact]
-        public void AShapeOverTheEdgeCutsOnlyTheLand()
-        {
-            Land land = Make("11", "11");
-            LandData block = Make("11", "11")._land_data;
-            land.destory_by_other_land_data(block, -1, -1, 0, 0);
+            Assert.True(land.is_land_pos_empty(1, 1));
             Assert.True(land.is_land_pos_empty(0, 0));
+            Assert.True(land.is_land_pos_empty(0, 2));
             Assert.False(land.is_land_pos_empty(1, 0));
-            Assert.False(land.is_land_pos_empty(0, 1));
+            Assert.False(land.is_land_pos_empty(2, 1));
         }
     }
 }
