@@ -142,7 +142,9 @@ namespace UnityEngine
 
     // A file as an asset, by its extension; named after the file without extension:
     //   .prefab             GameObject tree: the root is the file, each text line names a child,
-    //                       two spaces of indent per level below it; '#' lines are comments
+    //                       two spaces of indent per level below it; '#' lines are comments; a
+    //                       "+Type word ..." line adds a component to the object it is indented
+    //                       under (see AddComponent)
     //   .png .jpg .tga      blank Texture2D, or a Sprite of it when a Sprite is asked for
     //   .mat                Material
     //   .mp3 .ogg .wav      AudioClip
@@ -231,12 +233,52 @@ namespace UnityEngine
                     continue;
                 }
                 int depth = Math.Min((raw.Length - raw.TrimStart(' ').Length) / 2, line.Count - 1);
+                if (child.StartsWith("+"))
+                {
+                    AddComponent(line[depth], child.Substring(1).Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries));
+                    continue;
+                }
                 GameObject go = new GameObject(child);
                 go.transform.SetParent(line[depth].transform, false);
                 line.RemoveRange(depth + 1, line.Count - depth - 1);
                 line.Add(go);
             }
             return line[0];
+        }
+
+        // "+Type word ...": a component of the engine or the game; a renderer's words name its
+        // materials, and a skinned one (or a mesh filter) gets a mesh of one submesh per material.
+        private static void AddComponent(GameObject go, string[] words)
+        {
+            Type type = null;
+            foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
+            {
+                type = type ?? a.GetType(words[0]) ?? a.GetType("UnityEngine." + words[0]);
+            }
+            if (type == null || !typeof(Component).IsAssignableFrom(type))
+            {
+                Debug.LogError("Prefab component not found: " + words[0]);
+                return;
+            }
+            Component c = go.AddComponent(type);
+            Material[] materials = new Material[words.Length - 1];
+            for (int i = 0; i < materials.Length; i++)
+            {
+                materials[i] = new Material(words[i + 1]);
+            }
+            Mesh mesh = new Mesh { name = go.name, subMeshCount = Math.Max(1, materials.Length) };
+            if (c is Renderer)
+            {
+                ((Renderer)c).sharedMaterials = materials;
+            }
+            if (c is SkinnedMeshRenderer)
+            {
+                ((SkinnedMeshRenderer)c).sharedMesh = mesh;
+            }
+            if (c is MeshFilter)
+            {
+                ((MeshFilter)c).sharedMesh = mesh;
+            }
         }
 
         private static Object Scriptable(string text)

@@ -121,7 +121,8 @@ namespace UnityEngine
         }
     }
 
-    // Immediate-mode GUI: nothing is drawn, the text areas of the last OnGUI pass are kept.
+    // Immediate-mode GUI: nothing is drawn, the text areas of the last OnGUI pass are kept; a
+    // button is clicked by the host (Click).
     public static class GUI
     {
         public static string LastTextArea;
@@ -134,9 +135,23 @@ namespace UnityEngine
             return text;
         }
 
-        // Never clicked in the stand-in.
+        private static readonly Dictionary<string, int> s_clicks = new Dictionary<string, int>();
+
+        // Stand-in only: the host clicks the button with this label; Button answers true once,
+        // in the next frame's OnGUI pass.
+        public static void Click(string text)
+        {
+            s_clicks[text] = Time.frameCount + 1;
+        }
+
         public static bool Button(Rect position, string text)
         {
+            int frame;
+            if (s_clicks.TryGetValue(text, out frame) && frame == Time.frameCount)
+            {
+                s_clicks.Remove(text);
+                return true;
+            }
             return false;
         }
     }

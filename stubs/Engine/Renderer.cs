@@ -1,5 +1,6 @@
-// Stand-in for UnityEngine.Renderer: the materials an object is drawn with. Reading material(s)
-// gives this renderer its own copies of the shared materials, as the engine does.
+// Stand-in for UnityEngine.Renderer, SkinnedMeshRenderer, MeshRenderer and MeshFilter: the
+// materials an object is drawn with (and the mesh and bones of a skinned one). Reading
+// material(s) gives this renderer its own copies of the shared materials, as the engine does.
 namespace UnityEngine
 {
     public class Renderer : Component
@@ -65,6 +66,30 @@ namespace UnityEngine
             Material[] r = list.Length > 0 ? (Material[])list.Clone() : new Material[1];
             r[0] = first;
             return r;
+        }
+    }
+}
+
+namespace UnityEngine
+{
+    public class SkinnedMeshRenderer : Renderer
+    {
+        public Transform[] bones = new Transform[0];
+        public Mesh sharedMesh;
+    }
+
+    public class MeshRenderer : Renderer
+    {
+    }
+
+    public class MeshFilter : Component
+    {
+        public Mesh sharedMesh;
+
+        public Mesh mesh
+        {
+            get { return sharedMesh; }
+            set { sharedMesh = value; }
         }
     }
 }

@@ -6,7 +6,7 @@ using UnityEngine.Events;
 
 namespace Game.UI
 {
-	public class KToggle : UnityEngine.UI.Toggle, IKContainer
+	public partial class KToggle : UnityEngine.UI.Toggle, IKContainer
 	{
 		public const string CHILD_CHECKMARK = "checkmark";
 

@@ -11,7 +11,7 @@ namespace Game.UI
     /// notifies listeners keyed by an object on select and unselect.
     /// </summary>
     [ExecuteInEditMode]
-    public class KToggleGroup : ToggleGroup, IKContainer
+    public partial class KToggleGroup : ToggleGroup, IKContainer
     {
         private int _selectedIndex = 0;
         private List<KToggle> _toggleList = new List<KToggle>();

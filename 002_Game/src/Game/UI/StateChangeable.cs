@@ -48,6 +48,8 @@ namespace Game.UI
 			{
 				HideAllStateGameObject();
 				ShowStateGameObject(state);
+				// The new state is the current one before its child is scaled.
+				_currentState = state;
 				UndateCurrentStateGameObject();
 				return true;
 			}
