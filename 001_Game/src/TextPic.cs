@@ -88,20 +88,19 @@ public class TextPic : Text, IPointerClickHandler
 
     protected override void OnPopulateMesh(VertexHelper vh)
     {
+        var orignText = m_Text;
+        m_Text = m_oldOutPutText;
         base.OnPopulateMesh(vh);
+        m_Text = orignText;
     }
 
     protected override void OnFillVBO(List<UIVertex> vbo)
     {
-        var orignText = m_Text;
-        m_Text = m_oldOutPutText;
-
-        m_Text = orignText;
-
         // Icons run first, so link boxes are measured from the mesh after icon glyphs are
         // collapsed.
         OnFillVBO_Image(vbo);
         OnFillVBO_Href(vbo);
+        CalculateRect(vbo);
     }
 
     protected void OnFillVBO_Image(List<UIVertex> vbo)

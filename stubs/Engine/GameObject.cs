@@ -115,9 +115,18 @@ namespace UnityEngine
             return (T)AddComponent(typeof(T));
         }
 
-        // Awake, then OnEnable, run at once when the object is active in the hierarchy.
+        // Awake, then OnEnable, run at once when the object is active in the hierarchy. A
+        // RectTransform the type requires (RequireComponent, as a UI graphic) replaces a plain
+        // Transform first; other required components are not added.
         public Component AddComponent(Type componentType)
         {
+            foreach (RequireComponent required in componentType.GetCustomAttributes(typeof(RequireComponent), true))
+            {
+                if (typeof(Transform).IsAssignableFrom(required.m_Type0) && GetComponent(required.m_Type0) == null)
+                {
+                    AddComponent(required.m_Type0);
+                }
+            }
             Component c = (Component)Activator.CreateInstance(componentType, true);
             c.m_gameObject = this;
             if (c is Transform)

@@ -266,6 +266,14 @@ namespace UnityEngine
             this.height = height;
         }
 
+        public Rect(Vector2 position, Vector2 size)
+        {
+            x = position.x;
+            y = position.y;
+            width = size.x;
+            height = size.y;
+        }
+
         public Vector2 position
         {
             get { return new Vector2(x, y); }
@@ -274,6 +282,12 @@ namespace UnityEngine
 
         public Vector2 min { get { return new Vector2(x, y); } }
         public Vector2 max { get { return new Vector2(x + width, y + height); } }
+
+        // The lower edges are inside, the upper ones outside.
+        public bool Contains(Vector2 point)
+        {
+            return point.x >= x && point.x < x + width && point.y >= y && point.y < y + height;
+        }
 
         public static bool operator ==(Rect a, Rect b) { return a.x == b.x && a.y == b.y && a.width == b.width && a.height == b.height; }
         public static bool operator !=(Rect a, Rect b) { return !(a == b); }

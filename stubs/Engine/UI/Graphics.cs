@@ -1,4 +1,4 @@
-// Stand-in for the engine UI's graphics: Graphic, MaskableGraphic, Image, RawImage, Text, Mask,
+// Stand-in for the engine UI's graphics: Graphic, MaskableGraphic, Image, RawImage, Mask,
 // GraphicRaycaster and the canvas interfaces. Nothing is drawn; the values are kept.
 using System.Collections.Generic;
 using UnityEngine.EventSystems;
@@ -45,6 +45,7 @@ namespace UnityEngine.UI
         void RecalculateMasking();
     }
 
+    [RequireComponent(typeof(RectTransform))]
     public abstract class Graphic : UIBehaviour, ICanvasElement
     {
         private static Material s_defaultMaterial;
@@ -151,12 +152,6 @@ namespace UnityEngine.UI
     public class RawImage : MaskableGraphic
     {
         public Texture texture;
-    }
-
-    public class Text : MaskableGraphic
-    {
-        public string text = "";
-        public FontStyle fontStyle;
     }
 
     public class Mask : UIBehaviour

@@ -1,0 +1,37 @@
+using System;
+using LuaInterface;
+
+public class UnityEngine_EventSystems_IPointerExitHandlerWrap
+{
+	static Type classType = typeof(UnityEngine.EventSystems.IPointerExitHandler);
+
+	public static void Register(IntPtr L)
+	{
+		LuaMethod[] regs = new LuaMethod[]
+		{
+			new LuaMethod("New", _CreateUnityEngine_EventSystems_IPointerExitHandler),
+			new LuaMethod("GetClassType", GetClassType),
+		};
+
+		LuaField[] fields = new LuaField[]
+		{
+		};
+
+		// An interface is registered with no base type.
+		LuaScriptMgr.RegisterLib(L, "UnityEngine.EventSystems.IPointerExitHandler", classType, regs, fields, null);
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int _CreateUnityEngine_EventSystems_IPointerExitHandler(IntPtr L)
+	{
+		LuaDLL.luaL_error(L, "UnityEngine.EventSystems.IPointerExitHandler class does not have a constructor function");
+		return 0;
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int GetClassType(IntPtr L)
+	{
+		LuaScriptMgr.Push(L, classType);
+		return 1;
+	}
+}
