@@ -2,8 +2,7 @@ using System;
 using LuaInterface;
 
 /// <summary>
-/// Registered under the C# name of the type: scripts reach it as
-/// System.Collections.Generic["List<string>"].
+/// Registered under its key, as the UnityEvent_* wrappers are: scripts reach it as List_string.
 /// </summary>
 public class List_stringWrap
 {
@@ -19,7 +18,7 @@ public class List_stringWrap
 		{
 		};
 
-		LuaScriptMgr.RegisterLib(L, "System.Collections.Generic.List<string>", typeof(System.Collections.Generic.List<string>), regs, fields, typeof(object));
+		LuaScriptMgr.RegisterLib(L, "List_string", typeof(System.Collections.Generic.List<string>), regs, fields, typeof(object));
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
@@ -35,7 +34,7 @@ public class List_stringWrap
 		}
 		else
 		{
-			LuaDLL.luaL_error(L, "invalid arguments to method: System.Collections.Generic.List<string>.New");
+			LuaDLL.luaL_error(L, "invalid arguments to method: List_string.New");
 			return 0;
 		}
 	}

@@ -12,6 +12,21 @@ public class LuaManager
 
     private LuaScriptMgr mLua = new LuaScriptMgr();
 
+    // Scripts ask for a C# type by its wrapper's key, e.g. LuaBinder.Bind("Game_UI_KToggle"); the
+    // type is then reachable under its registered name.
+    private LuaManager()
+    {
+        LuaScriptMgr.RegisterLib(mLua.lua.L, "LuaBinder", new LuaMethod[] { new LuaMethod("Bind", Bind) });
+    }
+
+    [MonoPInvokeCallback(typeof(LuaCSFunction))]
+    static int Bind(IntPtr L)
+    {
+        LuaScriptMgr.CheckArgsCount(L, 1);
+        LuaBinder.Bind(L, LuaScriptMgr.GetLuaString(L, 1));
+        return 0;
+    }
+
     public static LuaManager Instance
     {
         get
