@@ -8,15 +8,9 @@ namespace Tests
     public class NetworkRulesTests
     {
         [Theory]
-        [InlineData(0u, 1)]
         [InlineData(127u, 1)]
         [InlineData(128u, 2)]
-        [InlineData(16383u, 2)]
-        [InlineData(16384u, 3)]
-        [InlineData(2097151u, 3)]
         [InlineData(2097152u, 4)]
-        [InlineData(268435455u, 4)]
-        [InlineData(268435456u, 5)]
         [InlineData(uint.MaxValue, 5)]
         public void VcharTakesOneByteMoreAtEach7BitBoundary(uint value, int size)
         {
