@@ -52,7 +52,7 @@ namespace Tests
             FightLand_LandWrap.Register(mgr.lua.L);
             FightLand_LandPosWrap.Register(mgr.lua.L);
             FightLand_WalkOnLandResultWrap.Register(mgr.lua.L);
-            object[] chunk = mgr.lua.GetFunction("load").Call(@"
+            object[] r = LuaChunk.Run(@"
                 local got
                 FightLand.LandData.New():load(..., function(d) got = d end)
                 local cell = got:get_data(4, 2)
@@ -61,8 +61,7 @@ namespace Tests
                 local r = land:walk_on_land(3, 1, 1, 3, 1)
                 land:land_pos_impact(4, 2, 1)
                 return got, cell, r.walk_times, r.remain_step, r.target_pos.x, r.target_pos.y,
-                    land:is_land_pos_empty(4, 1), land:is_land_pos_empty(3, 1)");
-            object[] r = ((LuaFunction)chunk[0]).Call(Shipped);
+                    land:is_land_pos_empty(4, 1), land:is_land_pos_empty(3, 1)", Shipped);
 
             // Up one cell onto the 7, down one, then the side of the land stops the last step.
             Assert.Equal(new LandData.LandBorder(0, 0, 5, 2), ((LandData)r[0]).land_border);

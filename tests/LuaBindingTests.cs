@@ -9,18 +9,11 @@ namespace Tests
     // LuaManager creates.
     public class LuaBindingTests
     {
-        static object[] Run(string code)
-        {
-            object[] loaded = LuaManager.Lua.lua.GetFunction("load").Call(code);
-            Assert.True(loaded[0] is LuaFunction, loaded.Length > 1 ? loaded[1] as string : code);
-            return ((LuaFunction)loaded[0]).Call();
-        }
-
         [Fact]
         public void ScriptAsksForATypeAndUsesIt()
         {
             EngineLoop.Reset();
-            object[] r = Run(@"
+            object[] r = LuaChunk.Run(@"
                 LuaBinder.Bind('GameObject')
                 local go = UnityEngine.GameObject.New('hero')
                 go:SetActive(false)
@@ -41,7 +34,7 @@ namespace Tests
         [Fact]
         public void BinderRegistersAKeyOnceIgnoresUnknownKeysAndUsesDottedNames()
         {
-            object[] r = Run(@"
+            object[] r = LuaChunk.Run(@"
                 LuaBinder.Bind('Game_UI_KToggle')
                 LuaBinder.Bind('Game_UI_KToggle')
                 local ok = pcall(LuaBinder.Bind, 'NoSuchType')

@@ -114,13 +114,6 @@ namespace Tests
             }
         }
 
-        static object[] Lua(string code, params object[] args)
-        {
-            object[] loaded = LuaManager.Lua.lua.GetFunction("load").Call(code);
-            Assert.True(loaded[0] is LuaFunction, loaded.Length > 1 ? loaded[1] as string : code);
-            return ((LuaFunction)loaded[0]).Call(args);
-        }
-
         // A fresh engine, the wrappers registered as the script host does, the protocol loaded
         // and a callback that keeps every event. timeout_count lives on in the singleton; each
         // test starts it at 0, as at launch.
@@ -130,7 +123,7 @@ namespace Tests
             typeof(NetworkManager).GetField("timeout_count", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(NetworkManager.Instance, 0);
             NetworkManagerWrap.Register(LuaManager.Lua.lua.L);
             NetworkMessageWrap.Register(LuaManager.Lua.lua.L);
-            Lua(@"NetworkManager.Instance:InitProtocol(...)
+            LuaChunk.Run(@"NetworkManager.Instance:InitProtocol(...)
                 net_events, net_opened = {}, {}
                 NetworkManager.Instance:SetCb(function(e) net_events[#net_events + 1] = e end)
                 function net_open(ip, port, ip2, port2)
@@ -154,25 +147,25 @@ namespace Tests
         public void Dispose()
         {
             NetworkManager.Instance.Update();
-            Lua("for _, id in ipairs(net_opened) do NetworkManager.Instance:Close(id) end");
+            LuaChunk.Run("for _, id in ipairs(net_opened) do NetworkManager.Instance:Close(id) end");
             NetworkManager.Instance.Update();
         }
 
         static string Seen()
         {
-            return (string)Lua("return net_seen()")[0];
+            return (string)LuaChunk.Run("return net_seen()")[0];
         }
 
         static int Open(int port, int backupPort)
         {
-            return Convert.ToInt32(Lua("return net_open('127.0.0.1', ...)", port, "127.0.0.1", backupPort)[0]);
+            return Convert.ToInt32(LuaChunk.Run("return net_open('127.0.0.1', ...)", port, "127.0.0.1", backupPort)[0]);
         }
 
         // Runs frames until n events have come (connects and bytes arrive on other threads).
         static void FramesUntil(int n, Action frame = null)
         {
             Stopwatch watch = Stopwatch.StartNew();
-            while (Convert.ToInt32(Lua("return #net_events")[0]) < n)
+            while (Convert.ToInt32(LuaChunk.Run("return #net_events")[0]) < n)
             {
                 Assert.True(watch.ElapsedMilliseconds < 5000, "waited in vain for event " + n + "; seen: " + Seen());
                 (frame ?? NetworkManager.Instance.Update)();
@@ -208,7 +201,7 @@ namespace Tests
             {
                 int id = Open(peer.Port, DeadPort());
                 FramesUntil(1, EngineLoop.Step);
-                Lua(@"NetworkManager.Instance:Send(..., 'echo', {n = -70000, big = 9000000000, f = 2.5, ok = true,
+                LuaChunk.Run(@"NetworkManager.Instance:Send(..., 'echo', {n = -70000, big = 9000000000, f = 2.5, ok = true,
                     s = 'h\u{e9}llo', ids = {1, 2, 65535}, pos = {x = -3, y = 4}})", id);
 
                 var (msgId, payload) = peer.ReadFrame();
@@ -216,7 +209,7 @@ namespace Tests
                 peer.Write((msgId, 0, payload));
                 FramesUntil(2, EngineLoop.Step);
                 Assert.Equal(new object[] { -70000.0, 9000000000.0, 2.5, true, "h\u00e9llo", 3.0, 65535.0, -3.0, 4.0 },
-                    Lua("local m = net_events[2].msg return m.n, m.big, m.f, m.ok, m.s, #m.ids, m.ids[3], m.pos.x, m.pos.y"));
+                    LuaChunk.Run("local m = net_events[2].msg return m.n, m.big, m.f, m.ok, m.s, #m.ids, m.ids[3], m.pos.x, m.pos.y"));
 
                 peer.Conn.Close();
                 FramesUntil(3, EngineLoop.Step);
@@ -242,7 +235,7 @@ namespace Tests
                 Assert.NotNull(backup.Conn);
 
                 // Each Close gives a count back: with all three closed, the next uses the first address.
-                Lua("for _, id in ipairs(net_opened) do NetworkManager.Instance:Close(id) end");
+                LuaChunk.Run("for _, id in ipairs(net_opened) do NetworkManager.Instance:Close(id) end");
                 int d = Open(dead, backup.Port);
                 FramesUntil(4);
                 Assert.EndsWith(string.Format("onConnected {0} false", d), Seen());
@@ -255,19 +248,19 @@ namespace Tests
             using (Peer peer = new Peer())
             {
                 int id = Open(peer.Port, peer.Port);
-                Lua("NetworkManager.Instance:Send(..., 'echo', {s = 'early'})", id);
+                LuaChunk.Run("NetworkManager.Instance:Send(..., 'echo', {s = 'early'})", id);
                 FramesUntil(1);
-                Lua("NetworkManager.Instance:Send(..., 'nosuch', {s = 'unknown'})", id);
+                LuaChunk.Run("NetworkManager.Instance:Send(..., 'nosuch', {s = 'unknown'})", id);
                 Assert.Contains(Debug.Messages, m => m.text == "protocol nosuch not exist");
-                Lua("NetworkManager.Instance:Send(..., 'echo', {s = 'late'})", id);
+                LuaChunk.Run("NetworkManager.Instance:Send(..., 'echo', {s = 'late'})", id);
 
                 // The first frame to arrive is the last Send's.
                 var (msgId, payload) = peer.ReadFrame();
                 peer.Write((msgId, 0, payload));
                 FramesUntil(2);
-                Assert.Equal("late", Lua("return net_events[2].msg.s")[0]);
+                Assert.Equal("late", LuaChunk.Run("return net_events[2].msg.s")[0]);
 
-                Lua("NetworkManager.Instance:Close(...)", id);
+                LuaChunk.Run("NetworkManager.Instance:Close(...)", id);
                 Assert.True(peer.Ended());
                 IdleFrames();
                 Assert.Equal(string.Format("onConnected {0} true,OnData {0} echo 0", id), Seen());
@@ -281,7 +274,7 @@ namespace Tests
             {
                 int id = Open(peer.Port, peer.Port);
                 FramesUntil(1);
-                Lua("NetworkManager.Instance:Send(..., 'echo', {n = 7})", id);
+                LuaChunk.Run("NetworkManager.Instance:Send(..., 'echo', {n = 7})", id);
                 byte[] payload = peer.ReadFrame().payload;
 
                 peer.Write((ECHO, 0, payload), (ECHO, 5, payload), (999, 0, payload), (ECHO, 6, payload));
@@ -289,7 +282,7 @@ namespace Tests
                 FramesUntil(4);
                 IdleFrames();
                 Assert.Equal(string.Format("onConnected {0} true,OnData {0} echo 0,OnData {0} echo 5,OnData {0} echo 8", id), Seen());
-                Assert.Equal(7.0, Lua("return net_events[4].msg.n")[0]);
+                Assert.Equal(7.0, LuaChunk.Run("return net_events[4].msg.n")[0]);
             }
         }
     }

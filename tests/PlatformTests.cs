@@ -18,14 +18,6 @@ namespace Tests
             get { return LuaManager.Lua; }
         }
 
-        // Runs a Lua chunk with the given arguments (as ...) and returns its results.
-        static object[] Lua(string code, params object[] args)
-        {
-            object[] loaded = Mgr.lua.GetFunction("load").Call(code);
-            Assert.True(loaded[0] is LuaFunction, loaded.Length > 1 ? loaded[1] as string : code);
-            return ((LuaFunction)loaded[0]).Call(args);
-        }
-
         static void SetStatic(Type type, string field, object value)
         {
             type.GetField(field, BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).SetValue(null, value);
@@ -59,22 +51,22 @@ namespace Tests
             StartPhone();
             NewFNSdkWrap.Register(Mgr.lua.L);
             OpenUrlWrap.Register(Mgr.lua.L);
-            Lua(@"sdk_got = {}
+            LuaChunk.Run(@"sdk_got = {}
                 NewFNSdk.callLuaDelegate = function(act, msg) sdk_got[#sdk_got + 1] = act end
                 NewFNSdk.Init()");
 
             EngineLoop.Step();      // ACT_INIT_SUCC: the support list is asked for
             EngineLoop.Step();      // ACT_CHECK_SUPPORT
-            Assert.Equal("ACT_SDK_INIT_FINISH", Lua("return table.concat(sdk_got, ',')")[0]);
-            Assert.Equal(new object[] { true, false }, Lua("return NewFNSdk.IsSupportFunction('logout'), NewFNSdk.IsSupportFunction('showBBS')"));
+            Assert.Equal("ACT_SDK_INIT_FINISH", LuaChunk.Run("return table.concat(sdk_got, ',')")[0]);
+            Assert.Equal(new object[] { true, false }, LuaChunk.Run("return NewFNSdk.IsSupportFunction('logout'), NewFNSdk.IsSupportFunction('showBBS')"));
 
-            Lua(@"NewFNSdk.Init()
+            LuaChunk.Run(@"NewFNSdk.Init()
                 NewFNSdk.Login()
                 NewFNSdk.Pay('u1', 'gem', 'a gem', '6', '1', 10, 'p1', 'coin', 's1', 'r', 'id', '3', 'x')
                 NewFNSdk.LogLoginFinish('u1')
                 OpenUrl.Open('http://example.org/')");
             EngineLoop.Step();
-            Assert.Equal("ACT_SDK_INIT_FINISH,ACT_SDK_INIT_FINISH,ACT_LOGIN_FAILED,ACT_PAY_FAILED", Lua("return table.concat(sdk_got, ',')")[0]);
+            Assert.Equal("ACT_SDK_INIT_FINISH,ACT_SDK_INIT_FINISH,ACT_LOGIN_FAILED,ACT_PAY_FAILED", LuaChunk.Run("return table.concat(sdk_got, ',')")[0]);
             Assert.True(Logged("logLoginFinish(u1)"));
             Assert.True(Logged("openUrl(http://example.org/)"));
         }
@@ -107,7 +99,7 @@ namespace Tests
             StartPhone();
             EngineLoop.Step();      // the SDK's init message goes by first
             SpeechUtilWrap.Register(Mgr.lua.L);
-            object[] converted = Lua(@"voice_got = {}
+            object[] converted = LuaChunk.Run(@"voice_got = {}
                 SpeechUtil.callLuaDelegate = function(act, msg) voice_got[#voice_got + 1] = act .. '|' .. msg end
                 SpeechUtil.Init()
                 SpeechUtil.Init()
@@ -115,7 +107,7 @@ namespace Tests
                 return #SpeechUtil.ConverVoice('voice.amr')");
             EngineLoop.Step();
             Assert.Equal(0.0, converted[0]);
-            Assert.Equal(new object[] { 1.0, "ACT_VOICE_FAILED" }, Lua("return #voice_got, voice_got[1]:match('^[^|]*')"));
+            Assert.Equal(new object[] { 1.0, "ACT_VOICE_FAILED" }, LuaChunk.Run("return #voice_got, voice_got[1]:match('^[^|]*')"));
         }
 
         [Fact]
@@ -124,7 +116,7 @@ namespace Tests
             EngineLoop.Reset();
             PhoneToolsWrap.Register(Mgr.lua.L);
             PlatformUtilWrap.Register(Mgr.lua.L);
-            object[] r = Lua(@"local info
+            object[] r = LuaChunk.Run(@"local info
                 PhoneTools.GetDeviceInfo(function(...) info = {...} end)
                 return info[1], info[2], info[3], info[4], PlatformUtil.platform");
             Assert.Equal(new object[] { SystemInfo.deviceUniqueIdentifier, SystemInfo.deviceModel, SystemInfo.operatingSystem, (double)SystemInfo.systemMemorySize, (double)RuntimePlatform.Android }, r);
@@ -136,7 +128,7 @@ namespace Tests
             EngineLoop.Reset();
             HsvcUtilWrap.Register(Mgr.lua.L);
             Material mat = new Material("dye");
-            object[] r = Lua(@"local v = HsvcUtil.RGB2HSV(1, 0, 0)
+            object[] r = LuaChunk.Run(@"local v = HsvcUtil.RGB2HSV(1, 0, 0)
                 HsvcUtil.SetMatrix(..., 2, 0, 0, 1, 1)
                 return v.x, v.y, v.z", mat);
             Assert.Equal(new object[] { 0.0, 1.0, 1.0 }, r);
@@ -173,7 +165,7 @@ namespace Tests
             MaterialExWrap.Register(Mgr.lua.L);
             Renderer renderer = new GameObject("body").AddComponent<Renderer>();
             renderer.sharedMaterials = new[] { new Material("skin"), new Material("cloth") };
-            Material[] got = (Material[])Lua("return MaterialEx.GetMaterials(...)", renderer)[0];
+            Material[] got = (Material[])LuaChunk.Run("return MaterialEx.GetMaterials(...)", renderer)[0];
             Assert.Equal(renderer.materials, got);
             Assert.Equal("cloth (Instance)", got[1].name);
         }
@@ -185,7 +177,7 @@ namespace Tests
             DirectoryUtilWrap.Register(Mgr.lua.L);
             FileUtilWrap.Register(Mgr.lua.L);
             string dir = Path.Combine(Path.GetTempPath(), "platform-tests-" + Guid.NewGuid().ToString("N"));
-            object[] r = Lua(@"local dir = ...
+            object[] r = LuaChunk.Run(@"local dir = ...
                 DirectoryUtil.CreateDirectory(dir .. '/a/b')
                 FileUtil.WriteAllText(dir .. '/a/b/t.txt', 'one\ntwo')
                 FileUtil.WriteAllBytes(dir .. '/a/d.bin', {1, 2, 255})
@@ -210,13 +202,13 @@ namespace Tests
 
             // now_millisecond counts local time from 1970.
             DateTimeOffset now = DateTimeOffset.Now;
-            double ms = (double)Lua("return DateTimeUtil.now_millisecond()")[0];
+            double ms = (double)LuaChunk.Run("return DateTimeUtil.now_millisecond()")[0];
             Assert.InRange(ms - (now.ToUnixTimeMilliseconds() + now.Offset.TotalMilliseconds), 0, 5000);
 
             // OutputDebugger keeps lines only while open and writes them on Update.
             string file = Path.Combine(Application.persistentDataPath, "outputLog.txt");
             File.Delete(file);
-            Lua(@"OutputDebugger.Log('closed')
+            LuaChunk.Run(@"OutputDebugger.Log('closed')
                 OutputDebugger.SetOpen(true)
                 OutputDebugger.Log('kept')
                 OutputDebugger.Log('kept too')
@@ -230,7 +222,7 @@ namespace Tests
             GameObject go = new GameObject("tools");
             PrintLog.appendText("from C#");
             go.AddComponent<PrintLog>().showText("shown");
-            Lua("PrintLog.appendText('from Lua')");
+            LuaChunk.Run("PrintLog.appendText('from Lua')");
             FxEditorData fx = go.AddComponent<FxEditorData>();
             fx.怪物模型 = "monster";
             fx.满怒 = true;
@@ -246,7 +238,7 @@ namespace Tests
         {
             EngineLoop.Reset();
             LuaMonoBehaviourWrap.Register(Mgr.lua.L);
-            Lua(@"package.preload['Test.Panel'] = function()
+            LuaChunk.Run(@"package.preload['Test.Panel'] = function()
                     return { create = function()
                         local inst = {}
                         function inst.Start(self) self.started = true end
@@ -265,10 +257,10 @@ namespace Tests
             Assert.Same(go.transform, inst["transform"]);
 
             EngineLoop.Step();
-            Assert.Equal(new object[] { true, "Test.Panel" }, Lua("local c = ... return c:GetLuaTable().started, c.luaPath", panel));
+            Assert.Equal(new object[] { true, "Test.Panel" }, LuaChunk.Run("local c = ... return c:GetLuaTable().started, c.luaPath", panel));
             UnityEngine.Object.Destroy(go);
             EngineLoop.Step();
-            Assert.Same(go, ((LuaTable)Lua("return panel_destroyed")[0])["gameObject"]);
+            Assert.Same(go, ((LuaTable)LuaChunk.Run("return panel_destroyed")[0])["gameObject"]);
 
             GameObject empty = new GameObject("empty");
             empty.SetActive(false);

@@ -43,12 +43,11 @@ ret" + Fields + @"end
             // NetworkManager.Instance fills the wire types once, as the game does.
             Assert.NotNull(NetworkManager.Instance);
             Group group = new ProtocolResolver().ParseProtocolString(Protocol);
-            LuaFunction load = LuaManager.Lua.lua.GetFunction("load");
-            LuaTable req = (LuaTable)((LuaFunction)load.Call(@"return {
+            LuaTable req = (LuaTable)LuaChunk.Run(@"return {
                 a = -5, b = 200, c = true, d = -300, e = 60000, f = -70000, g = 4000000000,
                 h = -5000000000, i = 9000000000, j = 1.5, k = 2.25, s = 'h\u{e9}llo',
                 nums = {1, 2, 3}, items = {{id = 4, name = 'x'}, {id = 9, name = 'y'}},
-                best = {id = 1, name = 'b'}, list = {{id = 2, name = 'p'}}, extra = 77 }")[0]).Call()[0];
+                best = {id = 1, name = 'b'}, list = {{id = 2, name = 'p'}}, extra = 77 }")[0];
 
             ProtocolReadWriter rw = new ProtocolReadWriter();
             ByteBuffer wire = new ByteBuffer();

@@ -49,7 +49,7 @@ namespace Tests
             BundleMaker.Manifest(dir, "hero.assetbundle: common.assetbundle", "common.assetbundle:");
             BundleMaker.Write(dir, "hero.assetbundle", "assets/hero.prefab", "body\n  sword\n");
             BundleMaker.Write(dir, "common.assetbundle", "assets/common.txt", "shared");
-            LuaTable t = (LuaTable)Lua(@"local t = {n = 0}
+            LuaTable t = (LuaTable)LuaChunk.Run(@"local t = {n = 0}
                 ResourceManager.instance:LoadAssetGo('Hero', function(go) t.n = t.n + 1; t.go = go end, nil)
                 return t")[0];
             StepUntil(() => t["go"] != null);
@@ -60,7 +60,7 @@ namespace Tests
             Assert.Equal("sword", hero.transform.Find("body/sword").name);
             Assert.True(Loaded("common.assetbundle"));
             // Loaded: the next call answers at once, and GetLoadedAssetGO does without loading.
-            LuaTable again = (LuaTable)Lua(@"local t = {}
+            LuaTable again = (LuaTable)LuaChunk.Run(@"local t = {}
                 ResourceManager.instance:LoadAssetGo('Hero', function(go) t.go = go end, nil)
                 return t")[0];
             Assert.Same(hero, again["go"]);
@@ -75,7 +75,7 @@ namespace Tests
                 "clip.mp3", "", "font.ttf", "", "mat.mat", "", "anim.controller", "", "note.txt", "hi",
                 "bones.asset", "StringHolder\ncontent: root\ncontent: arm",
                 "light.asset", "LightMapAsset\nlightMapFar: far0\nlightMapFar: far1");
-            LuaTable t = (LuaTable)Lua(@"local rm, t = ResourceManager.instance, {}
+            LuaTable t = (LuaTable)LuaChunk.Run(@"local rm, t = ResourceManager.instance, {}
                 local function keep(k) return function(a) t[k] = a end end
                 rm:LoadAssetPng('icon', keep('png'), 'kit')
                 rm:LoadAssetSprite('face', keep('sprite'), 'kit')
@@ -89,8 +89,8 @@ namespace Tests
                 rm:LoadAssetLightMap('light', function(lm) t.far = #lm.lightMapFar end, 'kit')
                 return t")[0];
             StepUntil(() => t["far"] != null);
-            LuaTable byFunction = (LuaTable)Lua("return {}")[0];
-            rm.LoadAssetTextAs("note", (LuaFunction)Lua("local t = ...; return function(a) t.text = a end", byFunction)[0], "kit");
+            LuaTable byFunction = (LuaTable)LuaChunk.Run("return {}")[0];
+            rm.LoadAssetTextAs("note", (LuaFunction)LuaChunk.Run("local t = ...; return function(a) t.text = a end", byFunction)[0], "kit");
 
             Assert.IsType<Texture2D>(t["png"]);
             Assert.IsType<Sprite>(t["sprite"]);
@@ -115,7 +115,7 @@ namespace Tests
             string src = Path.Combine(dir, "remote.txt");
             File.WriteAllText(src, "abc");
             string save = dir + "/saved/sub/local.txt";
-            LuaTable t = (LuaTable)Lua(@"local src, save = ...
+            LuaTable t = (LuaTable)LuaChunk.Run(@"local src, save = ...
                 local t = {}
                 WWWLoader.LoadAndSave(src, save, function(www) t.saved = www end)
                 WWWLoader.LoadAsync(src, function(www) t.loaded = www end)
@@ -131,7 +131,7 @@ namespace Tests
         public void AFailedDownloadWritesNothingAndStillCallsBack()
         {
             string save = dir + "/saved/local.txt";
-            LuaTable t = (LuaTable)Lua(@"local src, save = ...
+            LuaTable t = (LuaTable)LuaChunk.Run(@"local src, save = ...
                 local t = {}
                 WWWLoader.LoadAndSave(src, save, function(www) t.www = www end)
                 return t", dir + "/missing.txt", save)[0];
@@ -146,7 +146,7 @@ namespace Tests
         {
             BundleMaker.Manifest(dir, "town.assetbundle:");
             BundleMaker.Write(dir, "town.assetbundle", "assets/town.unity", "");
-            LuaTable t = (LuaTable)Lua(@"local t = {}
+            LuaTable t = (LuaTable)LuaChunk.Run(@"local t = {}
                 ResourceManager.instance:LoadAssetScene('Town', function(name)
                     t.bundle = name
                     LevelLoader.LoadLevelAsync(name, function(level) t.level = level end)
@@ -157,7 +157,7 @@ namespace Tests
             Assert.Equal("Town", t["bundle"]);
             Assert.Equal("Town", t["level"]);
             Assert.True(SceneManager.GetSceneByName("Town").isLoaded);
-            Lua("LevelLoader.UnloadScene('Town')");
+            LuaChunk.Run("LevelLoader.UnloadScene('Town')");
             Assert.False(SceneManager.GetSceneByName("Town").isLoaded);
         }
 
@@ -179,7 +179,7 @@ namespace Tests
                     c.Response.OutputStream.Write(reply, 0, reply.Length);
                     c.Response.Close();
                 });
-                LuaTable t = (LuaTable)Lua(@"local login, url = ...
+                LuaTable t = (LuaTable)LuaChunk.Run(@"local login, url = ...
                     local t = {}
                     login:RequestPHPData(url, {user = 'ann', pass = 'a b&c'}, function(reply) t.reply = reply end)
                     return t", ManagerFactory.Instance.LoginMgr(), url)[0];
@@ -314,22 +314,6 @@ namespace Tests
             Assert.Null(ResourceManager.GetLoadedAssetBundle("ghost.assetbundle", out error));
             Assert.Contains("ghost.assetbundle", error);
             Assert.Contains(Debug.Messages, m => m.type == LogType.Error && m.text.Contains("can't find assetName:nothere"));
-        }
-
-        // Runs a Lua chunk with the arguments as "..." and returns its results.
-        private static object[] Lua(string code, params object[] args)
-        {
-            LuaFunction load = LuaManager.Lua.lua.GetFunction("load");
-            LuaFunction chunk = (LuaFunction)load.Call(code)[0];
-            load.Release();
-            try
-            {
-                return chunk.Call(args);
-            }
-            finally
-            {
-                chunk.Release();
-            }
         }
 
         // Loads the text asset of the same name as its bundle and waits for it.

@@ -259,11 +259,7 @@ namespace Tests
             rt.rawImage = new GameObject("RawImage_front").AddComponent<RawImage>();
             RtCameraWrap.Register(LuaManager.Lua.lua.L);
 
-            LuaFunction load = LuaManager.Lua.lua.GetFunction("load");
-            LuaFunction chunk = (LuaFunction)load.Call("local rt = ...; rt:UpdateRTCamera()")[0];
-            chunk.Call(rt);
-            chunk.Release();
-            load.Release();
+            LuaChunk.Run("local rt = ...; rt:UpdateRTCamera()", rt);
 
             Assert.Same(cam.targetTexture, rt.rawImage.texture);
         }

@@ -24,13 +24,12 @@ namespace Tests
             Assert.Equal(30, Application.targetFrameRate);
             Assert.Equal(SleepTimeout.NeverSleep, Screen.sleepTimeout);
 
-            LuaFunction load = LuaManager.Lua.lua.GetFunction("load");
-            ((LuaFunction)load.Call("function Update() ticks = (ticks or 0) + 1 end")[0]).Call();
+            LuaChunk.Run("function Update() ticks = (ticks or 0) + 1 end");
             EngineLoop.Step();
             EngineLoop.Step();
             LuaTable main = LuaManager.Lua.Require("Main.Main") as LuaTable;
             Assert.Equal(false, main["paused"]);
-            Assert.Equal(2.0, ((LuaFunction)load.Call("return ticks")[0]).Call()[0]);
+            Assert.Equal(2.0, LuaChunk.Run("return ticks")[0]);
 
             EngineLoop.SetPause(true);
             Assert.Equal(true, main["paused"]);
@@ -42,7 +41,7 @@ namespace Tests
             LevelLoader levelLoader = root.GetComponent<LevelLoader>();
             Object.DestroyImmediate(root);
             Assert.True(levelLoader == null);
-            ((LuaFunction)load.Call("Update = nil")[0]).Call();
+            LuaChunk.Run("Update = nil");
         }
 
         [Fact]
@@ -56,11 +55,10 @@ namespace Tests
             main["paused"] = null;
 
             // The hook kept at start raises when Main's state is broken.
-            LuaFunction load = LuaManager.Lua.lua.GetFunction("load");
-            ((LuaFunction)load.Call("local m = require('Main.Main'); setmetatable(m, {__newindex = function() error('pause failed') end})")[0]).Call();
+            LuaChunk.Run("local m = require('Main.Main'); setmetatable(m, {__newindex = function() error('pause failed') end})");
             EngineLoop.SetPause(true);
             Assert.Contains("pause failed", PrintLog._error);
-            ((LuaFunction)load.Call("setmetatable(require('Main.Main'), nil)")[0]).Call();
+            LuaChunk.Run("setmetatable(require('Main.Main'), nil)");
             Object.DestroyImmediate(root);
         }
     }

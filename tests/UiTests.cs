@@ -586,30 +586,23 @@ namespace Tests
             Assert.Equal(0, KComponentUtil.FindLastNumberIndex("123"));
         }
 
-        // Runs a Lua chunk and returns its results.
-        static object[] Lua(LuaScriptMgr mgr, string code)
-        {
-            object[] loaded = mgr.lua.GetFunction("load").Call(code);
-            return ((LuaFunction)loaded[0]).Call();
-        }
-
         [Fact]
         public void CommonUtil_TweensCallLuaOnCompletion()
         {
             EngineLoop.Reset();
             LuaScriptMgr mgr = LuaManager.Lua;
-            LuaFunction count = (LuaFunction)Lua(mgr, "done = 0 return function() done = done + 1 end")[0];
+            LuaFunction count = (LuaFunction)LuaChunk.Run("done = 0 return function() done = done + 1 end")[0];
             GameObject go = Node("moved", null);
             RectTransform rt = go.GetComponent<RectTransform>();
             CommonUtil.TransformDoLocalMove(rt, new Vector3(10, 0, 0), 0.5f, count);
             CommonUtil.TransformDoScale(rt, new Vector3(2, 2, 2), 0.5f, count);
             Frames(15);
             Assert.True(rt.localPosition.x > 5 && rt.localPosition.x < 10);
-            Assert.Equal(0.0, Lua(mgr, "return done")[0]);
+            Assert.Equal(0.0, LuaChunk.Run("return done")[0]);
             Frames(20);
             Assert.Equal(new Vector3(10, 0, 0), rt.localPosition);
             Assert.Equal(new Vector3(2, 2, 2), rt.localScale);
-            Assert.Equal(2.0, Lua(mgr, "return done")[0]);
+            Assert.Equal(2.0, LuaChunk.Run("return done")[0]);
 
             Image image = Node("image", null, 100, 100, typeof(Image)).GetComponent<Image>();
             Tweener fill = CommonUtil.TweenerImageFillAmount(image, 0f, 1f, count);
@@ -619,13 +612,13 @@ namespace Tests
             CommonUtil.TweenerKill(fill, false);
             Frames(60);
             Assert.Equal(0.5f, image.fillAmount, 3);
-            Assert.Equal(2.0, Lua(mgr, "return done")[0]);
+            Assert.Equal(2.0, LuaChunk.Run("return done")[0]);
 
             Tweener color = CommonUtil.TweenerImageColor(image, Color.black, 1f);
             CommonUtil.TweenerSetComplete(color, count);
             CommonUtil.TweenerKill(color, true);
             Assert.Equal(Color.black, image.color);
-            Assert.Equal(3.0, Lua(mgr, "return done")[0]);
+            Assert.Equal(3.0, LuaChunk.Run("return done")[0]);
         }
 
         [Fact]
