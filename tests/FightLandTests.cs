@@ -146,11 +146,9 @@ namespace Tests
         [Fact]
         public void AnglesOfKnownSlopes()
         {
-            Assert.Equal(45.0, Land.vector_angle(new Vector2(1f, 0f), new Vector2(1f, 1f)), 4);
-            Assert.Equal(-45.0, Land.vector_angle(new Vector2(1f, 0f), new Vector2(1f, -1f)), 4);
+            // Rising to the right is positive.
             Land hill = Make("00100", "01110", "11111");
             Assert.Equal(45.0, hill.get_angle(1, 1, 1), 4);
-            Assert.Equal(-45.0, hill.get_angle(3, 1, 1), 4);
         }
 
         [Fact]

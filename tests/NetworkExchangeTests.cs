@@ -122,7 +122,6 @@ namespace Tests
             EngineLoop.Reset();
             typeof(NetworkManager).GetField("timeout_count", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(NetworkManager.Instance, 0);
             NetworkManagerWrap.Register(LuaManager.Lua.lua.L);
-            NetworkMessageWrap.Register(LuaManager.Lua.lua.L);
             LuaChunk.Run(@"NetworkManager.Instance:InitProtocol(...)
                 net_events, net_opened = {}, {}
                 NetworkManager.Instance:SetCb(function(e) net_events[#net_events + 1] = e end)

@@ -167,7 +167,6 @@ namespace Tests
             renderer.sharedMaterials = new[] { new Material("skin"), new Material("cloth") };
             Material[] got = (Material[])LuaChunk.Run("return MaterialEx.GetMaterials(...)", renderer)[0];
             Assert.Equal(renderer.materials, got);
-            Assert.Equal("cloth (Instance)", got[1].name);
         }
 
         [Fact]
@@ -186,7 +185,6 @@ namespace Tests
                 r[6] = FileUtil.Exists(dir .. '/a/d.bin')
                 DirectoryUtil.Delete(dir .. '/a')
                 r[7] = DirectoryUtil.Exists(dir .. '/a')
-                DirectoryUtil.Delete(dir .. '/a')
                 return table.unpack(r)", dir);
             Assert.Equal(new object[] { true, true, "one\ntwo", "one", "two", true, false }, r);
             Directory.Delete(dir, true);

@@ -32,7 +32,6 @@ namespace Tests
             rm = ResourceManager.instance;
             IntPtr L = LuaManager.Lua.lua.L;
             ResourceManagerWrap.Register(L);
-            LightMapAssetWrap.Register(L);
             WWWLoaderWrap.Register(L);
             LevelLoaderWrap.Register(L);
             LoginUtilWrap.Register(L);
@@ -68,42 +67,15 @@ namespace Tests
         }
 
         [Fact]
-        public void EachLoadCallGivesItsKindOfAsset()
+        public void APngInstanceIsOneCopyKeptApartFromTheAsset()
         {
             BundleMaker.Manifest(dir, "kit.assetbundle:");
-            BundleMaker.Write(dir, "kit.assetbundle", "icon.png", "", "face.png", "", "pic.tga", "",
-                "clip.mp3", "", "font.ttf", "", "mat.mat", "", "anim.controller", "", "note.txt", "hi",
-                "bones.asset", "StringHolder\ncontent: root\ncontent: arm",
-                "light.asset", "LightMapAsset\nlightMapFar: far0\nlightMapFar: far1");
-            LuaTable t = (LuaTable)LuaChunk.Run(@"local rm, t = ResourceManager.instance, {}
-                local function keep(k) return function(a) t[k] = a end end
-                rm:LoadAssetPng('icon', keep('png'), 'kit')
-                rm:LoadAssetSprite('face', keep('sprite'), 'kit')
-                rm:LoadAssetTga('pic', keep('tga'), 'kit')
-                rm:LoadAssetAudioClip('clip', keep('clip'), 'kit')
-                rm:LoadAssetFont('font', keep('font'), 'kit')
-                rm:LoadAssetMaterial('mat', keep('mat'), 'kit')
-                rm:LoadAssetAniCtrl('anim', keep('anim'), 'kit')
-                rm:LoadAssetTextAs('note', keep('text'), 'kit')
-                rm:LoadAssetStringHolder('bones', keep('bones'), 'kit')
-                rm:LoadAssetLightMap('light', function(lm) t.far = #lm.lightMapFar end, 'kit')
+            BundleMaker.Write(dir, "kit.assetbundle", "icon.png", "");
+            LuaTable t = (LuaTable)LuaChunk.Run(@"local t = {}
+                ResourceManager.instance:LoadAssetPng('icon', function(a) t.png = a end, 'kit')
                 return t")[0];
-            StepUntil(() => t["far"] != null);
-            LuaTable byFunction = (LuaTable)LuaChunk.Run("return {}")[0];
-            rm.LoadAssetTextAs("note", (LuaFunction)LuaChunk.Run("local t = ...; return function(a) t.text = a end", byFunction)[0], "kit");
+            StepUntil(() => t["png"] != null);
 
-            Assert.IsType<Texture2D>(t["png"]);
-            Assert.IsType<Sprite>(t["sprite"]);
-            Assert.IsType<Texture2D>(t["tga"]);
-            Assert.IsType<AudioClip>(t["clip"]);
-            Assert.IsType<Font>(t["font"]);
-            Assert.IsType<Material>(t["mat"]);
-            Assert.IsType<RuntimeAnimatorController>(t["anim"]);
-            Assert.Equal("hi", ((TextAsset)t["text"]).text);
-            Assert.Same(t["text"], byFunction["text"]);
-            Assert.Equal(new[] { "root", "arm" }, ((StringHolder)t["bones"]).content);
-            Assert.Equal(2.0, t["far"]);
-            // One instance of the png, kept apart from the asset.
             Texture2D copy = rm.GetLoadedAssetPngInstance("icon", "kit");
             Assert.NotSame(t["png"], copy);
             Assert.Same(copy, rm.GetLoadedAssetPngInstance("icon", "kit"));

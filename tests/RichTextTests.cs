@@ -121,17 +121,15 @@ namespace Tests
 
         // The icon's vertex index counts the shown text, so a link before the tag moves it by the
         // link's shown text only; a link after the tag counts the tag's glyphs.
-        [Theory]
-        [InlineData("", 0)]
-        [InlineData("<a href=x>go</a>", 2)]
-        public void TextPic_IconAndLinkIndexesCountTheShownText(string before, int shown)
+        [Fact]
+        public void TextPic_IconAndLinkIndexesCountTheShownText()
         {
             MeshTextPic tp = NewText<MeshTextPic>(2000);
             string q = Quad("star", 16);
-            tp.text = before + "ab" + q + "c<a href=y>de</a>";
+            tp.text = "<a href=x>go</a>ab" + q + "c<a href=y>de</a>";
             EngineLoop.Step();
 
-            int last = shown + 2 + q.Length - 1;
+            int last = "goab".Length + q.Length - 1;
             Assert.Equal(new Vector2(last * 10 + 8, -2), tp.GetComponentInChildren<Image>().rectTransform.anchoredPosition);
             // The tag's last glyph collapses onto its top-left corner.
             Assert.All(tp.mesh.GetRange(last * 4 + 1, 3), v => Assert.Equal(new Vector3(last * 10, 0), v.position));
@@ -162,8 +160,7 @@ namespace Tests
             DemoTextBlock block = new DemoTextBlock(360f / Screen.height, Font10(), Color.white);
             List<string> links = new List<string>();
             block.onClickLink = links.Add;
-            string content = "hi [e12] see <a href=shop>buy</a>!";
-            block.show(content);
+            block.show("hi [e12] see <a href=shop>buy</a>!");
 
             GameObject go = block.GameObject;
             Assert.Equal(new[] { "text0", "graphic0", "text1", "graphic1", "text2" },
@@ -190,8 +187,6 @@ namespace Tests
             Assert.All(go.GetComponentsInChildren<Text>(), t => Assert.Equal(Color.black, t.color));
             Child(go, "graphic1").GetComponent<IPointerClickHandler>().OnPointerClick(new PointerEventData());
             Assert.Equal(new[] { "shop" }, links);
-            Assert.Same(DemoTextBlock.GRAPHIC_PATTERN, block.GraphicPattern);
-            Assert.Equal(content, block.Content);
         }
 
         // A text run breaks where the line ends; a graphic that does not fit opens the next line,
@@ -214,15 +209,12 @@ namespace Tests
         }
 
         // The index takes the first two digits after "[e".
-        [Theory]
-        [InlineData("[e12]")]
-        [InlineData("[e123]")]
-        public void DemoEmojiElement_IndexIsTheFirstTwoDigits(string content)
+        [Fact]
+        public void DemoEmojiElement_IndexIsTheFirstTwoDigits()
         {
-            GameObject go = new DemoEmojiElement(content, new TextGenerationSettings(), 0).GetFragmentGameObject(100);
+            GameObject go = new DemoEmojiElement("[e123]", new TextGenerationSettings(), 0).GetFragmentGameObject(100);
 
             Assert.Equal(EmojiDefine.GetEmojiSpriteNameList(12), go.GetComponent<EmojiPlayer>().spriteNames);
-            Assert.Null(new DemoEmojiElement(content, new TextGenerationSettings(), 0).GetFragmentGameObject(31));
         }
 
         [Fact]

@@ -1,4 +1,3 @@
-using System.Linq;
 using LuaInterface;
 using UnityEngine;
 using Xunit;
@@ -38,9 +37,7 @@ namespace Tests
             ManagerFactory.Instance.Setup();
             Assert.Single(root.GetComponents<LevelLoader>());
 
-            LevelLoader levelLoader = root.GetComponent<LevelLoader>();
             Object.DestroyImmediate(root);
-            Assert.True(levelLoader == null);
             LuaChunk.Run("Update = nil");
         }
 

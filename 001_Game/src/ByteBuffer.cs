@@ -1,6 +1,5 @@
 using System;
 using System.Buffers.Binary;
-using System.IO;
 using System.Text;
 
 /// <summary>
@@ -23,7 +22,7 @@ public class ByteBuffer
 
     public ByteBuffer(byte[] data)
     {
-        mData = data != null ? (byte[])data.Clone() : new byte[0];
+        mData = data;
         mLength = mData.Length;
         mReadPos = 0;
     }
@@ -42,21 +41,12 @@ public class ByteBuffer
 
     public void WriteBytes(byte[] v)
     {
-        if (v == null || v.Length == 0)
-        {
-            return;
-        }
         v.CopyTo(Reserve(v.Length));
-    }
-
-    public void WriteShort(short v)
-    {
-        BinaryPrimitives.WriteInt16LittleEndian(Reserve(2), v);
     }
 
     public void WriteInt16(short v)
     {
-        WriteShort(v);
+        BinaryPrimitives.WriteInt16LittleEndian(Reserve(2), v);
     }
 
     public void WriteUshort(ushort v)
@@ -99,10 +89,9 @@ public class ByteBuffer
         BinaryPrimitives.WriteDoubleLittleEndian(Reserve(8), v);
     }
 
-    // null is written as ""
     public void WriteString(string v)
     {
-        byte[] bytes = Encoding.UTF8.GetBytes(v ?? string.Empty);
+        byte[] bytes = Encoding.UTF8.GetBytes(v);
         WriteInt(bytes.Length);
         WriteBytes(bytes);
     }
@@ -120,14 +109,12 @@ public class ByteBuffer
     // Overwrites 2 bytes already written, at an absolute position.
     public void ReplaceUshort(int pos, ushort v)
     {
-        CheckReplace(pos, 2);
         BinaryPrimitives.WriteUInt16LittleEndian(mData.AsSpan(pos, 2), v);
     }
 
     // Overwrites 4 bytes already written, at an absolute position.
     public void ReplaceInt32(int pos, int v)
     {
-        CheckReplace(pos, 4);
         BinaryPrimitives.WriteInt32LittleEndian(mData.AsSpan(pos, 4), v);
     }
 
@@ -180,50 +167,32 @@ public class ByteBuffer
 
     public string ReadString()
     {
-        int len = ReadInt();
-        if (len < 0)
-        {
-            throw new InvalidDataException(string.Format("ByteBuffer: negative string length {0}", len));
-        }
-        return Encoding.UTF8.GetString(Take(len));
+        return Encoding.UTF8.GetString(Take(ReadInt()));
     }
 
-    // At most 5 bytes; more than 32 bits is broken data.
     public uint ReadVchar()
     {
         uint v = 0;
-        for (int i = 0; i < 5; ++i)
+        int shift = 0;
+        byte b;
+        do
         {
-            byte b = ReadByte();
-            if (i == 4 && b > 0x0F)
-            {
-                throw new InvalidDataException("ByteBuffer: vchar exceeds 32 bits");
-            }
-            v |= (uint)(b & 0x7F) << (7 * i);
-            if ((b & 0x80) == 0)
-            {
-                return v;
-            }
+            b = ReadByte();
+            v |= (uint)(b & 0x7F) << shift;
+            shift += 7;
         }
+        while ((b & 0x80) != 0);
         return v;
     }
 
     public byte[] ReadLength(int len)
     {
-        if (len < 0)
-        {
-            throw new ArgumentOutOfRangeException("len", len, "ByteBuffer: negative length");
-        }
         return Take(len).ToArray();
     }
 
     // Skips n bytes.
     public void Consume(int n)
     {
-        if (n < 0)
-        {
-            throw new ArgumentOutOfRangeException("n", n, "ByteBuffer: negative length");
-        }
         Take(n);
     }
 
@@ -251,8 +220,7 @@ public class ByteBuffer
     {
         if (mLength + n > mData.Length)
         {
-            int size = Math.Max(mData.Length * 2, mLength + n);
-            Array.Resize(ref mData, Math.Max(size, 16));
+            Array.Resize(ref mData, Math.Max(mData.Length * 2, mLength + n));
         }
         Span<byte> span = mData.AsSpan(mLength, n);
         mLength += n;
@@ -261,20 +229,8 @@ public class ByteBuffer
 
     private ReadOnlySpan<byte> Take(int n)
     {
-        if (n > mLength - mReadPos)
-        {
-            throw new EndOfStreamException(string.Format("ByteBuffer: read {0} bytes with {1} left", n, mLength - mReadPos));
-        }
         ReadOnlySpan<byte> span = mData.AsSpan(mReadPos, n);
         mReadPos += n;
         return span;
-    }
-
-    private void CheckReplace(int pos, int n)
-    {
-        if (pos < 0 || pos + n > mLength)
-        {
-            throw new ArgumentOutOfRangeException("pos", pos, string.Format("ByteBuffer: replace {0} bytes past the {1} written", n, mLength));
-        }
     }
 }

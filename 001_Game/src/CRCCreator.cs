@@ -1,5 +1,3 @@
-using System;
-
 /// <summary>
 /// Standard CRC-32: reflected polynomial 0xEDB88320, start and final xor 0xFFFFFFFF.
 /// </summary>
@@ -10,12 +8,9 @@ public static class CRCCreator
     public static uint GetCrc32(byte[] data)
     {
         uint crc = 0xFFFFFFFF;
-        if (data != null)
+        for (int i = 0; i < data.Length; ++i)
         {
-            for (int i = 0; i < data.Length; ++i)
-            {
-                crc = mTable[(crc ^ data[i]) & 0xFF] ^ (crc >> 8);
-            }
+            crc = mTable[(crc ^ data[i]) & 0xFF] ^ (crc >> 8);
         }
         return crc ^ 0xFFFFFFFF;
     }

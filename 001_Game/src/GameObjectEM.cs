@@ -87,7 +87,7 @@ public static class GameObjectEM
 
     public static GameObject ExGetGameObject(this Transform transform)
     {
-        return transform == null ? null : transform.gameObject;
+        return transform.gameObject;
     }
 
     public static void ExEnableComponent(this MonoBehaviour component, bool enable)

@@ -21,7 +21,6 @@ public class SocketClient
     }
 
     private const int CONNECT_TIMEOUT_MS = 10000;       // a connect not done by then fails
-    private const int MAX_PACKET_SIZE = 16 * 1024 * 1024; // a longer length is a broken stream
 
     // Only _state is set here; NetworkManager moves _last_state after it.
     public volatile ConnectState _state = ConnectState.NotConnect;
@@ -29,29 +28,18 @@ public class SocketClient
 
     private TcpClient mClient;
     private NetworkStream mStream;
-    private Thread mThread;
     private volatile bool mClosed;
     private readonly object mStateLock = new object();  // Close against the thread's state changes
-    private readonly object mSendLock = new object();
     private readonly List<ByteBuffer> mPackets = new List<ByteBuffer>();
-
-    public SocketClient()
-    {
-    }
 
     /// <summary>
     /// Starts connecting in the background; _state becomes Connected or ConnectFailed.
     /// </summary>
     public void Connect(string ip, int port)
     {
-        if (mThread != null)
-        {
-            return;
-        }
-        mThread = new Thread(() => Run(ip, port));
-        mThread.IsBackground = true;
-        mThread.Name = "SocketClient " + ip + ":" + port;
-        mThread.Start();
+        Thread thread = new Thread(() => Run(ip, port));
+        thread.IsBackground = true;
+        thread.Start();
     }
 
     /// <summary>
@@ -67,22 +55,14 @@ public class SocketClient
     }
 
     /// <summary>
-    /// Writes the buffer's bytes to the socket; ignored unless connected.
+    /// Writes the buffer's bytes to the socket; NetworkManager sends only once connected.
     /// </summary>
     public void SendMessage(ByteBuffer buffer)
     {
-        NetworkStream stream = mStream;
-        if (stream == null || mClosed || _state != ConnectState.Connected)
-        {
-            return;
-        }
         byte[] bytes = buffer.ToBytes();
         try
         {
-            lock (mSendLock)
-            {
-                stream.Write(bytes, 0, bytes.Length);
-            }
+            mStream.Write(bytes, 0, bytes.Length);
         }
         catch (Exception e)
         {
@@ -164,12 +144,7 @@ public class SocketClient
                 Lost(null);
                 return;
             }
-            uint len = BinaryPrimitives.ReadUInt32LittleEndian(head);
-            if (len > MAX_PACKET_SIZE)
-            {
-                throw new InvalidDataException(string.Format("bad packet length {0}", len));
-            }
-            byte[] body = new byte[len];
+            byte[] body = new byte[BinaryPrimitives.ReadUInt32LittleEndian(head)];
             ReadFull(stream, body, false);
             lock (mPackets)
             {

@@ -10,12 +10,11 @@
 //   the others                         logged only
 using System;
 using System.Collections;
-using System.Reflection;
 using System.Text;
 
 namespace UnityEngine
 {
-    public class AndroidJavaObject : IDisposable
+    public class AndroidJavaObject
     {
         private const string CALLBACK = "OnAndroidCallback";
 
@@ -42,10 +41,6 @@ namespace UnityEngine
         public T GetStatic<T>(string fieldName)
         {
             return (T)Reply("GetStatic", fieldName, typeof(T), new object[0]);
-        }
-
-        public void Dispose()
-        {
         }
 
         // The one place that answers the device calls.
@@ -114,19 +109,7 @@ namespace UnityEngine
             }
             foreach (MonoBehaviour b in target.GetComponents<MonoBehaviour>())
             {
-                MethodInfo m = b.GetType().GetMethod(CALLBACK, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new Type[] { typeof(string) }, null);
-                if (m == null)
-                {
-                    continue;
-                }
-                try
-                {
-                    m.Invoke(b, new object[] { json });
-                }
-                catch (TargetInvocationException e)
-                {
-                    Debug.LogException(e.InnerException);
-                }
+                EngineLoop.Send(b, CALLBACK, new object[] { json });
             }
         }
 

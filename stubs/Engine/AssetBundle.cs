@@ -15,7 +15,6 @@ namespace UnityEngine
         // Entry path in lower case -> its bytes, in archive order.
         private List<KeyValuePair<string, byte[]>> m_entries = new List<KeyValuePair<string, byte[]>>();
         private Dictionary<string, Object> m_loaded = new Dictionary<string, Object>();
-        private bool m_unloaded;
 
         // Null when the bytes are not a zip archive.
         internal static AssetBundle FromBytes(byte[] bytes)
@@ -58,13 +57,9 @@ namespace UnityEngine
         }
 
         // name: the entry path, its file name, or its file name without extension (any case).
-        // Null once the bundle is unloaded; a missing asset gives a done request with no asset.
+        // A missing asset gives a done request with no asset.
         public AssetBundleRequest LoadAssetAsync(string name, Type type)
         {
-            if (m_unloaded)
-            {
-                return null;
-            }
             string n = name.ToLowerInvariant();
             foreach (KeyValuePair<string, byte[]> e in m_entries)
             {
@@ -92,7 +87,6 @@ namespace UnityEngine
         // Drops the bundle's data; with true the assets loaded from it are destroyed as well.
         public void Unload(bool unloadAllLoadedObjects)
         {
-            m_unloaded = true;
             if (unloadAllLoadedObjects)
             {
                 foreach (Object asset in m_loaded.Values)

@@ -12,24 +12,14 @@ namespace UnityEngine
 {
     public class Texture : Object
     {
-        public int width;
-        public int height;
     }
 
     public class Texture2D : Texture
     {
-        public Texture2D() { }
-
-        public Texture2D(int width, int height)
-        {
-            this.width = width;
-            this.height = height;
-        }
     }
 
     public class Sprite : Object
     {
-        public Texture2D texture;
     }
 
     public class TextAsset : Object
@@ -56,28 +46,11 @@ namespace UnityEngine
 
     public class ScriptableObject : Object
     {
-        public static T CreateInstance<T>() where T : ScriptableObject, new()
-        {
-            return new T();
-        }
     }
 
     public struct Matrix4x4
     {
         private float[] m;
-
-        public static Matrix4x4 identity
-        {
-            get
-            {
-                Matrix4x4 r = new Matrix4x4();
-                for (int i = 0; i < 4; i++)
-                {
-                    r[i, i] = 1f;
-                }
-                return r;
-            }
-        }
 
         public float this[int row, int column]
         {
@@ -170,11 +143,7 @@ namespace UnityEngine
                 case ".png":
                 case ".jpg":
                 case ".tga":
-                    asset = new Texture2D();
-                    if (type == typeof(Sprite))
-                    {
-                        asset = new Sprite { texture = (Texture2D)asset };
-                    }
+                    asset = type == typeof(Sprite) ? (Object)new Sprite() : new Texture2D();
                     break;
                 case ".mat":
                     asset = new Material(name);

@@ -6,8 +6,6 @@ namespace UnityEngine
     {
         public RenderTexture(int width, int height, int depth)
         {
-            this.width = width;
-            this.height = height;
         }
     }
 

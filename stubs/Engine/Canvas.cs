@@ -12,7 +12,5 @@ namespace UnityEngine
     {
         public int sortingOrder;
         public bool overrideSorting;
-        public RenderMode renderMode;
-        public Camera worldCamera;
     }
 }

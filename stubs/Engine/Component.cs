@@ -1,6 +1,5 @@
 // Stand-in for UnityEngine.Component, Behaviour and MonoBehaviour: parts attached to a
 // GameObject. The frame messages of a MonoBehaviour are sent by EngineLoop.
-using System;
 using System.Collections;
 using System.Collections.Generic;
 
@@ -32,15 +31,10 @@ namespace UnityEngine
         }
 
         public T GetComponent<T>() { return m_gameObject.GetComponent<T>(); }
-        public Component GetComponent(Type type) { return m_gameObject.GetComponent(type); }
         public T[] GetComponents<T>() { return m_gameObject.GetComponents<T>(); }
-        public Component[] GetComponents(Type type) { return m_gameObject.GetComponents(type); }
         public T GetComponentInChildren<T>() { return m_gameObject.GetComponentInChildren<T>(); }
-        public T GetComponentInChildren<T>(bool includeInactive) { return m_gameObject.GetComponentInChildren<T>(includeInactive); }
         public T[] GetComponentsInChildren<T>() { return m_gameObject.GetComponentsInChildren<T>(); }
-        public T[] GetComponentsInChildren<T>(bool includeInactive) { return m_gameObject.GetComponentsInChildren<T>(includeInactive); }
         public void GetComponentsInChildren<T>(List<T> results) { m_gameObject.GetComponentsInChildren<T>(results); }
-        public void GetComponentsInChildren<T>(bool includeInactive, List<T> results) { m_gameObject.GetComponentsInChildren<T>(includeInactive, results); }
     }
 
     public class Behaviour : Component
@@ -92,17 +86,12 @@ namespace UnityEngine
 
         public void StopCoroutine(Coroutine routine)
         {
-            EngineLoop.StopCoroutines(this, routine, null);
-        }
-
-        public void StopCoroutine(IEnumerator routine)
-        {
-            EngineLoop.StopCoroutines(this, null, routine);
+            EngineLoop.StopCoroutines(this, routine);
         }
 
         public void StopAllCoroutines()
         {
-            EngineLoop.StopCoroutines(this, null, null);
+            EngineLoop.StopCoroutines(this, null);
         }
     }
 

@@ -180,7 +180,7 @@ namespace UnityEngine
         }
 
         // Calls the message if the class chain declares it; an IEnumerator result runs as a coroutine.
-        private static void Send(MonoBehaviour b, string message, object[] args)
+        internal static void Send(MonoBehaviour b, string message, object[] args)
         {
             MethodInfo m = FindMethod(b.GetType(), message, args == null ? 0 : args.Length);
             if (m == null)
@@ -250,7 +250,7 @@ namespace UnityEngine
             {
                 Send(b, "OnDisable", null);
             }
-            StopCoroutines(b, null, null);
+            StopCoroutines(b, null);
         }
 
         // The object became active (or inactive) in the hierarchy: the same for its children
@@ -304,12 +304,12 @@ namespace UnityEngine
             return co;
         }
 
-        // Stops the owner's coroutine given by handle or routine, or all of them when both are null.
-        internal static void StopCoroutines(MonoBehaviour owner, Coroutine handle, IEnumerator routine)
+        // Stops the owner's coroutine given by handle, or all of them when it is null.
+        internal static void StopCoroutines(MonoBehaviour owner, Coroutine handle)
         {
             foreach (Coroutine co in s_coroutines.ToArray())
             {
-                if (co.m_owner == owner && (handle == null || co == handle) && (routine == null || co.m_routine == routine))
+                if (co.m_owner == owner && (handle == null || co == handle))
                 {
                     co.m_done = true;
                     s_coroutines.Remove(co);
@@ -475,7 +475,7 @@ namespace UnityEngine
                 MonoBehaviour b = c as MonoBehaviour;
                 if (b != null && b.m_awoken && !b.m_destroyed)
                 {
-                    StopCoroutines(b, null, null);
+                    StopCoroutines(b, null);
                     Send(b, "OnDestroy", null);
                 }
             }

@@ -25,14 +25,6 @@ namespace UnityEngine
             EngineLoop.Register(this);
         }
 
-        public GameObject(string name, params Type[] components) : this(name)
-        {
-            foreach (Type t in components)
-            {
-                AddComponent(t);
-            }
-        }
-
         // Bare object for Clone: components and registration are added by the caller.
         private GameObject(GameObject original)
         {
@@ -44,11 +36,6 @@ namespace UnityEngine
         public Transform transform
         {
             get { return m_transform; }
-        }
-
-        public GameObject gameObject
-        {
-            get { return this; }
         }
 
         public bool activeSelf
@@ -182,28 +169,10 @@ namespace UnityEngine
             return list.ToArray();
         }
 
-        public Component[] GetComponents(Type type)
-        {
-            List<Component> list = new List<Component>();
-            foreach (Component c in m_components)
-            {
-                if (type.IsInstanceOfType(c) && !c.m_destroyed)
-                {
-                    list.Add(c);
-                }
-            }
-            return list.ToArray();
-        }
-
         public T GetComponentInChildren<T>()
         {
-            return GetComponentInChildren<T>(false);
-        }
-
-        public T GetComponentInChildren<T>(bool includeInactive)
-        {
             List<T> list = new List<T>();
-            Collect(list, true, includeInactive);
+            Collect(list, true, false);
             return list.Count > 0 ? list[0] : default(T);
         }
 
@@ -221,13 +190,8 @@ namespace UnityEngine
 
         public void GetComponentsInChildren<T>(List<T> results)
         {
-            GetComponentsInChildren<T>(false, results);
-        }
-
-        public void GetComponentsInChildren<T>(bool includeInactive, List<T> results)
-        {
             results.Clear();
-            Collect(results, true, includeInactive);
+            Collect(results, true, false);
         }
 
         // Depth first, this object first; inactive objects only when asked.

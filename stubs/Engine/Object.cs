@@ -20,11 +20,6 @@ namespace UnityEngine
             set { m_name = value; }
         }
 
-        public int GetInstanceID()
-        {
-            return m_id;
-        }
-
         // Destroyed at the end of the current frame (or after t seconds).
         public static void Destroy(Object obj)
         {

@@ -21,12 +21,6 @@ namespace UnityEngine
             }
         }
 
-        public Material sharedMaterial
-        {
-            get { return m_materials.Length > 0 ? m_materials[0] : null; }
-            set { sharedMaterials = WithFirst(m_materials, value); }
-        }
-
         public Material[] materials
         {
             get
@@ -85,11 +79,5 @@ namespace UnityEngine
     public class MeshFilter : Component
     {
         public Mesh sharedMesh;
-
-        public Mesh mesh
-        {
-            get { return sharedMesh; }
-            set { sharedMesh = value; }
-        }
     }
 }

@@ -5,7 +5,7 @@ using UnityEngine;
 
 public class Reporter : MonoBehaviour
 {
-    public readonly List<LogMessage> logs = new List<LogMessage>();
+    private readonly List<LogMessage> logs = new List<LogMessage>();
     private int m_seen;
 
     void Awake()

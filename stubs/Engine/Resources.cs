@@ -29,7 +29,7 @@ namespace UnityEngine
         }
 
         // Null when no file of that name makes an asset of the type.
-        public static Object Load(string path, Type systemTypeInstance)
+        private static Object Load(string path, Type systemTypeInstance)
         {
             string dir = Path.Combine(Folder(), Path.GetDirectoryName(path) ?? "");
             string name = Path.GetFileName(path);

@@ -12,11 +12,6 @@ namespace UnityEngine
         {
             get { return true; }
         }
-
-        public float progress
-        {
-            get { return 1f; }
-        }
     }
 }
 
@@ -24,13 +19,11 @@ namespace UnityEngine.SceneManagement
 {
     public enum LoadSceneMode
     {
-        Single = 0,
         Additive = 1,
     }
 
     public struct Scene
     {
-        public string name { get; internal set; }
         public bool isLoaded { get; internal set; }
     }
 
@@ -38,13 +31,9 @@ namespace UnityEngine.SceneManagement
     {
         private static List<string> s_loaded = new List<string>();
 
-        // Single replaces the loaded levels; Additive adds one beside them.
+        // Additive: the level is loaded beside the others.
         public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode)
         {
-            if (mode == LoadSceneMode.Single)
-            {
-                s_loaded.Clear();
-            }
             if (!s_loaded.Contains(sceneName))
             {
                 s_loaded.Add(sceneName);
@@ -60,7 +49,7 @@ namespace UnityEngine.SceneManagement
 
         public static Scene GetSceneByName(string name)
         {
-            return new Scene { name = name, isLoaded = s_loaded.Contains(name) };
+            return new Scene { isLoaded = s_loaded.Contains(name) };
         }
     }
 }

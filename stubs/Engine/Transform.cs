@@ -13,10 +13,6 @@ namespace UnityEngine
         private Quaternion m_localRotation = Quaternion.identity;
         private Vector3 m_localScale = Vector3.one;
 
-        protected Transform()
-        {
-        }
-
         internal override void ResetForClone()
         {
             m_parent = null;
@@ -79,11 +75,6 @@ namespace UnityEngine
             {
                 EngineLoop.ActivationChanged(gameObject, !wasActive);
             }
-        }
-
-        public Transform root
-        {
-            get { return m_parent == null ? this : m_parent.root; }
         }
 
         public int childCount

@@ -81,11 +81,6 @@ namespace UnityEngine
             m_isDone = true;
         }
 
-        public string url
-        {
-            get { return m_url; }
-        }
-
         public bool isDone
         {
             get { return m_isDone; }

@@ -3,7 +3,7 @@
 // message with a reply of the same id, error 0 and the request's payload.
 //
 // Usage: GameServer [PORT [SECONDS]]
-//   PORT     port on 127.0.0.1 (empty or missing: env GAME_SERVER_PORT, else 9100); 0 picks a
+//   PORT     port on 127.0.0.1 (missing: env GAME_SERVER_PORT, else 9100); 0 picks a
 //            free one. The first line printed is "... listening on 127.0.0.1:PORT".
 //   SECONDS  exit after that many seconds (for tests); without it, runs until killed or Ctrl+C.
 // Env GAME_DES_KEY: the 8-character DES key of the frame header, as the game's AppConst.DesKey
@@ -15,83 +15,47 @@
 // Reply packet:  [uint32 length of the rest][vchar 4+payload length][ushort msg id][ushort err][payload]
 // All numbers little-endian.
 using System;
-using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Security.Cryptography;
 using System.Text;
 using System.Threading;
+using System.Threading.Tasks;
 
 public static class Program
 {
     private const int DEFAULT_PORT = 9100;
     private const string DEFAULT_DES_KEY = "Gm8Dk2Lq";     // same default as AppConst.DesKey
     private const int HEADER_SIZE = 16;                    // the total counts length, CRC, DES block
-    private const uint MAX_FRAME = 16 * 1024 * 1024;
 
     private static byte[] mDesKey;
-    private static int mNextClient = 0;
 
-    public static int Main(string[] args)
+    public static void Main(string[] args)
     {
-        int port;
-        string portText = args.Length > 0 && args[0].Length > 0 ? args[0] : Environment.GetEnvironmentVariable("GAME_SERVER_PORT");
-        if (string.IsNullOrEmpty(portText))
-        {
-            port = DEFAULT_PORT;
-        }
-        else if (!int.TryParse(portText, out port) || port < 0 || port > 65535)
-        {
-            Console.Error.WriteLine("GameServer: bad port '" + portText + "'");
-            return 2;
-        }
-
-        int seconds = 0;
-        if (args.Length > 1 && (!int.TryParse(args[1], out seconds) || seconds <= 0))
-        {
-            Console.Error.WriteLine("GameServer: bad SECONDS '" + args[1] + "'");
-            return 2;
-        }
-
+        string portText = args.Length > 0 ? args[0] : Environment.GetEnvironmentVariable("GAME_SERVER_PORT");
+        int port = string.IsNullOrEmpty(portText) ? DEFAULT_PORT : int.Parse(portText);
         string key = Environment.GetEnvironmentVariable("GAME_DES_KEY");
-        if (string.IsNullOrEmpty(key))
-        {
-            key = DEFAULT_DES_KEY;
-        }
-        mDesKey = Encoding.ASCII.GetBytes(key);
-        if (mDesKey.Length != 8 || Encoding.ASCII.GetString(mDesKey) != key)
-        {
-            Console.Error.WriteLine("GameServer: GAME_DES_KEY must be 8 ASCII characters");
-            return 2;
-        }
+        mDesKey = Encoding.ASCII.GetBytes(string.IsNullOrEmpty(key) ? DEFAULT_DES_KEY : key);
 
         TcpListener listener = new TcpListener(IPAddress.Loopback, port);
-        try
-        {
-            listener.Start();
-        }
-        catch (SocketException e)
-        {
-            Console.Error.WriteLine("GameServer: cannot listen on 127.0.0.1:" + port + ": " + e.Message);
-            return 1;
-        }
+        listener.Start();
         Log("listening on 127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port);
 
-        if (seconds > 0)
+        if (args.Length > 1)
         {
-            Timer stop = new Timer(_ =>
+            int seconds = int.Parse(args[1]);
+            Task.Delay(seconds * 1000).ContinueWith(_ =>
             {
                 Log("time is up (" + seconds + " s), exiting");
                 Environment.Exit(0);
-            }, null, seconds * 1000, Timeout.Infinite);
-            GC.KeepAlive(stop);
+            });
         }
 
-        while (true)
+        for (int id = 1; ; id++)
         {
             TcpClient client = listener.AcceptTcpClient();
-            int id = Interlocked.Increment(ref mNextClient);
-            Thread thread = new Thread(() => Serve(id, client));
+            int clientId = id;
+            Thread thread = new Thread(() => Serve(clientId, client));
             thread.IsBackground = true;
             thread.Start();
         }
@@ -107,23 +71,10 @@ public static class Program
             using (NetworkStream stream = client.GetStream())
             {
                 byte[] head = new byte[HEADER_SIZE];
-                while (ReadFull(stream, head, 0, 4))
+                while (stream.ReadAtLeast(head, HEADER_SIZE, false) == HEADER_SIZE)
                 {
-                    uint total = new ByteBuffer(head).ReadUint();
-                    if (total < HEADER_SIZE || total > MAX_FRAME)
-                    {
-                        Log("client " + id + ": bad frame length " + total + ", closing");
-                        return;
-                    }
-                    if (!ReadFull(stream, head, 4, HEADER_SIZE - 4))
-                    {
-                        throw new EndOfStreamException("stream ended inside a frame");
-                    }
-                    byte[] body = new byte[total - HEADER_SIZE];
-                    if (!ReadFull(stream, body, 0, body.Length))
-                    {
-                        throw new EndOfStreamException("stream ended inside a frame");
-                    }
+                    byte[] body = new byte[new ByteBuffer(head).ReadUint() - HEADER_SIZE];
+                    stream.ReadExactly(body);
                     OnFrame(id, stream, head, body);
                 }
             }
@@ -152,20 +103,12 @@ public static class Program
         uint sequence = plain.ReadUint();
 
         ByteBuffer reader = new ByteBuffer(body);
-        while (reader.LeftSize() > 0)
-        {
-            uint len = reader.ReadVchar();
-            if (len < 2 || len > reader.LeftSize())
-            {
-                Log(string.Format("client {0}: bad message length {1} with {2} bytes left, rest dropped", id, len, reader.LeftSize()));
-                return;
-            }
-            ushort msgId = reader.ReadUshort();
-            byte[] payload = reader.ReadLength((int)len - 2);
-            Log(string.Format("client {0}: time {1} ({2:u}) seq {3} msg {4} payload {5} bytes",
-                id, time, DateTimeOffset.FromUnixTimeSeconds(time).UtcDateTime, sequence, msgId, payload.Length));
-            Reply(stream, msgId, payload);
-        }
+        uint len = reader.ReadVchar();
+        ushort msgId = reader.ReadUshort();
+        byte[] payload = reader.ReadLength((int)len - 2);
+        Log(string.Format("client {0}: time {1} ({2:u}) seq {3} msg {4} payload {5} bytes",
+            id, time, DateTimeOffset.FromUnixTimeSeconds(time).UtcDateTime, sequence, msgId, payload.Length));
+        Reply(stream, msgId, payload);
     }
 
     // [uint32 length][vchar 4+payload][ushort id][ushort err=0][payload]
@@ -192,26 +135,6 @@ public static class Program
             des.Key = mDesKey;
             return des.DecryptEcb(block, PaddingMode.None);
         }
-    }
-
-    // False if the stream ended before the first byte; throws if it ends part way.
-    private static bool ReadFull(NetworkStream stream, byte[] into, int offset, int count)
-    {
-        int got = 0;
-        while (got < count)
-        {
-            int n = stream.Read(into, offset + got, count - got);
-            if (n == 0)
-            {
-                if (got == 0)
-                {
-                    return false;
-                }
-                throw new EndOfStreamException("stream ended inside a frame");
-            }
-            got += n;
-        }
-        return true;
     }
 
     private static void Log(string text)

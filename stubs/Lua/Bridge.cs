@@ -3,13 +3,13 @@
 // lookup of methods, fields and base types, and points package.path at the script folder.
 public partial class LuaScriptMgr
 {
-	// Arguments: the __gc function, the C# tostring callback, the script folder patterns.
+	// Arguments: the __gc function, the script folder patterns.
 	const string BridgeChunk = @"
-local gc, tostr, path = ...
+local gc, path = ...
 local G = _ENV
-local rawget, rawset, rawequal, error, tostring, type, pairs, setmetatable =
-	rawget, rawset, rawequal, error, tostring, type, pairs, setmetatable
-local require, traceback, gmatch = require, debug.traceback, string.gmatch
+local rawget, rawset, rawequal, error, tostring, pairs, setmetatable =
+	rawget, rawset, rawequal, error, tostring, pairs, setmetatable
+local traceback, gmatch = debug.traceback, string.gmatch
 
 package.path = path .. package.path
 
@@ -88,13 +88,9 @@ end
 local B = {}
 B.ERR = ERR
 B.objects = setmetatable({}, {__mode = 'v'})
-B.generic = {__gc = gc, __tostring = wrap(tostr)}
-B.require = require
+B.generic = {__gc = gc}
 
 function B.traceback(msg)
-	if type(msg) ~= 'string' then
-		msg = tostring(msg)
-	end
 	return traceback(msg, 2)
 end
 
@@ -132,9 +128,6 @@ function B.register(name, methods, getters, setters)
 		return assign(cls, o, k, v, false)
 	end)
 	rawset(cls, '__gc', gc)
-	if rawget(cls, '__tostring') == nil then
-		rawset(cls, '__tostring', wrap(tostr))
-	end
 	setmetatable(cls, {__index = index, __newindex = function(t, k, v)
 		return assign(cls, t, k, v, true)
 	end})

@@ -4,19 +4,12 @@ using System;
 
 namespace LuaInterface
 {
-	// Lua's basic types, with Lua's own numbers.
+	// The Lua types the wrappers test for, with Lua's own numbers (lua_type gives the others
+	// unnamed).
 	public enum LuaTypes
 	{
-		LUA_TNONE = -1,
-		LUA_TNIL = 0,
-		LUA_TBOOLEAN = 1,
-		LUA_TLIGHTUSERDATA = 2,
-		LUA_TNUMBER = 3,
-		LUA_TSTRING = 4,
 		LUA_TTABLE = 5,
 		LUA_TFUNCTION = 6,
-		LUA_TUSERDATA = 7,
-		LUA_TTHREAD = 8,
 	}
 
 	// A C# function callable from Lua: reads its arguments from L, pushes its results, returns

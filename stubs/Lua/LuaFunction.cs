@@ -16,37 +16,19 @@ namespace LuaInterface
 
 		public object[] Call(params object[] args)
 		{
-			if (args == null)
-			{
-				args = new object[] { null };
-			}
+			int top = BeginPCall();
 			KLua s = mgr.Current();
-			int top = s.GetTop();
-			s.CheckStack(args.Length + 4);
-			try
+			foreach (object a in args)
 			{
-				s.RawGetInteger(LuaRegistry.Index, mgr.refTraceback);
-				PushSelf(s);
-				foreach (object a in args)
-				{
-					mgr.PushVar(s, a);
-				}
+				mgr.PushVar(s, a);
 			}
-			catch
-			{
-				s.SetTop(top);
-				throw;
-			}
-			if (s.PCall(args.Length, -1, top + 1) != LuaStatus.OK)
-			{
-				throw LuaScriptMgr.PopError(s, top);
-			}
+			PCall(top, args.Length);
 			object[] results = new object[s.GetTop() - top - 1];
 			for (int i = 0; i < results.Length; i++)
 			{
 				results[i] = mgr.ToObject(s, top + 2 + i);
 			}
-			s.SetTop(top);
+			EndPCall(top);
 			return results;
 		}
 
@@ -55,7 +37,6 @@ namespace LuaInterface
 		{
 			KLua s = mgr.Current();
 			int top = s.GetTop();
-			s.CheckStack(4);
 			s.RawGetInteger(LuaRegistry.Index, mgr.refTraceback);
 			PushSelf(s);
 			return top;
@@ -63,14 +44,13 @@ namespace LuaInterface
 
 		// Calls with the nArgs values pushed since BeginPCall; a Lua error resets the stack to
 		// oldTop and is thrown as a LuaException.
-		public bool PCall(int oldTop, int nArgs)
+		public void PCall(int oldTop, int nArgs)
 		{
 			KLua s = mgr.Current();
 			if (s.PCall(nArgs, -1, oldTop + 1) != LuaStatus.OK)
 			{
 				throw LuaScriptMgr.PopError(s, oldTop);
 			}
-			return true;
 		}
 
 		// Drops the results (and everything above oldTop).

@@ -16,114 +16,7 @@ public partial class LuaScriptMgr
 {
 	// ---- push ----
 
-	public static void Push(IntPtr L, string value)
-	{
-		PushString(StateOf(L), value);
-	}
-
-	public static void Push(IntPtr L, bool value)
-	{
-		StateOf(L).PushBoolean(value);
-	}
-
-	public static void Push(IntPtr L, int value)
-	{
-		StateOf(L).PushInteger(value);
-	}
-
-	public static void Push(IntPtr L, uint value)
-	{
-		StateOf(L).PushInteger(value);
-	}
-
-	public static void Push(IntPtr L, long value)
-	{
-		StateOf(L).PushInteger(value);
-	}
-
-	public static void Push(IntPtr L, ulong value)
-	{
-		PushUInt64(StateOf(L), value);
-	}
-
-	public static void Push(IntPtr L, short value)
-	{
-		StateOf(L).PushInteger(value);
-	}
-
-	public static void Push(IntPtr L, ushort value)
-	{
-		StateOf(L).PushInteger(value);
-	}
-
-	public static void Push(IntPtr L, byte value)
-	{
-		StateOf(L).PushInteger(value);
-	}
-
-	public static void Push(IntPtr L, sbyte value)
-	{
-		StateOf(L).PushInteger(value);
-	}
-
-	public static void Push(IntPtr L, float value)
-	{
-		StateOf(L).PushNumber(value);
-	}
-
-	public static void Push(IntPtr L, double value)
-	{
-		StateOf(L).PushNumber(value);
-	}
-
-	// Enum values are userdata of the boxed value (same value, same userdata).
-	public static void Push(IntPtr L, Enum value)
-	{
-		PushObject(L, value);
-	}
-
-	public static void Push(IntPtr L, Type value)
-	{
-		PushObject(L, value);
-	}
-
-	// A destroyed (or null) engine object arrives as nil.
-	public static void Push(IntPtr L, UnityEngine.Object value)
-	{
-		PushObject(L, value);
-	}
-
-	public static void Push(IntPtr L, LuaTable value)
-	{
-		PushVarObject(L, value);
-	}
-
-	public static void Push(IntPtr L, LuaFunction value)
-	{
-		PushVarObject(L, value);
-	}
-
-	public static void Push(IntPtr L, UnityEngine.Vector2 value)
-	{
-		PushVarObject(L, value);
-	}
-
-	public static void Push(IntPtr L, UnityEngine.Vector3 value)
-	{
-		PushVarObject(L, value);
-	}
-
-	public static void Push(IntPtr L, UnityEngine.Quaternion value)
-	{
-		PushVarObject(L, value);
-	}
-
-	public static void Push(IntPtr L, UnityEngine.Color value)
-	{
-		PushVarObject(L, value);
-	}
-
-	// Anything else: by its run-time type, as PushVarObject.
+	// Any value, by its run-time type, as PushVarObject.
 	public static void Push(IntPtr L, object value)
 	{
 		PushVarObject(L, value);
@@ -196,15 +89,7 @@ public partial class LuaScriptMgr
 		LuaScriptMgr mgr = MgrOf(L);
 		KLua s = mgr.Current();
 		object obj = mgr.ToObject(s, pos);
-		if (obj == null)
-		{
-			if (s.Type(pos) == LuaType.UserData)
-			{
-				ArgError(s, pos, t.Name);
-			}
-			return null;
-		}
-		if (!t.IsInstanceOfType(obj))
+		if (obj != null && !t.IsInstanceOfType(obj))
 		{
 			ArgError(s, pos, t.Name);
 		}
@@ -213,12 +98,7 @@ public partial class LuaScriptMgr
 
 	public static UnityEngine.Object GetUnityObject(IntPtr L, int pos, Type t)
 	{
-		object obj = GetNetObject(L, pos, t);
-		if (obj != null && !(obj is UnityEngine.Object))
-		{
-			ArgError(StateOf(L), pos, t.Name);
-		}
-		return (UnityEngine.Object)obj;
+		return (UnityEngine.Object)GetNetObject(L, pos, t);
 	}
 
 	// The self of a method call: an object of the type registered (or named) typeName.
@@ -306,12 +186,7 @@ public partial class LuaScriptMgr
 	{
 		LuaScriptMgr mgr = MgrOf(L);
 		KLua s = mgr.Current();
-		if (s.Type(pos) != LuaType.Function)
-		{
-			return null;
-		}
-		s.PushCopy(pos);
-		return new LuaFunction(mgr, s.Ref(LuaRegistry.Index));
+		return s.Type(pos) == LuaType.Function ? (LuaFunction)mgr.ToObject(s, pos) : null;
 	}
 
 	public static LuaTable GetLuaTable(IntPtr L, int pos)
@@ -327,28 +202,17 @@ public partial class LuaScriptMgr
 		{
 			ArgError(s, pos, "table");
 		}
-		s.PushCopy(pos);
-		return new LuaTable(mgr, s.Ref(LuaRegistry.Index));
+		return (LuaTable)mgr.ToObject(s, pos);
 	}
 
 	public static UnityEngine.Vector2 GetVector2(IntPtr L, int pos)
 	{
-		object boxed = GetLuaObject(L, pos);
-		if (boxed is UnityEngine.Vector2 || boxed is UnityEngine.Vector3)
-		{
-			return boxed is UnityEngine.Vector3 ? (UnityEngine.Vector3)boxed : (UnityEngine.Vector2)boxed;
-		}
 		float[] v = GetFields(L, pos, "Vector2", "x", "y");
 		return new UnityEngine.Vector2(v[0], v[1]);
 	}
 
 	public static UnityEngine.Vector3 GetVector3(IntPtr L, int pos)
 	{
-		object boxed = GetLuaObject(L, pos);
-		if (boxed is UnityEngine.Vector2 || boxed is UnityEngine.Vector3)
-		{
-			return boxed is UnityEngine.Vector2 ? (UnityEngine.Vector2)boxed : (UnityEngine.Vector3)boxed;
-		}
 		float[] v = GetFields(L, pos, "Vector3", "x", "y", "z");
 		return new UnityEngine.Vector3(v[0], v[1], v[2]);
 	}
@@ -356,11 +220,6 @@ public partial class LuaScriptMgr
 	// Alpha is 1 when the table has no a.
 	public static UnityEngine.Color GetColor(IntPtr L, int pos)
 	{
-		object boxed = GetLuaObject(L, pos);
-		if (boxed is UnityEngine.Color)
-		{
-			return (UnityEngine.Color)boxed;
-		}
 		float[] v = GetFields(L, pos, "Color", "r", "g", "b", "a");
 		return new UnityEngine.Color(v[0], v[1], v[2], v[3]);
 	}
@@ -409,7 +268,7 @@ public partial class LuaScriptMgr
 		return (string[])GetNetObject(L, pos, typeof(string[]));
 	}
 
-	// A sequence of numbers, each cast (unchecked) to T, or a T[] userdata; nil is null.
+	// A sequence of numbers, each converted to T, or a T[] userdata; nil is null.
 	public static T[] GetArrayNumber<T>(IntPtr L, int pos)
 	{
 		LuaScriptMgr mgr = MgrOf(L);
@@ -424,7 +283,7 @@ public partial class LuaScriptMgr
 		for (int i = 0; i < n; i++)
 		{
 			s.RawGetInteger(abs, i + 1);
-			a[i] = (T)CastNumber(s.ToNumber(-1), typeof(T));
+			a[i] = (T)Convert.ChangeType(s.ToNumber(-1), typeof(T));
 			s.Pop(1);
 		}
 		return a;
@@ -445,13 +304,8 @@ public partial class LuaScriptMgr
 		for (int i = 0; i < n; i++)
 		{
 			s.RawGetInteger(abs, i + 1);
-			object obj = mgr.ToObject(s, -1);
+			a[i] = (T)mgr.ToObject(s, -1);
 			s.Pop(1);
-			if (obj != null && !(obj is T))
-			{
-				throw new LuaException("bad argument #" + pos + " (" + typeof(T).Name + "[] expected, element " + (i + 1) + " is " + obj.GetType().Name + ")");
-			}
-			a[i] = (T)obj;
 		}
 		return a;
 	}
@@ -484,24 +338,17 @@ public partial class LuaScriptMgr
 
 	bool Fits(KLua s, int pos, Type t)
 	{
-		if (t == typeof(object))
-		{
-			return true;
-		}
 		switch (s.Type(pos))
 		{
 			case LuaType.None:
 			case LuaType.Nil:
-				return !t.IsValueType || Nullable.GetUnderlyingType(t) != null;
+				return !t.IsValueType;
 			case LuaType.Number:
-				return t.IsPrimitive && t != typeof(bool) || t == typeof(decimal);
+				return t.IsPrimitive && t != typeof(bool);
 			case LuaType.String:
 				return t == typeof(string);
 			case LuaType.Boolean:
 				return t == typeof(bool);
-			case LuaType.Table:
-				return t == typeof(LuaTable) || t == typeof(UnityEngine.Vector2) || t == typeof(UnityEngine.Vector3)
-					|| t == typeof(UnityEngine.Color) || t == typeof(UnityEngine.Quaternion);
 			case LuaType.Function:
 				return t == typeof(LuaFunction) || typeof(Delegate).IsAssignableFrom(t);
 			case LuaType.UserData:
@@ -512,7 +359,8 @@ public partial class LuaScriptMgr
 		}
 	}
 
-	// obj is of the type registered under name, or of a class or interface of that name.
+	// obj is of the type registered under name, or of an interface of that short name (as
+	// ICanvasRaycastFilterWrap names its self).
 	internal bool IsOfType(object obj, string name)
 	{
 		Type t = TypeByName(name);
@@ -520,16 +368,9 @@ public partial class LuaScriptMgr
 		{
 			return t.IsInstanceOfType(obj);
 		}
-		for (Type b = obj.GetType(); b != null; b = b.BaseType)
-		{
-			if (b.FullName == name || b.Name == name)
-			{
-				return true;
-			}
-		}
 		foreach (Type i in obj.GetType().GetInterfaces())
 		{
-			if (i.FullName == name || i.Name == name)
+			if (i.Name == name)
 			{
 				return true;
 			}
@@ -561,17 +402,13 @@ public partial class LuaScriptMgr
 		}
 	}
 
-	// The string of a string or number value (the number converted on a copy).
+	// The string of a string or number value (converted on a copy).
 	internal static string ToStr(KLua s, int index)
 	{
-		if (s.Type(index) == LuaType.String)
-		{
-			return Encoding.UTF8.GetString(s.ToBuffer(index, false));
-		}
 		s.PushCopy(index);
-		byte[] b = s.ToBuffer(-1, false);
+		string str = Encoding.UTF8.GetString(s.ToBuffer(-1, false));
 		s.Pop(1);
-		return b == null ? null : Encoding.UTF8.GetString(b);
+		return str;
 	}
 
 	static void PushUInt64(KLua s, ulong value)
@@ -583,27 +420,6 @@ public partial class LuaScriptMgr
 		else
 		{
 			s.PushNumber(value);
-		}
-	}
-
-	static object CastNumber(double d, Type t)
-	{
-		unchecked
-		{
-			if (t == typeof(double)) return d;
-			if (t == typeof(float)) return (float)d;
-			if (t == typeof(decimal)) return (decimal)d;
-			long l = (long)d;
-			if (t == typeof(byte)) return (byte)l;
-			if (t == typeof(sbyte)) return (sbyte)l;
-			if (t == typeof(short)) return (short)l;
-			if (t == typeof(ushort)) return (ushort)l;
-			if (t == typeof(int)) return (int)l;
-			if (t == typeof(uint)) return (uint)l;
-			if (t == typeof(long)) return l;
-			if (t == typeof(ulong)) return (ulong)l;
-			if (t == typeof(char)) return (char)l;
-			return Convert.ChangeType(d, t);
 		}
 	}
 

@@ -23,7 +23,6 @@ public partial class LuaScriptMgr
 	// The two native entry points; static so the GC never collects them.
 	static readonly KeraLua.LuaFunction s_dispatch = Dispatch;
 	static readonly KeraLua.LuaFunction s_collect = Collect;
-	static readonly int s_tostringId = AddFunction(ObjectToString);
 
 	// The state used last, for calls whose L is not running any more.
 	static LuaScriptMgr s_lastUsed;
@@ -51,9 +50,10 @@ public partial class LuaScriptMgr
 	// Registry refs released by finalizers, freed on the Lua thread.
 	internal readonly ConcurrentQueue<int> freed = new ConcurrentQueue<int>();
 
-	// Registry refs of the bridge's Lua helpers.
-	internal int refErr, refObjects, refGeneric, refTraceback, refRequire, refGet, refSet;
+	// Registry refs of the bridge's Lua helpers; t[k] and t[k] = v for LuaTable.
+	internal int refErr, refObjects, refGeneric, refTraceback;
 	int refSetBase, refRegister, refRegisterEnum, refRegisterLib;
+	internal LuaFunction tableGet, tableSet;
 
 	public LuaScriptMgr()
 	{
@@ -66,25 +66,20 @@ public partial class LuaScriptMgr
 
 		string dir = ScriptDir();
 		string path = Path.Combine(dir, "?.lua") + ";" + Path.Combine(dir, "?", "init.lua") + ";";
-		if (main.LoadString(BridgeChunk, "=bridge") != LuaStatus.OK)
-		{
-			throw new LuaException(main.ToString(-1, false));
-		}
+		main.LoadString(BridgeChunk, "=bridge");
 		main.PushInteger(index);
 		main.PushCClosure(s_collect, 1);
-		PushFunction(main, s_tostringId);
 		PushString(main, path);
-		if (main.PCall(3, 1, 0) != LuaStatus.OK)
+		if (main.PCall(2, 1, 0) != LuaStatus.OK)
 		{
-			throw new LuaException(main.ToString(-1, false));
+			throw PopError(main, 0);
 		}
 		refErr = FieldRef("ERR");
 		refObjects = FieldRef("objects");
 		refGeneric = FieldRef("generic");
 		refTraceback = FieldRef("traceback");
-		refRequire = FieldRef("require");
-		refGet = FieldRef("get");
-		refSet = FieldRef("set");
+		tableGet = new LuaFunction(this, FieldRef("get"));
+		tableSet = new LuaFunction(this, FieldRef("set"));
 		refSetBase = FieldRef("setbase");
 		refRegister = FieldRef("register");
 		refRegisterEnum = FieldRef("register_enum");
@@ -109,17 +104,9 @@ public partial class LuaScriptMgr
 	// Runs require(module) and returns its result (a LuaTable for a table).
 	public object Require(string module)
 	{
-		KLua s = Current();
-		int top = s.GetTop();
-		s.RawGetInteger(LuaRegistry.Index, refTraceback);
-		s.RawGetInteger(LuaRegistry.Index, refRequire);
-		PushString(s, module);
-		if (s.PCall(1, 1, top + 1) != LuaStatus.OK)
-		{
-			throw PopError(s, top);
-		}
-		object result = ToObject(s, -1);
-		s.SetTop(top);
+		LuaFunction require = lua.GetFunction("require");
+		object result = require.Call(module)[0];
+		require.Release();
 		return result;
 	}
 
@@ -142,10 +129,6 @@ public partial class LuaScriptMgr
 
 	internal static LuaScriptMgr MgrOf(IntPtr L)
 	{
-		if (s_mgrs.Count == 1)
-		{
-			return s_mgrs[0];
-		}
 		foreach (LuaScriptMgr m in s_mgrs)
 		{
 			if (m.mainPtr == L)
@@ -201,7 +184,6 @@ public partial class LuaScriptMgr
 		}
 		catch (Exception e)
 		{
-			s.CheckStack(2);
 			s.RawGetInteger(LuaRegistry.Index, mgr.refErr);
 			PushString(s, e is LuaException ? e.Message : e.ToString());
 			return 2;
@@ -215,36 +197,23 @@ public partial class LuaScriptMgr
 	// __gc of every userdata: forgets its handle (the object may live on in C#).
 	static int Collect(IntPtr L)
 	{
-		try
+		KLua s = KLua.FromIntPtr(L);
+		LuaScriptMgr mgr = s_mgrs[(int)s.ToInteger(KLua.UpValueIndex(1))];
+		if (s.Type(1) == LuaType.UserData)
 		{
-			KLua s = KLua.FromIntPtr(L);
-			LuaScriptMgr mgr = s_mgrs[(int)s.ToInteger(KLua.UpValueIndex(1))];
-			if (s.Type(1) == LuaType.UserData)
+			int h = Marshal.ReadInt32(s.ToUserData(1));
+			object obj;
+			if (mgr.handleToObj.TryGetValue(h, out obj))
 			{
-				int h = Marshal.ReadInt32(s.ToUserData(1));
-				object obj;
-				if (mgr.handleToObj.TryGetValue(h, out obj))
+				mgr.handleToObj.Remove(h);
+				int cur;
+				if (mgr.objToHandle.TryGetValue(obj, out cur) && cur == h)
 				{
-					mgr.handleToObj.Remove(h);
-					int cur;
-					if (mgr.objToHandle.TryGetValue(obj, out cur) && cur == h)
-					{
-						mgr.objToHandle.Remove(obj);
-					}
+					mgr.objToHandle.Remove(obj);
 				}
 			}
 		}
-		catch (Exception)
-		{
-		}
 		return 0;
-	}
-
-	static int ObjectToString(IntPtr L)
-	{
-		object obj = GetLuaObject(L, 1);
-		Push(L, obj == null ? "nil" : obj.ToString());
-		return 1;
 	}
 
 	// ---- registration ----
@@ -256,28 +225,24 @@ public partial class LuaScriptMgr
 		LuaScriptMgr mgr = MgrOf(L);
 		KLua s = mgr.Current();
 		int top = s.GetTop();
-		s.CheckStack(8);
 		s.RawGetInteger(LuaRegistry.Index, mgr.refRegister);
 		PushString(s, libName);
 		mgr.PushFunctionTable(s, regs);
 		s.NewTable();
 		s.NewTable();
-		if (fields != null)
+		foreach (LuaField f in fields)
 		{
-			foreach (LuaField f in fields)
+			if (f.getter != null)
 			{
-				if (f.getter != null)
-				{
-					PushString(s, f.name);
-					mgr.PushFunction(s, AddFunction(f.getter));
-					s.RawSet(-4);
-				}
-				if (f.setter != null)
-				{
-					PushString(s, f.name);
-					mgr.PushFunction(s, AddFunction(f.setter));
-					s.RawSet(-3);
-				}
+				PushString(s, f.name);
+				mgr.PushFunction(s, AddFunction(f.getter));
+				s.RawSet(-4);
+			}
+			if (f.setter != null)
+			{
+				PushString(s, f.name);
+				mgr.PushFunction(s, AddFunction(f.setter));
+				s.RawSet(-3);
 			}
 		}
 		if (s.PCall(4, 1, 0) != LuaStatus.OK)
@@ -316,7 +281,6 @@ public partial class LuaScriptMgr
 	{
 		KLua s = Current();
 		int top = s.GetTop();
-		s.CheckStack(6);
 		s.RawGetInteger(LuaRegistry.Index, refFn);
 		PushString(s, libName);
 		PushFunctionTable(s, regs);
@@ -330,10 +294,6 @@ public partial class LuaScriptMgr
 	void PushFunctionTable(KLua s, LuaMethod[] regs)
 	{
 		s.NewTable();
-		if (regs == null)
-		{
-			return;
-		}
 		foreach (LuaMethod m in regs)
 		{
 			PushString(s, m.name);

@@ -4,7 +4,6 @@ using System;
 using KLua = KeraLua.Lua;
 using LuaRegistry = KeraLua.LuaRegistry;
 using LuaRegistryIndex = KeraLua.LuaRegistryIndex;
-using LuaType = KeraLua.LuaType;
 
 namespace LuaInterface
 {
@@ -35,25 +34,14 @@ namespace LuaInterface
 			return mgr.Require(module);
 		}
 
-		// The global function at a dotted name (read raw), or null.
+		// The global function of that name (read raw), or null.
 		public LuaFunction GetFunction(string name)
 		{
 			KLua s = mgr.Current();
-			int top = s.GetTop();
 			s.RawGetInteger(LuaRegistry.Index, (long)LuaRegistryIndex.Globals);
-			foreach (string part in name.Split('.'))
-			{
-				if (s.Type(-1) != LuaType.Table)
-				{
-					s.SetTop(top);
-					return null;
-				}
-				LuaScriptMgr.PushString(s, part);
-				s.RawGet(-2);
-				s.Remove(-2);
-			}
-			LuaFunction f = s.Type(-1) == LuaType.Function ? new LuaFunction(mgr, s.Ref(LuaRegistry.Index)) : null;
-			s.SetTop(top);
+			LuaTable globals = new LuaTable(mgr, s.Ref(LuaRegistry.Index));
+			LuaFunction f = globals.RawGetFunc(name);
+			globals.Release();
 			return f;
 		}
 	}

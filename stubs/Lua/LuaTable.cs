@@ -5,8 +5,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using KLua = KeraLua.Lua;
-using LuaStatus = KeraLua.LuaStatus;
-using LuaRegistry = KeraLua.LuaRegistry;
 using LuaType = KeraLua.LuaType;
 
 namespace LuaInterface
@@ -42,7 +40,6 @@ namespace LuaInterface
 			{
 				KLua s = mgr.Current();
 				int top = s.GetTop();
-				s.CheckStack(4);
 				PushSelf(s);
 				int t = s.GetTop();
 				long n = s.RawLen(t);
@@ -90,57 +87,13 @@ namespace LuaInterface
 		// t[key], through the metatable if the table has one.
 		object Get(object key)
 		{
-			KLua s = mgr.Current();
-			int top = s.GetTop();
-			s.CheckStack(4);
-			PushSelf(s);
-			if (s.GetMetaTable(-1))
-			{
-				s.SetTop(top);
-				s.RawGetInteger(LuaRegistry.Index, mgr.refGet);
-				PushSelf(s);
-				mgr.PushVar(s, key);
-				if (s.PCall(2, 1, 0) != LuaStatus.OK)
-				{
-					throw LuaScriptMgr.PopError(s, top);
-				}
-			}
-			else
-			{
-				mgr.PushVar(s, key);
-				s.RawGet(-2);
-			}
-			object value = mgr.ToObject(s, -1);
-			s.SetTop(top);
-			return value;
+			return mgr.tableGet.Call(this, key)[0];
 		}
 
 		// t[key] = value, through the metatable if the table has one.
 		void Set(object key, object value)
 		{
-			KLua s = mgr.Current();
-			int top = s.GetTop();
-			s.CheckStack(4);
-			PushSelf(s);
-			if (s.GetMetaTable(-1))
-			{
-				s.SetTop(top);
-				s.RawGetInteger(LuaRegistry.Index, mgr.refSet);
-				PushSelf(s);
-				mgr.PushVar(s, key);
-				mgr.PushVar(s, value);
-				if (s.PCall(3, 0, 0) != LuaStatus.OK)
-				{
-					throw LuaScriptMgr.PopError(s, top);
-				}
-			}
-			else
-			{
-				mgr.PushVar(s, key);
-				mgr.PushVar(s, value);
-				s.RawSet(-3);
-			}
-			s.SetTop(top);
+			mgr.tableSet.Call(this, key, value);
 		}
 	}
 }

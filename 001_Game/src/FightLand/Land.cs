@@ -14,10 +14,6 @@ namespace FightLand
 		// The y that goes with the last answer of can_walk_ahead or find_land_cross_point.
 		public int temporary_y;
 
-		public Land()
-		{
-		}
-
 		public void init(LandData land_data)
 		{
 			_land_data = land_data;
@@ -25,22 +21,19 @@ namespace FightLand
 		}
 
 		/// <summary>
-		/// The cell value at (x, y); 0 beyond the grid or without data.
+		/// The cell value at (x, y); 0 beyond the grid.
 		/// </summary>
 		public byte get_data(int x, int y)
 		{
-			return _land_data == null ? (byte)0 : _land_data.get_data(x, y);
+			return _land_data.get_data(x, y);
 		}
 
 		/// <summary>
-		/// Stores value at (x, y); ignored beyond the grid or without data.
+		/// Stores value at (x, y); ignored beyond the grid.
 		/// </summary>
 		public void set_data(int x, int y, byte value)
 		{
-			if (_land_data != null)
-			{
-				_land_data.set_data(x, y, value);
-			}
+			_land_data.set_data(x, y, value);
 		}
 
 		/// <summary>
@@ -108,7 +101,7 @@ namespace FightLand
 		public WalkOnLandResult walk_on_land(int x, int y, int dir, int step, int step_height)
 		{
 			LandPos pos = new LandPos(x, y);
-			int remain = Math.Max(step, 0);
+			int remain = step;
 			int times = 0;
 
 			while (remain > 0)
@@ -118,7 +111,7 @@ namespace FightLand
 					break;
 				}
 
-				bool falls = pos.y - temporary_y > Math.Max(step_height, 0);
+				bool falls = pos.y - temporary_y > step_height;
 				pos = new LandPos(pos.x + Math.Sign(dir), temporary_y);
 				remain--;
 				times++;
@@ -138,7 +131,7 @@ namespace FightLand
 		/// </summary>
 		public LandPos get_touch(int x, int y)
 		{
-			int height = _land_data == null ? 0 : _land_data.land_size.height;
+			int height = _land_data.land_size.height;
 
 			for (int cy = Math.Min(y, height - 1); cy >= 0; cy--)
 			{
@@ -162,7 +155,7 @@ namespace FightLand
 			int nx = x + Math.Sign(dir);
 			temporary_y = y;
 
-			if (dir == 0 || _land_data == null || nx < 0 || nx >= _land_data.land_size.width)
+			if (dir == 0 || nx < 0 || nx >= _land_data.land_size.width)
 			{
 				return false;
 			}
@@ -175,7 +168,7 @@ namespace FightLand
 
 			int top = ground_top(nx, y);
 
-			if (top - y > Math.Max(step_height, 0))
+			if (top - y > step_height)
 			{
 				return false;
 			}
@@ -201,10 +194,9 @@ namespace FightLand
 		/// </summary>
 		public double get_angle(int x, int y, int range)
 		{
-			int r = Math.Max(range, 1);
-			int left = surface_y(x - r, y);
-			int right = surface_y(x + r, y);
-			return vector_angle(new Vector2(1f, 0f), new Vector2(2 * r, right - left));
+			int left = surface_y(x - range, y);
+			int right = surface_y(x + range, y);
+			return vector_angle(new Vector2(1f, 0f), new Vector2(2 * range, right - left));
 		}
 
 		/// <summary>
@@ -260,11 +252,6 @@ namespace FightLand
 		/// </summary>
 		public void destory_by_other_land_data(LandData other, int x, int y, int anchor_x, int anchor_y)
 		{
-			if (other == null || other.land_data == null)
-			{
-				return;
-			}
-
 			for (int oy = 0; oy < other.land_size.height; oy++)
 			{
 				for (int ox = 0; ox < other.land_size.width; ox++)

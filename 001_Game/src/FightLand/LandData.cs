@@ -68,10 +68,6 @@ namespace FightLand
 		public float world_width;
 		public float world_height;
 
-		public LandData()
-		{
-		}
-
 		/// <summary>
 		/// Reads the land file at path, then calls callback with this LandData. A missing or
 		/// malformed file throws, and the callback is not called.
@@ -103,11 +99,6 @@ namespace FightLand
 			int height = int.Parse(rows[0][1], CultureInfo.InvariantCulture);
 			float worldWidth = float.Parse(rows[0][2], CultureInfo.InvariantCulture);
 			float worldHeight = float.Parse(rows[0][3], CultureInfo.InvariantCulture);
-
-			if (width <= 0 || height <= 0 || worldWidth <= 0 || worldHeight <= 0)
-			{
-				throw new FormatException(path + ": the sizes must be greater than 0");
-			}
 
 			if (rows.Count - 1 != height)
 			{
@@ -149,16 +140,11 @@ namespace FightLand
 		}
 
 		/// <summary>
-		/// True when (x, y) is not a cell of the grid, or no grid is loaded.
+		/// True when (x, y) is not a cell of the grid.
 		/// </summary>
 		public bool is_beyond_valid_data(int x, int y)
 		{
-			if (land_data == null || x < 0 || y < 0 || x >= land_size.width || y >= land_size.height)
-			{
-				return true;
-			}
-
-			return y * land_size.width + x >= land_data.Length;
+			return x < 0 || y < 0 || x >= land_size.width || y >= land_size.height;
 		}
 
 		/// <summary>

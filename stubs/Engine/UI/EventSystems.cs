@@ -1,8 +1,6 @@
 // Stand-in for UnityEngine.EventSystems: UIBehaviour, the event data and handler interfaces,
 // EventTrigger and BaseRaycaster. Nothing sends pointer events by itself: a host or a test calls
 // the handlers, as the engine's event system would.
-using System.Collections.Generic;
-
 namespace UnityEngine.EventSystems
 {
     public abstract class UIBehaviour : MonoBehaviour
@@ -11,7 +9,6 @@ namespace UnityEngine.EventSystems
         protected virtual void OnEnable() { }
         protected virtual void Start() { }
         protected virtual void OnDisable() { }
-        protected virtual void OnDestroy() { }
 
         public virtual bool IsActive()
         {
@@ -26,7 +23,6 @@ namespace UnityEngine.EventSystems
 
     public class BaseEventData
     {
-        public GameObject selectedObject;
     }
 
     public class PointerEventData : BaseEventData
@@ -35,14 +31,11 @@ namespace UnityEngine.EventSystems
         {
             Left = 0,
             Right = 1,
-            Middle = 2,
         }
 
         public InputButton button;
         public Vector2 position;
-        public Vector2 delta;
         public Camera pressEventCamera;
-        public GameObject pointerPress;
     }
 
     public interface IEventSystemHandler { }
@@ -74,14 +67,9 @@ namespace UnityEngine.EventSystems
     public struct RaycastResult
     {
         public GameObject gameObject;
-        public float distance;
     }
 
     public abstract class BaseRaycaster : UIBehaviour
     {
-        public abstract void Raycast(PointerEventData eventData, List<RaycastResult> resultAppendList);
-        public abstract Camera eventCamera { get; }
-        public virtual int sortOrderPriority { get { return int.MinValue; } }
-        public virtual int renderOrderPriority { get { return int.MinValue; } }
     }
 }

@@ -1,5 +1,6 @@
-// Stand-in for UnityEngine.Events: UnityAction and UnityEvent with 0 to 4 arguments. Listeners
-// run in the order they were added; Invoke works on a copy, so a listener may change the list.
+// Stand-in for UnityEngine.Events: UnityAction and UnityEvent with 0 to 4 arguments (listeners
+// only for 0 and 1, the ones the game adds). Listeners run in the order they were added; Invoke
+// works on a copy, so a listener may change the list.
 using System;
 using System.Collections.Generic;
 
@@ -7,9 +8,6 @@ namespace UnityEngine.Events
 {
     public delegate void UnityAction();
     public delegate void UnityAction<T0>(T0 arg0);
-    public delegate void UnityAction<T0, T1>(T0 arg0, T1 arg1);
-    public delegate void UnityAction<T0, T1, T2>(T0 arg0, T1 arg1, T2 arg2);
-    public delegate void UnityAction<T0, T1, T2, T3>(T0 arg0, T1 arg1, T2 arg2, T3 arg3);
 
     public abstract class UnityEventBase
     {
@@ -18,11 +16,6 @@ namespace UnityEngine.Events
         public void RemoveAllListeners()
         {
             m_calls.Clear();
-        }
-
-        public int GetPersistentEventCount()
-        {
-            return 0;
         }
 
         protected void Add(Delegate call)
@@ -44,7 +37,6 @@ namespace UnityEngine.Events
     public class UnityEvent : UnityEventBase
     {
         public void AddListener(UnityAction call) { Add(call); }
-        public void RemoveListener(UnityAction call) { Remove(call); }
 
         public void Invoke()
         {
@@ -71,43 +63,13 @@ namespace UnityEngine.Events
 
     public abstract class UnityEvent<T0, T1> : UnityEventBase
     {
-        public void AddListener(UnityAction<T0, T1> call) { Add(call); }
-        public void RemoveListener(UnityAction<T0, T1> call) { Remove(call); }
-
-        public void Invoke(T0 arg0, T1 arg1)
-        {
-            foreach (Delegate d in Calls())
-            {
-                ((UnityAction<T0, T1>)d)(arg0, arg1);
-            }
-        }
     }
 
     public abstract class UnityEvent<T0, T1, T2> : UnityEventBase
     {
-        public void AddListener(UnityAction<T0, T1, T2> call) { Add(call); }
-        public void RemoveListener(UnityAction<T0, T1, T2> call) { Remove(call); }
-
-        public void Invoke(T0 arg0, T1 arg1, T2 arg2)
-        {
-            foreach (Delegate d in Calls())
-            {
-                ((UnityAction<T0, T1, T2>)d)(arg0, arg1, arg2);
-            }
-        }
     }
 
     public abstract class UnityEvent<T0, T1, T2, T3> : UnityEventBase
     {
-        public void AddListener(UnityAction<T0, T1, T2, T3> call) { Add(call); }
-        public void RemoveListener(UnityAction<T0, T1, T2, T3> call) { Remove(call); }
-
-        public void Invoke(T0 arg0, T1 arg1, T2 arg2, T3 arg3)
-        {
-            foreach (Delegate d in Calls())
-            {
-                ((UnityAction<T0, T1, T2, T3>)d)(arg0, arg1, arg2, arg3);
-            }
-        }
     }
 }

@@ -6,10 +6,5 @@ namespace UnityEngine.UI
         public Font font;
         public int fontSize;
         public FontStyle fontStyle;
-
-        public static FontData defaultFontData
-        {
-            get { return new FontData { fontSize = 14 }; }
-        }
     }
 }

@@ -23,12 +23,7 @@ namespace UnityEngine.UI
 {
     public enum CanvasUpdate
     {
-        Prelayout = 0,
-        Layout = 1,
-        PostLayout = 2,
         PreRender = 3,
-        LatePreRender = 4,
-        MaxUpdateValue = 5,
     }
 
     public interface ICanvasElement
@@ -52,10 +47,9 @@ namespace UnityEngine.UI
 
         private Color m_Color = Color.white;
         private Material m_Material;
-        public bool raycastTarget = true;
 
         // Shared by every graphic without a material of its own, as in the engine.
-        public static Material defaultGraphicMaterial
+        private static Material defaultGraphicMaterial
         {
             get
             {
@@ -116,25 +110,14 @@ namespace UnityEngine.UI
 
     public abstract class MaskableGraphic : Graphic, IMaskable
     {
-        public bool maskable = true;
-
         public virtual void RecalculateMasking() { }
     }
 
     public class Image : MaskableGraphic, ICanvasRaycastFilter
     {
-        public enum Type
-        {
-            Simple = 0,
-            Sliced = 1,
-            Tiled = 2,
-            Filled = 3,
-        }
-
         private float m_FillAmount = 1f;
 
         public Sprite sprite;
-        public Type type;
 
         // Kept within 0..1.
         public float fillAmount
@@ -156,7 +139,6 @@ namespace UnityEngine.UI
 
     public class Mask : UIBehaviour
     {
-        public bool showMaskGraphic = true;
     }
 
     public class GraphicRaycaster : BaseRaycaster
@@ -164,28 +146,25 @@ namespace UnityEngine.UI
         public enum BlockingObjects
         {
             None = 0,
-            TwoD = 1,
-            ThreeD = 2,
-            All = 3,
         }
 
         public bool ignoreReversedGraphics = true;
         public BlockingObjects blockingObjects = BlockingObjects.None;
 
-        public override int sortOrderPriority { get { return int.MinValue; } }
-        public override int renderOrderPriority { get { return int.MinValue; } }
+        public int sortOrderPriority { get { return int.MinValue; } }
+        public int renderOrderPriority { get { return int.MinValue; } }
 
         // No camera: the canvas is drawn over the screen.
-        public override Camera eventCamera { get { return null; } }
+        public Camera eventCamera { get { return null; } }
 
         // The graphics below this object hit at the pointer's position, the last in the tree
         // (drawn on top) first.
-        public override void Raycast(PointerEventData eventData, List<RaycastResult> resultAppendList)
+        public void Raycast(PointerEventData eventData, List<RaycastResult> resultAppendList)
         {
             List<Graphic> hits = new List<Graphic>();
             foreach (Graphic g in GetComponentsInChildren<Graphic>())
             {
-                if (g.raycastTarget && g.Raycast(eventData.position, eventCamera))
+                if (g.Raycast(eventData.position, eventCamera))
                 {
                     hits.Add(g);
                 }
@@ -193,7 +172,7 @@ namespace UnityEngine.UI
             hits.Reverse();
             foreach (Graphic g in hits)
             {
-                resultAppendList.Add(new RaycastResult { gameObject = g.gameObject, distance = 0f });
+                resultAppendList.Add(new RaycastResult { gameObject = g.gameObject });
             }
         }
     }

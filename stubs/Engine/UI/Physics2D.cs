@@ -7,8 +7,6 @@ namespace UnityEngine
     public struct RaycastHit2D
     {
         public Collider2D collider;
-        public Vector2 point;
-        public float distance;
 
         public static implicit operator bool(RaycastHit2D hit)
         {
@@ -79,7 +77,7 @@ namespace UnityEngine
                 {
                     if (c.OverlapPoint(p))
                     {
-                        return new RaycastHit2D { collider = c, point = p, distance = d };
+                        return new RaycastHit2D { collider = c };
                     }
                 }
             }

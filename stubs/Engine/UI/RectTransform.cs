@@ -8,10 +8,6 @@ namespace UnityEngine
         private Vector2 m_sizeDelta = new Vector2(100f, 100f);
         private Vector2 m_pivot = new Vector2(0.5f, 0.5f);
 
-        private RectTransform()
-        {
-        }
-
         public Vector2 sizeDelta
         {
             get { return m_sizeDelta; }

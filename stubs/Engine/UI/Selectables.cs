@@ -13,8 +13,6 @@ namespace UnityEngine.UI
         {
             None = 0,
             ColorTint = 1,
-            SpriteSwap = 2,
-            Animation = 3,
         }
 
         private bool m_Interactable = true;
@@ -216,7 +214,6 @@ namespace UnityEngine.UI
         {
             LeftToRight = 0,
             RightToLeft = 1,
-            BottomToTop = 2,
             TopToBottom = 3,
         }
 
@@ -255,19 +252,17 @@ namespace UnityEngine.UI
     {
         public class SliderEvent : UnityEvent<float> { }
 
-        public float minValue = 0f;
-        public float maxValue = 1f;
         public SliderEvent onValueChanged = new SliderEvent();
 
         private float m_Value;
 
-        // Clamped to minValue..maxValue; a change fires onValueChanged.
+        // Clamped to 0..1; a change fires onValueChanged.
         public float value
         {
             get { return m_Value; }
             set
             {
-                float v = Mathf.Clamp(value, minValue, maxValue);
+                float v = Mathf.Clamp01(value);
                 if (v == m_Value)
                 {
                     return;
@@ -283,47 +278,11 @@ namespace UnityEngine.UI
         public class ScrollRectEvent : UnityEvent<Vector2> { }
 
         public RectTransform content;
-        public bool horizontal = true;
-        public bool vertical = true;
-        public Scrollbar horizontalScrollbar;
         public Scrollbar verticalScrollbar;
-        public ScrollRectEvent onValueChanged = new ScrollRectEvent();
 
-        private bool m_Dragging;
-        private Vector2 m_PointerStart;
-        private Vector2 m_ContentStart;
-
-        // The content follows the left-button drag along the allowed axes.
-        public virtual void OnBeginDrag(PointerEventData eventData)
-        {
-            if (eventData.button != PointerEventData.InputButton.Left || !IsActive() || content == null)
-            {
-                return;
-            }
-            m_Dragging = true;
-            m_PointerStart = eventData.position;
-            m_ContentStart = content.anchoredPosition;
-        }
-
-        public virtual void OnDrag(PointerEventData eventData)
-        {
-            if (!m_Dragging || eventData.button != PointerEventData.InputButton.Left)
-            {
-                return;
-            }
-            Vector2 d = eventData.position - m_PointerStart;
-            Vector2 p = content.anchoredPosition;
-            content.anchoredPosition = new Vector2(horizontal ? m_ContentStart.x + d.x : p.x, vertical ? m_ContentStart.y + d.y : p.y);
-            onValueChanged.Invoke(content.anchoredPosition);
-        }
-
-        public virtual void OnEndDrag(PointerEventData eventData)
-        {
-            if (eventData.button != PointerEventData.InputButton.Left)
-            {
-                return;
-            }
-            m_Dragging = false;
-        }
+        // Nothing sends the drag itself (OnDrag), so the content stays where it is.
+        public virtual void OnBeginDrag(PointerEventData eventData) { }
+        public virtual void OnDrag(PointerEventData eventData) { }
+        public virtual void OnEndDrag(PointerEventData eventData) { }
     }
 }

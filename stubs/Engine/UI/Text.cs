@@ -12,7 +12,7 @@ namespace UnityEngine.UI
         private static readonly TextGenerator s_Generator = new TextGenerator();
         private static readonly VertexHelper s_VertexHelper = new VertexHelper();
 
-        private FontData m_FontData = FontData.defaultFontData;
+        private FontData m_FontData = new FontData { fontSize = 14 };
         protected string m_Text = "";
         private bool m_VertsDirty;
 

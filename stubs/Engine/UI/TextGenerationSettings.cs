@@ -34,7 +34,7 @@ namespace UnityEngine
             float right = left + settings.generationExtents.x;
             float x = left;
             float y = (1f - settings.pivot.y) * settings.generationExtents.y;
-            foreach (char c in str ?? "")
+            foreach (char c in str)
             {
                 if (c == '\n')
                 {

@@ -19,16 +19,11 @@ namespace Game.TextEngine
 
         void Start()
         {
-            _image = gameObject.GetComponent<Image>();
-            if (_image == null)
+            _image = gameObject.AddComponent<Image>();
+            _sprites = new Sprite[spriteNames.Length];
+            for (int i = 0; i < spriteNames.Length; i++)
             {
-                _image = gameObject.AddComponent<Image>();
-            }
-            string[] names = spriteNames ?? new string[0];
-            _sprites = new Sprite[names.Length];
-            for (int i = 0; i < names.Length; i++)
-            {
-                _sprites[i] = Resources.Load<Sprite>(names[i]);
+                _sprites[i] = Resources.Load<Sprite>(spriteNames[i]);
             }
             ShowFrame();
         }
@@ -41,10 +36,7 @@ namespace Game.TextEngine
 
         private void ShowFrame()
         {
-            if (_sprites.Length > 0)
-            {
-                _image.sprite = _sprites[(int)(_time / FRAME_TIME) % _sprites.Length];
-            }
+            _image.sprite = _sprites[(int)(_time / FRAME_TIME) % _sprites.Length];
         }
     }
 }

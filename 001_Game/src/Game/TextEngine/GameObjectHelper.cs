@@ -10,11 +10,7 @@ namespace Game.TextEngine
         /// </summary>
         public static RectTransform AddTopLeftRectTransform(GameObject go, Vector2 position, Vector2 size)
         {
-            RectTransform rt = go.GetComponent<RectTransform>();
-            if (rt == null)
-            {
-                rt = go.AddComponent<RectTransform>();
-            }
+            RectTransform rt = go.AddComponent<RectTransform>();
             rt.pivot = new Vector2(0f, 1f);
             rt.sizeDelta = size;
             rt.localPosition = position;

@@ -36,7 +36,7 @@ namespace Game.TextEngine
         {
             _graphicPattern = graphicPattern;
             _digitDivisScreenHeight = digitDivisScreenHeight;
-            _fontData = fontData ?? FontData.defaultFontData;
+            _fontData = fontData;
             _fontColor = colorDefault;
             _gameObject = new GameObject("TextBlock");
             GameObjectHelper.AddTopLeftRectTransform(_gameObject, Vector2.zero, Vector2.zero);

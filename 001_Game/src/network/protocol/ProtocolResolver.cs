@@ -31,21 +31,16 @@ namespace network.protocol
             public int Line;
         }
 
-        public ProtocolResolver()
-        {
-        }
-
         public Group ParseProtocolString(string content)
         {
             Group group = new Group();
             List<FieldLine> fieldLines = new List<FieldLine>();
-            HashSet<string> namedStructs = new HashSet<string>();
 
             Msg msg = null;             // open message
             Struct current = null;      // struct that takes the fields
             int openLine = 0;           // line of the open struct or message
 
-            string[] lines = (content ?? string.Empty).Split('\n');
+            string[] lines = content.Split('\n');
             for (int i = 0; i < lines.Length; ++i)
             {
                 int lineNo = i + 1;
@@ -72,14 +67,8 @@ namespace network.protocol
                         {
                             throw Error(lineNo, "struct '" + name + "' defined twice");
                         }
-                        if (BasicTypes.Contains(name))
-                        {
-                            throw Error(lineNo, "'" + name + "' is a basic type");
-                        }
-                        current = new Struct();
-                        current.Name = name;
+                        current = NewStruct(name);
                         group.Structs[name] = current;
-                        namedStructs.Add(name);
                         openLine = lineNo;
                         break;
                     }
@@ -169,7 +158,7 @@ namespace network.protocol
             // Types and keys, now that every struct is known.
             foreach (FieldLine fl in fieldLines)
             {
-                CheckType(fl.Field, fl.Line, group, namedStructs);
+                CheckType(fl.Field, fl.Line, group);
             }
             return group;
         }
@@ -213,7 +202,7 @@ namespace network.protocol
             return field;
         }
 
-        private static void CheckType(Field field, int lineNo, Group group, HashSet<string> namedStructs)
+        private static void CheckType(Field field, int lineNo, Group group)
         {
             if (BasicTypes.Contains(field.Type))
             {
@@ -223,7 +212,8 @@ namespace network.protocol
                 }
                 return;
             }
-            if (!namedStructs.Contains(field.Type))
+            // Message structs ("NAME.req") are not reachable: a type name has no '.'.
+            if (!group.Structs.ContainsKey(field.Type))
             {
                 throw Error(lineNo, "unknown type '" + field.Type + "'");
             }
