@@ -60,12 +60,14 @@ namespace Tests
                 land:init(got)
                 local r = land:walk_on_land(3, 1, 1, 3, 1)
                 land:land_pos_impact(4, 2, 1)
+                local b = got.land_border
                 return got, cell, r.walk_times, r.remain_step, r.target_pos.x, r.target_pos.y,
-                    land:is_land_pos_empty(4, 1), land:is_land_pos_empty(3, 1)", Shipped);
+                    land:is_land_pos_empty(4, 1), land:is_land_pos_empty(3, 1),
+                    got.land_size.width, got.land_size.height, b.left, b.bottom, b.right, b.top", Shipped);
 
             // Up one cell onto the 7, down one, then the side of the land stops the last step.
             Assert.Equal(new LandData.LandBorder(0, 0, 5, 2), ((LandData)r[0]).land_border);
-            Assert.Equal(new object[] { 7.0, 2.0, 1.0, 5.0, 1.0, true, false }, r[1..]);
+            Assert.Equal(new object[] { 7.0, 2.0, 1.0, 5.0, 1.0, true, false, 6.0, 4.0, 0.0, 0.0, 5.0, 2.0 }, r[1..]);
         }
 
         [Fact]

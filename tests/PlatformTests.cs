@@ -165,8 +165,11 @@ namespace Tests
             MaterialExWrap.Register(Mgr.lua.L);
             Renderer renderer = new GameObject("body").AddComponent<Renderer>();
             renderer.sharedMaterials = new[] { new Material("skin"), new Material("cloth") };
-            Material[] got = (Material[])LuaChunk.Run("return MaterialEx.GetMaterials(...)", renderer)[0];
-            Assert.Equal(renderer.materials, got);
+            ObjectWrap.Register(Mgr.lua.L);
+            MaterialWrap.Register(Mgr.lua.L);
+            object[] got = LuaChunk.Run("local mats = MaterialEx.GetMaterials(...) return mats, mats[1].name, mats.Length, #mats", renderer);
+            Assert.Equal(renderer.materials, got[0]);
+            Assert.Equal(new object[] { "cloth (Instance)", 2.0, 2.0 }, got[1..]);
         }
 
         [Fact]

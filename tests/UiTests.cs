@@ -118,6 +118,18 @@ namespace Tests
             Assert.Equal(3, calls.Count);
             button.interactable = true;
             Assert.Equal("normal", bg.State);
+
+            // A script keys its listener by a table: a second one is refused, removal finds it.
+            Game_UI_KButtonWrap.Register(LuaManager.Lua.lua.L);
+            object[] r = LuaChunk.Run(@"local btn, panel, n = ..., {}, 0
+                local function f(p) n = n + (p == panel and 1 or 100) end
+                btn:AddButtonClickListener(f, panel)
+                btn:AddButtonClickListener(f, panel)
+                btn:OnClickButton()
+                btn:RemoveButtonClickListener(f, panel)
+                btn:OnClickButton()
+                return n", button);
+            Assert.Equal(1.0, r[0]);
         }
 
         [Fact]
@@ -221,8 +233,14 @@ namespace Tests
             x.isOn = true;
             Assert.Equal(new[] { 1 }, got);
             group.RemoveSelectChangeListener(null, "k");
+            Game_UI_KToggleGroupWrap.Register(LuaManager.Lua.lua.L);
+            LuaChunk.Run(@"local group, panel = ..., {}
+                local function f() lua_selected = true end
+                group:AddSelectChangeListener(f, panel)
+                group:RemoveSelectChangeListener(f, panel)", group);
             t[1].isOn = true;
             Assert.Equal(new[] { 1 }, got);
+            Assert.Null(LuaChunk.Run("return lua_selected")[0]);
 
             // Refused indexes.
             group.SelectIndex = -1;

@@ -3,9 +3,10 @@
 // lookup of methods, fields and base types, and points package.path at the script folder.
 public partial class LuaScriptMgr
 {
-	// Arguments: the __gc function, the script folder patterns.
+	// Arguments: the __gc function, the script folder patterns, the generic __index, __newindex
+	// and __len.
 	const string BridgeChunk = @"
-local gc, path = ...
+local gc, path, gindex, gnewindex, glen = ...
 local G = _ENV
 local rawget, rawset, rawequal, error, tostring, pairs, setmetatable =
 	rawget, rawset, rawequal, error, tostring, pairs, setmetatable
@@ -88,7 +89,7 @@ end
 local B = {}
 B.ERR = ERR
 B.objects = setmetatable({}, {__mode = 'v'})
-B.generic = {__gc = gc}
+B.generic = {__gc = gc, __index = wrap(gindex), __newindex = wrap(gnewindex), __len = wrap(glen)}
 
 function B.traceback(msg)
 	return traceback(msg, 2)

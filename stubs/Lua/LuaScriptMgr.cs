@@ -2,9 +2,11 @@
 // standard libraries), loads modules from the script folder, registers the wrappers' types and
 // keeps C# objects and their userdata one to one. Global namespace, as the wrappers name it.
 using System;
+using System.Collections;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using LuaInterface;
@@ -70,7 +72,10 @@ public partial class LuaScriptMgr
 		main.PushInteger(index);
 		main.PushCClosure(s_collect, 1);
 		PushString(main, path);
-		if (main.PCall(2, 1, 0) != LuaStatus.OK)
+		PushFunction(main, AddFunction(GenericIndex));
+		PushFunction(main, AddFunction(GenericNewIndex));
+		PushFunction(main, AddFunction(GenericLen));
+		if (main.PCall(5, 1, 0) != LuaStatus.OK)
 		{
 			throw PopError(main, 0);
 		}
@@ -214,6 +219,53 @@ public partial class LuaScriptMgr
 			}
 		}
 		return 0;
+	}
+
+	// ---- values whose type has no wrapper ----
+
+	// __index: an element of an array or list by its index, else a public field or property by
+	// name (nil if there is none); the value is pushed as any other.
+	static int GenericIndex(IntPtr L)
+	{
+		LuaScriptMgr mgr = MgrOf(L);
+		KLua s = mgr.Current();
+		object obj = mgr.ToNetObject(s, 1);
+		if (obj is IList && s.Type(2) == LuaType.Number)
+		{
+			mgr.PushVar(s, ((IList)obj)[(int)s.ToNumber(2)]);
+			return 1;
+		}
+		string name = GetLuaString(L, 2);
+		FieldInfo f = obj.GetType().GetField(name);
+		PropertyInfo p = f == null ? obj.GetType().GetProperty(name) : null;
+		mgr.PushVar(s, f != null ? f.GetValue(obj) : p != null && p.GetIndexParameters().Length == 0 ? p.GetValue(obj) : null);
+		return 1;
+	}
+
+	// __newindex: a public field by name; a number is converted to the field's type.
+	static int GenericNewIndex(IntPtr L)
+	{
+		LuaScriptMgr mgr = MgrOf(L);
+		KLua s = mgr.Current();
+		object obj = mgr.ToNetObject(s, 1);
+		string name = GetLuaString(L, 2);
+		FieldInfo f = obj.GetType().GetField(name);
+		if (f == null)
+		{
+			throw new LuaException("field " + name + " does not exist");
+		}
+		object v = mgr.ToObject(s, 3);
+		f.SetValue(obj, v is double ? Convert.ChangeType(v, f.FieldType) : v);
+		return 0;
+	}
+
+	// __len: the count of an array or collection.
+	static int GenericLen(IntPtr L)
+	{
+		LuaScriptMgr mgr = MgrOf(L);
+		KLua s = mgr.Current();
+		s.PushInteger(((ICollection)mgr.ToNetObject(s, 1)).Count);
+		return 1;
 	}
 
 	// ---- registration ----

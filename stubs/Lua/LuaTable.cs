@@ -84,6 +84,31 @@ namespace LuaInterface
 			return f;
 		}
 
+		// Two handles on the same table are equal (raw equality) and hash alike (its address).
+		public override bool Equals(object obj)
+		{
+			LuaTable other = obj as LuaTable;
+			if (other == null || other.mgr != mgr)
+			{
+				return false;
+			}
+			KLua s = mgr.Current();
+			PushSelf(s);
+			other.PushSelf(s);
+			bool same = s.RawEqual(-1, -2);
+			s.Pop(2);
+			return same;
+		}
+
+		public override int GetHashCode()
+		{
+			KLua s = mgr.Current();
+			PushSelf(s);
+			int hash = s.ToPointer(-1).GetHashCode();
+			s.Pop(1);
+			return hash;
+		}
+
 		// t[key], through the metatable if the table has one.
 		object Get(object key)
 		{
