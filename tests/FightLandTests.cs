@@ -141,6 +141,11 @@ namespace Tests
             Land land = Make("10000", "11000", "11000", "11111");
             WalkOnLandResult r = land.walk_on_land(0, 3, 1, 5, 1);
             Assert.Equal((3, 2, 2, 0), (r.remain_step, r.walk_times, r.target_pos.x, r.target_pos.y));
+
+            // One cell down past the bottom row is a fall too: the walk ends where it leaves the land.
+            land.set_data(3, 0, 0);
+            r = land.walk_on_land(2, 0, 1, 5, 1);
+            Assert.Equal((4, 1, 3, -1), (r.remain_step, r.walk_times, r.target_pos.x, r.target_pos.y));
         }
 
         [Fact]

@@ -11,8 +11,8 @@ using Xunit;
 namespace Tests
 {
     // TextPic, the text engine (DemoTextBlock) and MotionText on the plain glyph layout of the engine
-    // stand-in: every character a 10 x 10 quad (fontSize 10), then the rules they rest on. Icons and
-    // emoji frames load from a Resources folder made for the test.
+    // stand-in: every character a 10 x 10 quad (fontSize 10), then the rules they rest on. Icons
+    // load from a Resources folder made for the test, emoji frames from the shipped one.
     public class RichTextTests : IDisposable
     {
         private readonly string dir = Path.Combine(Path.GetTempPath(), "richtext-" + Guid.NewGuid().ToString("N"));
@@ -21,8 +21,8 @@ namespace Tests
         public RichTextTests()
         {
             EngineLoop.Reset();
-            Directory.CreateDirectory(Path.Combine(dir, "Emoji"));
-            foreach (string f in new[] { "star.png", "moon.png", "Emoji/e12_0.png", "Emoji/e12_1.png" })
+            Directory.CreateDirectory(dir);
+            foreach (string f in new[] { "star.png", "moon.png" })
             {
                 File.WriteAllBytes(Path.Combine(dir, f), new byte[0]);
             }
@@ -157,13 +157,14 @@ namespace Tests
         [Fact]
         public void DemoTextBlock_ShowsTextEmojiAndLinks()
         {
+            Environment.SetEnvironmentVariable("GAME_RESOURCES_DIR", null);
             DemoTextBlock block = new DemoTextBlock(360f / Screen.height, Font10(), Color.white);
             List<string> links = new List<string>();
             block.onClickLink = links.Add;
-            block.show("hi [e12] see <a href=shop>buy</a>!");
+            block.show("hi [e1] see <a href=shop>buy</a>![e42]");
 
             GameObject go = block.GameObject;
-            Assert.Equal(new[] { "text0", "graphic0", "text1", "graphic1", "text2" },
+            Assert.Equal(new[] { "text0", "graphic0", "text1", "graphic1", "text2", "graphic2" },
                 go.transform.Cast<Transform>().Select(t => t.name));
             Assert.Equal(new[] { "hi ", " see ", "buy", "!" }, go.GetComponentsInChildren<Text>().Select(t => t.text));
             RectTransform emoji = Child(go, "graphic0");
@@ -174,14 +175,15 @@ namespace Tests
             Assert.Equal(new Vector2(360, 32), ((RectTransform)go.transform).sizeDelta);
 
             EmojiPlayer player = emoji.GetComponent<EmojiPlayer>();
-            Assert.Equal(new[] { "Emoji/e12_0", "Emoji/e12_1" }, player.spriteNames);
+            Assert.Equal(new[] { "Emoji/e1_0", "Emoji/e1_1" }, player.spriteNames);
             EngineLoop.Step();
-            Assert.Equal("e12_0", emoji.GetComponent<Image>().sprite.name);
+            Assert.Equal("e1_0", emoji.GetComponent<Image>().sprite.name);
             for (int i = 0; i < 6; i++)
             {
                 EngineLoop.Step();
             }
-            Assert.Equal("e12_1", emoji.GetComponent<Image>().sprite.name);
+            Assert.Equal("e1_1", emoji.GetComponent<Image>().sprite.name);
+            Assert.Equal("e42_1", Child(go, "graphic2").GetComponent<Image>().sprite.name);
 
             block.SetFontColor(Color.black);
             Assert.All(go.GetComponentsInChildren<Text>(), t => Assert.Equal(Color.black, t.color));

@@ -277,7 +277,9 @@ namespace Tests
             Assert.Equal(new[] { 2 }, selected);
             Assert.True(list[2].IsSelected);
 
+            GameObject gone = list[0].gameObject;
             KList.KListItemBase removed = list.RemoveItem(0);
+            Assert.True(gone == null);
             Assert.Null(removed.Data);
             Assert.Equal(new object[] { "a", "b", "c" }, list.ItemList.Select(i => i.Data));
             Assert.Equal(new Vector2(5, -7), list[0].GetComponent<RectTransform>().anchoredPosition);

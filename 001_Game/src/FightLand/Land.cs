@@ -95,8 +95,8 @@ namespace FightLand
 		/// <summary>
 		/// Walks a walker standing on (x, y) up to step cells towards dir (its sign), climbing or
 		/// going down at most step_height cells a step. It stops before a wall higher than
-		/// step_height or the side of the land; a step over a deeper drop is a fall, which ends
-		/// the walk on the ground below (y -1 when there is none).
+		/// step_height or the side of the land; a step over a deeper drop, or down past the bottom
+		/// row, is a fall, which ends the walk on the ground below (y -1 when there is none).
 		/// </summary>
 		public WalkOnLandResult walk_on_land(int x, int y, int dir, int step, int step_height)
 		{
@@ -111,7 +111,7 @@ namespace FightLand
 					break;
 				}
 
-				bool falls = pos.y - temporary_y > step_height;
+				bool falls = pos.y - temporary_y > step_height || temporary_y < 0;
 				pos = new LandPos(pos.x + Math.Sign(dir), temporary_y);
 				remain--;
 				times++;

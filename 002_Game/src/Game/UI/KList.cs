@@ -299,7 +299,7 @@ namespace Game.UI
 				item.Dispose();
 				RemoveItemEventListener(item);
 				item.transform.parent = null;
-				DestroyImmediate(item);
+				DestroyImmediate(item.gameObject);
 
 				return item;
 			}
