@@ -62,9 +62,10 @@ namespace Tests
             return got;
         }
 
+        // Made by a script, as for DemoTextBlock.New.
         static FontData Font10()
         {
-            return new FontData { fontSize = 10 };
+            return (FontData)LuaChunk.Run("LuaBinder.Bind('UnityEngine_UI_FontData') local f = UnityEngine.UI.FontData.New() f.fontSize = 10 return f")[0];
         }
 
         static RectTransform Child(GameObject go, string name)
@@ -144,14 +145,19 @@ namespace Tests
         public void TextPic_LinkWrappingToANewLineGetsABoxPerLine()
         {
             TextPic tp = NewText<TextPic>(100);
-            tp.text = "abcdefg<a href=far>hijklm</a>";
+            // The engine's centre pivot: once resized to the text, the rectangle's top-left is the origin.
+            tp.rectTransform.pivot = new Vector2(0.5f, 0.5f);
+            tp.text = "abcdefg<a href=far>hijklm</a>" + Quad("star", 10);
+            EngineLoop.Step();
             EngineLoop.Step();
 
             // "hij" ends line one at x 70..100; "klm" starts line two at x 0..30.
             Assert.Equal(new[] { "far", "far" }, Clicks(tp,
                 new Vector2(85, -5), new Vector2(15, -15), new Vector2(50, -15), new Vector2(50, -5)));
             Assert.Equal(100, tp.realWidht);
-            Assert.Equal(20, tp.realHeight);
+            Assert.Equal(60, tp.realHeight);
+            // The tag's last glyph ends line six, laid out again in the 60 high rectangle.
+            Assert.Equal(new Vector2(45, -25), tp.GetComponentInChildren<Image>().rectTransform.anchoredPosition);
         }
 
         [Fact]

@@ -50,6 +50,8 @@ namespace Tests
             string suitName = suit.sharedMaterials[0].name.Split('_')[0];
             Assert.Equal(suitName.Contains("ine") ? "female(Clone)" : "male(Clone)", model.name);
             Assert.Equal(character.transform, model.parent);
+            Assert.Null(GameObject.Find(model.name.Replace("(Clone)", "")));
+            Assert.Null(GameObject.Find(suitName + "_toufa"));
             Assert.Equal(new[] { "toufa", "shenti", "lian", "toushi" }.Select(p => suitName + "_" + p + " (Instance)"), suit.sharedMaterials.Select(m => m.name));
             Assert.Equal(4, suit.sharedMesh.subMeshCount);
             Assert.Equal(13, suit.bones.Length);

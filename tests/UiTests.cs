@@ -422,8 +422,14 @@ namespace Tests
             Node("handleArea", go, 200, 10);
             KHScrollbar h = go.AddComponent<KHScrollbar>();
             Assert.Equal("normal", handle.GetComponent<StateImage>().State);
-            h.size = 0.5f;
-            h.value = 0.3f;
+            LuaChunk.Run("for _, k in ipairs({'Object', 'Component', 'UnityEngine_UI_Scrollbar', 'Game_UI_KScrollbar', 'UnityEvent_float'}) do LuaBinder.Bind(k) end");
+            object[] r = LuaChunk.Run(@"local h = ...
+                local got
+                h.onValueChanged:AddListener(function() got = string.format('%s %.1f %.1f', h.gameObject.name, h.value, h.size) end)
+                h.size = 0.5
+                h.value = 0.3
+                return got", h);
+            Assert.Equal("bar 0.3 0.5", r[0]);
             Assert.Equal(new Vector2(120, 10), normal.GetComponent<RectTransform>().sizeDelta);
             h.OnPointerDown(Left());
             Assert.Equal("down", handle.GetComponent<StateImage>().State);
@@ -541,6 +547,11 @@ namespace Tests
             Assert.Same(source, fills[2].GetComponent<Image>().material);
             fills[2].GetComponent<ImageSolidFillEffect>().SetEffect();
             Assert.Same(m0, fills[2].GetComponent<Image>().material);
+            ImageSolidFillEffect third = fills[2].GetComponent<ImageSolidFillEffect>();
+            third.percentage = 0.1f;
+            third.SetEffect();
+            Material m2 = fills[2].GetComponent<Image>().material;
+            Assert.Equal(new[] { 0.4f, 0.1f, 0f }, new[] { m0, m2, source }.Select(m => m.GetFloat("_percentage")));
         }
 
         [Fact]
@@ -665,8 +676,8 @@ namespace Tests
             GameObject bottomRight = new GameObject("bottomRight");
             bottomRight.transform.position = new Vector3(640, 180, 0);
             GameObject go = new GameObject("viewport");
-            Camera cam = go.AddComponent<Camera>();
             UIViewport viewport = go.AddComponent<UIViewport>();
+            Camera cam = go.GetComponent<Camera>();
             viewport.sourceCamera = source;
             viewport.fullSize = 10f;
             viewport.topLeft = topLeft.transform;

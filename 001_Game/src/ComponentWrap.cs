@@ -16,6 +16,8 @@ public class ComponentWrap
 
 		LuaField[] fields = new LuaField[]
 		{
+			new LuaField("gameObject", get_gameObject, null),
+			new LuaField("transform", get_transform, null),
 		};
 
 		LuaScriptMgr.RegisterLib(L, "UnityEngine.Component", typeof(UnityEngine.Component), regs, fields, typeof(UnityEngine.Object));
@@ -32,6 +34,54 @@ public class ComponentWrap
 	static int GetClassType(IntPtr L)
 	{
 		LuaScriptMgr.Push(L, classType);
+		return 1;
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_gameObject(IntPtr L)
+	{
+		object o = LuaScriptMgr.GetLuaObject(L, 1);
+		UnityEngine.Component obj = (UnityEngine.Component)o;
+
+		if (obj == null)
+		{
+			LuaTypes types = LuaDLL.lua_type(L, 1);
+
+			if (types == LuaTypes.LUA_TTABLE)
+			{
+				LuaDLL.luaL_error(L, "unknown member name gameObject");
+			}
+			else
+			{
+				LuaDLL.luaL_error(L, "attempt to index gameObject on a nil(c#) value");
+			}
+		}
+
+		LuaScriptMgr.Push(L, obj.gameObject);
+		return 1;
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_transform(IntPtr L)
+	{
+		object o = LuaScriptMgr.GetLuaObject(L, 1);
+		UnityEngine.Component obj = (UnityEngine.Component)o;
+
+		if (obj == null)
+		{
+			LuaTypes types = LuaDLL.lua_type(L, 1);
+
+			if (types == LuaTypes.LUA_TTABLE)
+			{
+				LuaDLL.luaL_error(L, "unknown member name transform");
+			}
+			else
+			{
+				LuaDLL.luaL_error(L, "attempt to index transform on a nil(c#) value");
+			}
+		}
+
+		LuaScriptMgr.Push(L, obj.transform);
 		return 1;
 	}
 

@@ -16,6 +16,9 @@ public class UnityEngine_UI_ScrollbarWrap
 
 		LuaField[] fields = new LuaField[]
 		{
+			new LuaField("value", get_value, set_value),
+			new LuaField("size", get_size, set_size),
+			new LuaField("onValueChanged", get_onValueChanged, set_onValueChanged),
 		};
 
 		LuaScriptMgr.RegisterLib(L, "UnityEngine.UI.Scrollbar", classType, regs, fields, typeof(UnityEngine.UI.Selectable));
@@ -33,6 +36,150 @@ public class UnityEngine_UI_ScrollbarWrap
 	{
 		LuaScriptMgr.Push(L, classType);
 		return 1;
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_value(IntPtr L)
+	{
+		object o = LuaScriptMgr.GetLuaObject(L, 1);
+		UnityEngine.UI.Scrollbar obj = (UnityEngine.UI.Scrollbar)o;
+
+		if (obj == null)
+		{
+			LuaTypes types = LuaDLL.lua_type(L, 1);
+
+			if (types == LuaTypes.LUA_TTABLE)
+			{
+				LuaDLL.luaL_error(L, "unknown member name value");
+			}
+			else
+			{
+				LuaDLL.luaL_error(L, "attempt to index value on a nil(c#) value");
+			}
+		}
+
+		LuaScriptMgr.Push(L, obj.value);
+		return 1;
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int set_value(IntPtr L)
+	{
+		object o = LuaScriptMgr.GetLuaObject(L, 1);
+		UnityEngine.UI.Scrollbar obj = (UnityEngine.UI.Scrollbar)o;
+
+		if (obj == null)
+		{
+			LuaTypes types = LuaDLL.lua_type(L, 1);
+
+			if (types == LuaTypes.LUA_TTABLE)
+			{
+				LuaDLL.luaL_error(L, "unknown member name value");
+			}
+			else
+			{
+				LuaDLL.luaL_error(L, "attempt to index value on a nil(c#) value");
+			}
+		}
+
+		obj.value = (float)LuaScriptMgr.GetNumber(L, 3);
+		return 0;
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_size(IntPtr L)
+	{
+		object o = LuaScriptMgr.GetLuaObject(L, 1);
+		UnityEngine.UI.Scrollbar obj = (UnityEngine.UI.Scrollbar)o;
+
+		if (obj == null)
+		{
+			LuaTypes types = LuaDLL.lua_type(L, 1);
+
+			if (types == LuaTypes.LUA_TTABLE)
+			{
+				LuaDLL.luaL_error(L, "unknown member name size");
+			}
+			else
+			{
+				LuaDLL.luaL_error(L, "attempt to index size on a nil(c#) value");
+			}
+		}
+
+		LuaScriptMgr.Push(L, obj.size);
+		return 1;
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int set_size(IntPtr L)
+	{
+		object o = LuaScriptMgr.GetLuaObject(L, 1);
+		UnityEngine.UI.Scrollbar obj = (UnityEngine.UI.Scrollbar)o;
+
+		if (obj == null)
+		{
+			LuaTypes types = LuaDLL.lua_type(L, 1);
+
+			if (types == LuaTypes.LUA_TTABLE)
+			{
+				LuaDLL.luaL_error(L, "unknown member name size");
+			}
+			else
+			{
+				LuaDLL.luaL_error(L, "attempt to index size on a nil(c#) value");
+			}
+		}
+
+		obj.size = (float)LuaScriptMgr.GetNumber(L, 3);
+		return 0;
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_onValueChanged(IntPtr L)
+	{
+		object o = LuaScriptMgr.GetLuaObject(L, 1);
+		UnityEngine.UI.Scrollbar obj = (UnityEngine.UI.Scrollbar)o;
+
+		if (obj == null)
+		{
+			LuaTypes types = LuaDLL.lua_type(L, 1);
+
+			if (types == LuaTypes.LUA_TTABLE)
+			{
+				LuaDLL.luaL_error(L, "unknown member name onValueChanged");
+			}
+			else
+			{
+				LuaDLL.luaL_error(L, "attempt to index onValueChanged on a nil(c#) value");
+			}
+		}
+
+		LuaScriptMgr.PushObject(L, obj.onValueChanged);
+		return 1;
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int set_onValueChanged(IntPtr L)
+	{
+		object o = LuaScriptMgr.GetLuaObject(L, 1);
+		UnityEngine.UI.Scrollbar obj = (UnityEngine.UI.Scrollbar)o;
+
+		if (obj == null)
+		{
+			LuaTypes types = LuaDLL.lua_type(L, 1);
+
+			if (types == LuaTypes.LUA_TTABLE)
+			{
+				LuaDLL.luaL_error(L, "unknown member name onValueChanged");
+			}
+			else
+			{
+				LuaDLL.luaL_error(L, "attempt to index onValueChanged on a nil(c#) value");
+			}
+		}
+
+		obj.onValueChanged = (UnityEngine.UI.Scrollbar.ScrollEvent)LuaScriptMgr.GetNetObject(L, 3, typeof(UnityEngine.UI.Scrollbar.ScrollEvent));
+		return 0;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]

@@ -193,7 +193,7 @@ namespace UnityEngine
 
         private static GameObject Prefab(string name, string text)
         {
-            List<GameObject> line = new List<GameObject> { new GameObject(name) };
+            List<GameObject> line = new List<GameObject> { new GameObject(name) { m_asset = true } };
             foreach (string raw in text.Split('\n'))
             {
                 string child = raw.Trim();

@@ -10,6 +10,8 @@ namespace UnityEngine
     {
         internal List<Component> m_components = new List<Component>();
         internal bool m_activeSelf = true;
+        // The root of a loaded asset: its tree stays outside the scene (not found, no messages).
+        internal bool m_asset;
         private Transform m_transform;
 
         public int layer { get; set; }
@@ -47,7 +49,7 @@ namespace UnityEngine
         {
             get
             {
-                if (m_destroyed || !m_activeSelf)
+                if (m_destroyed || !m_activeSelf || m_asset)
                 {
                     return false;
                 }
@@ -102,14 +104,14 @@ namespace UnityEngine
             return (T)AddComponent(typeof(T));
         }
 
-        // Awake, then OnEnable, run at once when the object is active in the hierarchy. A
-        // RectTransform the type requires (RequireComponent, as a UI graphic) replaces a plain
-        // Transform first; other required components are not added.
+        // Awake, then OnEnable, run at once when the object is active in the hierarchy. Each
+        // component the type requires (RequireComponent) and does not derive from is added first
+        // when missing; a required RectTransform replaces the plain Transform.
         public Component AddComponent(Type componentType)
         {
             foreach (RequireComponent required in componentType.GetCustomAttributes(typeof(RequireComponent), true))
             {
-                if (typeof(Transform).IsAssignableFrom(required.m_Type0) && GetComponent(required.m_Type0) == null)
+                if (!required.m_Type0.IsAssignableFrom(componentType) && GetComponent(required.m_Type0) == null)
                 {
                     AddComponent(required.m_Type0);
                 }

@@ -69,7 +69,7 @@ namespace UnityEngine
             }
             else
             {
-                clone = original.CloneShallow();
+                clone = original is Material ? new Material((Material)original) : original.CloneShallow();
                 clone.name = original.name + "(Clone)";
             }
             return clone;

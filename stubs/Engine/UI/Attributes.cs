@@ -1,5 +1,5 @@
 // Stand-in for the engine's script attributes the UI files carry; they only mark classes and
-// fields (RequireComponent adds only a required RectTransform, in GameObject.AddComponent).
+// fields (RequireComponent adds the required components, in GameObject.AddComponent).
 using System;
 
 namespace UnityEngine

@@ -1,6 +1,6 @@
 // Stand-in for UnityEngine.RectTransform and RectTransformUtility. The anchors sit on the
 // parent's pivot, so anchoredPosition is the local position's x and y; rect follows sizeDelta
-// and pivot.
+// and pivot. A new size lays the object's Text out again.
 namespace UnityEngine
 {
     public sealed class RectTransform : Transform
@@ -11,7 +11,17 @@ namespace UnityEngine
         public Vector2 sizeDelta
         {
             get { return m_sizeDelta; }
-            set { m_sizeDelta = value; }
+            set
+            {
+                if (m_sizeDelta != value)
+                {
+                    m_sizeDelta = value;
+                    foreach (UI.Text text in GetComponents<UI.Text>())
+                    {
+                        text.SetVerticesDirty();
+                    }
+                }
+            }
         }
 
         public Vector2 pivot
