@@ -91,6 +91,11 @@ namespace Tests
 
             NewFNSdk.Init();                                               // after the list: at once
             Assert.Equal(new[] { "ACT_SDK_INIT_FINISH", "ACT_SDK_INIT_FINISH" }, got);
+
+            // A trailing separator leaves a field without a value.
+            proxy.OnAndroidCallback("{\"Action\":\"ACT_CHECK_SUPPORT\",\"msg\":\"logout\\u0001true\\u0001\"}");
+            Assert.True(NewFNSdk.IsSupportFunction("logout"));
+            Assert.Equal(3, got.Count);
         }
 
         [Fact]

@@ -79,6 +79,10 @@ namespace Tests
             Texture2D copy = rm.GetLoadedAssetPngInstance("icon", "kit");
             Assert.NotSame(t["png"], copy);
             Assert.Same(copy, rm.GetLoadedAssetPngInstance("icon", "kit"));
+            // A destroyed copy is made again.
+            UnityEngine.Object.DestroyImmediate(copy);
+            Texture2D again = rm.GetLoadedAssetPngInstance("icon", "kit");
+            Assert.True(again != null && !ReferenceEquals(copy, again));
         }
 
         [Fact]
@@ -199,6 +203,28 @@ namespace Tests
         }
 
         [Fact]
+        public void AQueuedBundleThatAStartingBundleNeedsStaysUntilBothAreUnloaded()
+        {
+            BundleMaker.Manifest(dir, "x.assetbundle: z.assetbundle");
+            foreach (string b in new[] { "w", "a1", "a2", "a3", "a4", "a5", "x", "z" })
+            {
+                BundleMaker.Write(dir, b + ".assetbundle", b + ".txt", b);
+            }
+            LoadText("w");
+            // a1-a5 take the five downloads; x and z wait, and x asks for z while z still waits.
+            foreach (string b in new[] { "a1", "a2", "a3", "a4", "a5", "x", "z" })
+            {
+                rm.LoadAssetTextAs(b, a => { }, null);
+            }
+            StepUntil(() => Loaded("x.assetbundle") && Loaded("z.assetbundle"));
+
+            ResourceManager.UnloadAssetBundle("z");
+            Assert.True(Loaded("z.assetbundle"));
+            ResourceManager.UnloadAssetBundle("x");
+            Assert.False(Loaded("z.assetbundle"));
+        }
+
+        [Fact]
         public void ABundleCanUnloadOnceEveryAssetNameHasBeenTaken()
         {
             BundleMaker.Manifest(dir, "kit.assetbundle:");
@@ -286,6 +312,9 @@ namespace Tests
             Assert.Null(ResourceManager.GetLoadedAssetBundle("ghost.assetbundle", out error));
             Assert.Contains("ghost.assetbundle", error);
             Assert.Contains(Debug.Messages, m => m.type == LogType.Error && m.text.Contains("can't find assetName:nothere"));
+            // Asked for twice, the missing asset is null each time.
+            Assert.Null(rm.GetLoadedAssetPng("nothere", "kit"));
+            Assert.Null(rm.GetLoadedAssetPng("nothere", "kit"));
         }
 
         // Loads the text asset of the same name as its bundle and waits for it.

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using Game.TextEngine;
@@ -118,6 +119,19 @@ namespace Tests
             tp.text = "x" + Quad("moon", 20);
             Assert.Equal(new[] { true, false }, icons.Select(i => i.enabled));
             Assert.Equal("moon", icons[0].sprite.name);
+
+            // A decimal size reads the same in any locale; a percent size is its number.
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                tp.text = "<quad name=star abname=icons size=12.5 width=1 /><quad name=moon abname=icons size=50% width=1 />";
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
+            Assert.Equal(new[] { new Vector2(12.5f, 12.5f), new Vector2(50, 50) }, icons.Select(i => i.rectTransform.sizeDelta));
         }
 
         // The icon's vertex index counts the shown text, so a link before the tag moves it by the

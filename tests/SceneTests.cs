@@ -215,17 +215,23 @@ namespace Tests
             GameObject house = new GameObject("house");
             Material wall = new Material("wall");
             Material roof = new Material("roof");
-            Child<MeshRenderer>(house, "wall").sharedMaterials = new[] { wall };
-            Child<SkinnedMeshRenderer>(house, "roof").sharedMaterials = new[] { roof };
+            wall.SetFloat("_Alpha", 1f);
+            roof.SetFloat("_Alpha", 1f);
+            Renderer wallRenderer = Child<MeshRenderer>(house, "wall");
+            Renderer roofRenderer = Child<SkinnedMeshRenderer>(house, "roof");
+            wallRenderer.sharedMaterials = new[] { wall };
+            roofRenderer.sharedMaterials = new[] { roof };
             Collider trigger = house.AddComponent<Collider>();
             house.AddComponent<ProcessModelCollider>();
             Collider player = new GameObject("player").AddComponent<Collider>();
             EngineLoop.Step();
 
+            // The renderers' own copies fade; the shared materials stay as they are.
             trigger.SendTriggerEnter(player);
-            Assert.Equal(new[] { 0.3f, 0.3f }, new[] { wall.GetFloat("_Alpha"), roof.GetFloat("_Alpha") });
-            trigger.SendTriggerExit(player);
+            Assert.Equal(new[] { 0.3f, 0.3f }, new[] { wallRenderer.material.GetFloat("_Alpha"), roofRenderer.material.GetFloat("_Alpha") });
             Assert.Equal(new[] { 1f, 1f }, new[] { wall.GetFloat("_Alpha"), roof.GetFloat("_Alpha") });
+            trigger.SendTriggerExit(player);
+            Assert.Equal(new[] { 1f, 1f }, new[] { wallRenderer.material.GetFloat("_Alpha"), roofRenderer.material.GetFloat("_Alpha") });
         }
 
         [Fact]

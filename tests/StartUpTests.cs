@@ -36,6 +36,12 @@ namespace Tests
             // A second Setup while set up adds nothing.
             ManagerFactory.Instance.Setup();
             Assert.Single(root.GetComponents<LevelLoader>());
+            // A restart in one frame: Clear, then Setup adds loaders that outlive the frame.
+            ManagerFactory.Instance.Clear();
+            ManagerFactory.Instance.Setup();
+            EngineLoop.Step();
+            Assert.Single(root.GetComponents<LevelLoader>());
+            Assert.Single(root.GetComponents<WWWLoader>());
 
             Object.DestroyImmediate(root);
             LuaChunk.Run("Update = nil");

@@ -128,8 +128,19 @@ namespace Tests
                 btn:OnClickButton()
                 btn:RemoveButtonClickListener(f, panel)
                 btn:OnClickButton()
+                btn:AddButtonClickListener(f, nil)
+                btn:RemoveButtonClickListener(f, nil)
+                btn:OnClickButton()
                 return n", button);
             Assert.Equal(1.0, r[0]);
+
+            // A one-shot listener removes itself during the click; the next still runs.
+            List<string> order = new List<string>();
+            button.AddButtonClickListener(o => { order.Add("once"); button.RemoveButtonClickListener(null, "once"); }, "once");
+            button.AddButtonClickListener(o => order.Add("after"), "after");
+            button.OnClickButton();
+            button.OnClickButton();
+            Assert.Equal(new[] { "once", "after", "after" }, order);
         }
 
         [Fact]
@@ -149,6 +160,13 @@ namespace Tests
             button.OnPointerUp(Left());
             Assert.Equal("normal", bg.State);
             Assert.Equal(Vector3.one, button.transform.localScale);
+
+            List<string> order = new List<string>();
+            button.AddButtonClickListener(o => { order.Add("once"); button.RemoveButtonClickListener(null, "once"); }, "once");
+            button.AddButtonClickListener(o => order.Add("after"), "after");
+            button.OnClickButton();
+            button.OnClickButton();
+            Assert.Equal(new[] { "once", "after", "after" }, order);
         }
 
         // A group object holding n toggles, each with a checkmark and a state child; toggle `on`
@@ -237,7 +255,11 @@ namespace Tests
             LuaChunk.Run(@"local group, panel = ..., {}
                 local function f() lua_selected = true end
                 group:AddSelectChangeListener(f, panel)
-                group:RemoveSelectChangeListener(f, panel)", group);
+                group:RemoveSelectChangeListener(f, panel)
+                group:AddSelectChangeListener(f, nil)
+                group:RemoveSelectChangeListener(f, nil)
+                group:AddUnSelectChangeListener(f, nil)
+                group:RemoveUnSelectChangeListener(f, nil)", group);
             t[1].isOn = true;
             Assert.Equal(new[] { 1 }, got);
             Assert.Null(LuaChunk.Run("return lua_selected")[0]);
@@ -253,7 +275,7 @@ namespace Tests
             Assert.Empty(group.ActiveToggles());
             group.SelectIndex = 1;
             List<int> unselected = new List<int>();
-            group.AddUnSelectChangeListener((o, i) => unselected.Add(i), "u");
+            group.AddUnSelectChangeListener((o, i) => { unselected.Add(i); group.RemoveUnSelectChangeListener(null, "u"); }, "u");
             group.SetAllTogglesOff();
             Assert.Equal(-1, group.SelectIndex);
             Assert.False(x.isOn);
@@ -272,6 +294,10 @@ namespace Tests
         {
             EngineLoop.Reset();
             KList list = List(40, 20);
+            // Under a canvas scaled by its scale factor.
+            GameObject canvas = Node("canvas", null);
+            canvas.transform.localScale = new Vector3(0.5f, 0.5f, 1f);
+            list.transform.SetParent(canvas.transform, false);
             list.SetPadding(7, 2, 1, 5);
             list.SetGap(3, 4);
             list.SetDirection(KList.KListDirection.Column, 2);
@@ -287,6 +313,7 @@ namespace Tests
             Assert.Equal(0, first.Index);
             Assert.Equal("item_3", list[3].name);
             Assert.Equal("c", list[3].Data);
+            Assert.All(list.ItemList, i => Assert.Equal(Vector3.one, i.transform.localScale));
 
             List<int> selected = new List<int>();
             list.onSelectedIndexChanged.AddListener(selected.Add);
@@ -504,6 +531,8 @@ namespace Tests
             GameObject simpleImage = Node("normal", sgo, 100, 10, typeof(ImageResizer));
             sgo.AddComponent<StateImage>().stateList = new[] { "normal" };
             SimplePercentBar simple = sgo.AddComponent<SimplePercentBar>();
+            simple.Percent = 20;
+            Assert.Equal(20f, simpleImage.GetComponent<RectTransform>().sizeDelta.x, 3);
             EngineLoop.Step();
             simple.Value = 0.3f;
             Assert.Equal(30f, simpleImage.GetComponent<RectTransform>().sizeDelta.x, 3);
@@ -583,6 +612,7 @@ namespace Tests
             GameObject close = Node("BtnClose", a, 100, 100, typeof(Image));
             StateChild("state", host, "normal");
             Node("deep", a, 100, 100, typeof(StateImage));
+            Node("imaged", host, 100, 100, typeof(Image), typeof(StateImage));
             Assert.Same(close, KComponentUtil.GetChild(host, "a/BtnClose"));
             // Fallback: first name containing the text, the host included unless excluded.
             Assert.Same(host, KComponentUtil.GetChild(host, "Btn"));
@@ -590,8 +620,8 @@ namespace Tests
             Assert.Same(close, KComponentUtil.GetChild(host, "Clo"));
             Assert.Null(KComponentUtil.GetChild(host, "none"));
             Assert.Same(close.GetComponent<Image>(), KComponentUtil.GetChildComponent<Image>(host, "BtnClose"));
-            // State children are direct children only.
-            Assert.Single(KComponentUtil.GetStateChangeableChildren(host));
+            // State children are direct children only, found behind other UI components too.
+            Assert.Equal(2, KComponentUtil.GetStateChangeableChildren(host).Count);
             Assert.Equal("itema", KComponentUtil.RemoveNumber("item12a3"));
             Assert.Equal(2, KComponentUtil.FindLastNumberIndex("btn12"));
             Assert.Equal(0, KComponentUtil.FindLastNumberIndex("123"));

@@ -52,10 +52,10 @@ public class AssetBundleInfo
                 if (assetRequest != null&&assetRequest.isDone)
                 {
                     obj = assetRequest.asset;
-                    // Add throws on a duplicate key; this line is reached only when the key is
-                    // absent or its cached value is null.
-                    m_dic.Add(assetName, obj);
-                    m_abrDic.Add(assetName, assetRequest);
+                    // Set, not added: a name cached as null (missing from the bundle) is asked for
+                    // again and overwritten.
+                    m_dic[assetName] = obj;
+                    m_abrDic[assetName] = assetRequest;
                     checkCanUnloadAssetBundle(assetName);
                     return obj as T;
                 }
@@ -113,7 +113,7 @@ public class AssetBundleInfo
         UnityEngine.Object obj;
         //从实例化的资源中加载资源
         m_instanceDic.TryGetValue(assetName, out obj);
-        // The same instance is returned on every call for this name; no new copy is made.
+        // The same instance is returned on every call for this name while it is not destroyed.
         if (obj!=null)
         {
             return obj as T;
@@ -125,7 +125,8 @@ public class AssetBundleInfo
         {
             // Instantiates from the cached asset, so the bundle need not still be loaded.
             UnityEngine.Object instantiate = (UnityEngine.Object)(UnityEngine.Object.Instantiate(obj));
-            m_instanceDic.Add(assetName, instantiate);
+            // A destroyed instance is replaced by the new copy.
+            m_instanceDic[assetName] = instantiate;
             T t = instantiate as T;
             return t;
         }
@@ -137,11 +138,11 @@ public class AssetBundleInfo
             if (assetRequest!=null&&assetRequest.isDone)
             {
                 obj = assetRequest.asset;
-                m_dic.Add(assetName, obj);
-                m_abrDic.Add(assetName, assetRequest);
+                m_dic[assetName] = obj;
+                m_abrDic[assetName] = assetRequest;
                 //实例资源
                 UnityEngine.Object instantiate = (UnityEngine.Object)(UnityEngine.Object.Instantiate(obj));
-                m_instanceDic.Add(assetName, instantiate);
+                m_instanceDic[assetName] = instantiate;
                 checkCanUnloadAssetBundle(assetName);
                 return instantiate as T;
             }

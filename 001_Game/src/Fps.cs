@@ -34,8 +34,8 @@ public class Fps : MonoBehaviour
             string strFps = string.Format("{0:F2}FPS ", fFps);
             m_strFps = strFps;
 
-            // Subtracting keeps the overshoot for the next window instead of dropping it.
-            _accum -= _updateInterval;
+            // The overshoot belongs to the frames just counted, so the next window starts empty.
+            _accum = 0f;
             _frames = 0;
         }
     }

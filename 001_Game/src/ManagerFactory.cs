@@ -93,18 +93,18 @@ public class ManagerFactory
     }
 
     /// <summary>
-    /// Destroys only the two loaders; LoginUtil stays on the root object and mLoginUtil keeps its
-    /// reference.
+    /// Destroys only the two loaders, at once, so a Setup in the same frame adds new ones;
+    /// LoginUtil stays on the root object and mLoginUtil keeps its reference.
     /// </summary>
     public void Clear()
     {
         if (!m_isSetUp)
             return;
 
-        Object.Destroy(mLevelLoader);
+        Object.DestroyImmediate(mLevelLoader);
         mLevelLoader = null;
 
-        Object.Destroy(mWWWLoader);
+        Object.DestroyImmediate(mWWWLoader);
         mWWWLoader = null;
 
         mLuaManager = null;

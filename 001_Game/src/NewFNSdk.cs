@@ -477,7 +477,8 @@ public class NewFNSdk {
         JsonData jsdata = JsonMapper.ToObject(jsmsg);
         string str = (string)jsdata["msg"];
         string[] items = str.Split(SeparatorChar);
-		for (int i = 0; i < items.Length; i += 2) {
+		// A field without a value (an empty message or a trailing separator) is skipped.
+		for (int i = 0; i + 1 < items.Length; i += 2) {
 			string key = items[i];
 			string value = items[i+1];
 			// Only the exact lowercase "true" counts as supported; "True" or "1" read as false.

@@ -6,6 +6,7 @@ using UnityEngine;
 public class ProcessModelCollider : MonoBehaviour {
     SkinnedMeshRenderer[] smrs;
     MeshRenderer[] mrs;
+    int inside;
 	// Use this for initialization
 	void Start () {
         smrs = this.gameObject.GetComponentsInChildren<SkinnedMeshRenderer>();
@@ -13,11 +14,15 @@ public class ProcessModelCollider : MonoBehaviour {
 	}
 	
 	void OnTriggerEnter (Collider other) {
+        inside++;
         SetAlpha(smrs,0.3f);
         SetAlpha(mrs,0.3f); 
 	}
     void OnTriggerExit(Collider other)
     {
+        // Opaque again only when the last collider inside has left.
+        if (--inside > 0)
+            return;
         SetAlpha(smrs, 1f);
         SetAlpha(mrs, 1f);
     }
@@ -29,9 +34,9 @@ public class ProcessModelCollider : MonoBehaviour {
         
         foreach (Renderer r in rs)
         {
-            // sharedMaterials edits the material assets themselves, so every object using them
-            // fades too.
-            Material[] mats = r.sharedMaterials;
+            // materials gives this renderer its own copies, so other objects sharing the
+            // material assets do not fade.
+            Material[] mats = r.materials;
             foreach (Material mat in mats)
             {
                 // Shaders without an _Alpha property are left visually unchanged.

@@ -307,7 +307,12 @@ public class ResourceManager : MonoBehaviour
         //已经在等待加载
         if (m_waitingLoadDenfenceNames.Contains(assetBundleName) || m_waitingLoadPrefabNames.ContainsKey(assetBundleName))
         {
-            // A repeated request for a queued name records no reference and queues nothing more.
+            // A repeated request for a queued name queues nothing more; a dependency request
+            // records its reference, added when the download finishes.
+            if (isDependence)
+            {
+                addDependenceReferenceCount(assetBundleName);
+            }
             return CurLoadState.HadWarting;
         }
         //如果正在下载线程已经超过设置最大值，添加到等待加载字典
@@ -378,8 +383,8 @@ public class ResourceManager : MonoBehaviour
         //指定目标包的依赖
         for (int i = 0; i < len; i++)
         {
-            // Every dependency gets one reference per call, whether it is loaded, downloading or
-            // started here. A dependency that is already queued gets none.
+            // Every dependency gets one reference per call, whether it is loaded, downloading,
+            // queued or started here.
             LoadAssetBundleInternal(dependencies[i], true, false, false);
         }
     }
@@ -388,11 +393,9 @@ public class ResourceManager : MonoBehaviour
      */
     protected static void UnloadAssetBundleInternal(string assetBundleName)
     {
-        string errorInfo;
-        // Goes through GetLoadedAssetBundle, so a name with a recorded error, or whose own
-        // dependencies are still downloading, is not decremented.
-        AssetBundleInfo bundle = GetLoadedAssetBundle(assetBundleName, out errorInfo);
-        if (bundle == null)
+        // A loaded bundle is decremented even while its own dependencies are still downloading.
+        AssetBundleInfo bundle;
+        if (!m_loadedAssetBundles.TryGetValue(assetBundleName, out bundle))
             return;
 
         // At zero the bundle is disposed and forgotten, so a later request downloads it again.
@@ -741,8 +744,8 @@ public class ResourceManager : MonoBehaviour
         //加载AssetBundleAsset 携程， RC
 		AssetBundleAssetOperation request = LoadAssetAsync(abName, assetName, typeof(T),isPrefab);
         // A null request means the manifest is still missing; the coroutine ends without calling
-        // func.
-        if (request == null) { yield break; }
+        // func, which is released.
+        if (request == null) { if (func != null) { func.Dispose(); } yield break; }
         yield return StartCoroutine(request);
         // Get the asset.获取加载出来的 GameObject 
         T obj = request.GetAsset<T>();
@@ -800,7 +803,7 @@ public class ResourceManager : MonoBehaviour
         }
         string abName = abname.ToLower() + ".assetbundle";
         AssetBudleSceneOperation request = LoadSceneAssetAsync(abName);
-        if (request == null) { yield break; }
+        if (request == null) { if (func != null) { func.Dispose(); } yield break; }
         yield return StartCoroutine(request);
         if (func != null)
         {
@@ -867,7 +870,7 @@ public class ResourceManager : MonoBehaviour
         string abName = abname.ToLower() + ".assetbundle";
         //加载AssetBundleAsset 携程， RC
         AssetBundleAssetOperation request = LoadAssetAsync(abName, assetName, typeof(T),false);
-        if (request == null) { yield break; }
+        if (request == null) { if (func != null) { func.Dispose(); } yield break; }
         yield return StartCoroutine(request);
         // Get the asset.获取加载出来的 GameObject 
         T obj = request.GetAsset<T>();

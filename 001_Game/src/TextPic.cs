@@ -249,7 +249,7 @@ public class TextPic : Text, IPointerClickHandler
         {
             var picName = match.Groups[1].Value;
             var abName = match.Groups[2].Value;
-            var size = float.Parse(match.Groups[3].Value);
+            var size = float.Parse(match.Groups[3].Value.TrimEnd('%'), System.Globalization.CultureInfo.InvariantCulture);
 
             // Each character yields four vertices; this is the last vertex of the tag's final
             // character, e.g. a tag at 5 of length 40 gives 44 * 4 + 3 = 179.

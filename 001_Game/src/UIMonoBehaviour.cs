@@ -25,12 +25,18 @@ public class UIMonoBehaviour : MonoBehaviour {
                 throw new LuaException(string.Format("  {0} return null", luaPath));
             }
             LuaFunction ctor = table.RawGetFunc("create");
-            inst = ctor.Call()[0] as LuaTable;
+            try
+            {
+                inst = ctor.Call()[0] as LuaTable;
+            }
+            finally
+            {
+                ctor.Release();
+            }
            
             // The instance gets gameObject and transform before Start runs.
             inst["gameObject"] = this.gameObject;
             inst["transform"] = this.transform;
-            ctor.Release();
         }
         catch (Exception e)
         {
@@ -47,12 +53,16 @@ public class UIMonoBehaviour : MonoBehaviour {
     {
         // The script's OnDestroy runs before the table is released.
         GetAndCallFunc(str_OnDestroy);
-        inst.Release();
+        if (inst != null)
+            inst.Release();
     }
 
     void GetAndCallFunc(string func_name)
     {
-        // Functions are optional and receive the instance as their first argument.
+        // Functions are optional and receive the instance as their first argument; without an
+        // instance (Awake failed) nothing runs.
+        if (inst == null)
+            return;
         LuaFunction func = inst.RawGetFunc(func_name);
         if (func != null)
         {

@@ -37,19 +37,21 @@ public class WWWLoader : MonoBehaviour
         yield return loadWWW;
         try
         {
-            // The WWW is released only when there is a callback, and only after that callback
-            // returns without throwing.
+            // The WWW and the callback are released after the call, also when it throws.
             if (callback != null)
             {
                 callback.Call(loadWWW);
-                callback.Release();
-                callback = null;
-                loadWWW.Dispose();
             }
         }
         catch (Exception e)
         {
             Debugger.LogError(e.Message + ":" + e.StackTrace);
+        }
+        finally
+        {
+            if (callback != null)
+                callback.Release();
+            loadWWW.Dispose();
         }
     }
     /**
@@ -59,31 +61,36 @@ public class WWWLoader : MonoBehaviour
     {
         WWW loadWWW = new WWW(url);
         yield return loadWWW;
-        // A failed download writes nothing but still reaches the callback, which must check error.
-        if (loadWWW.error == null)
-        {
-            // savePath needs a '/'. Without one, LastIndexOf gives -1 and Substring throws.
-            int index = savePath.LastIndexOf('/');
-            string dirPath = savePath.Substring(0, index);
-            if (!Directory.Exists(dirPath))
-            {
-                Directory.CreateDirectory(dirPath);
-            }
-            File.WriteAllBytes(savePath, loadWWW.bytes);
-        }
         try
         {
+            // A failed download writes nothing but still reaches the callback, which must check
+            // error.
+            if (loadWWW.error == null)
+            {
+                // savePath needs a '/'. Without one, LastIndexOf gives -1 and Substring throws; a
+                // failed save is logged and the callback is released without a call.
+                int index = savePath.LastIndexOf('/');
+                string dirPath = savePath.Substring(0, index);
+                if (!Directory.Exists(dirPath))
+                {
+                    Directory.CreateDirectory(dirPath);
+                }
+                File.WriteAllBytes(savePath, loadWWW.bytes);
+            }
             if (callback != null)
             {
                 callback.Call(loadWWW);
-                callback.Release();
-                callback = null;
-                loadWWW.Dispose();
             }
         }
         catch (Exception e)
         {
             Debugger.LogError(e.Message + ":" + e.StackTrace);
+        }
+        finally
+        {
+            if (callback != null)
+                callback.Release();
+            loadWWW.Dispose();
         }
     }
 }

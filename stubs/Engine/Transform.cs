@@ -56,6 +56,7 @@ namespace UnityEngine
             }
             Vector3 pos = position;
             Quaternion rot = rotation;
+            Vector3 scale = lossyScale;
             bool wasActive = gameObject.activeInHierarchy;
             if (m_parent != null)
             {
@@ -70,6 +71,8 @@ namespace UnityEngine
             {
                 position = pos;
                 rotation = rot;
+                Vector3 s = p == null ? Vector3.one : p.lossyScale;
+                m_localScale = new Vector3(Div(scale.x, s.x), Div(scale.y, s.y), Div(scale.z, s.z));
             }
             if (wasActive != gameObject.activeInHierarchy)
             {

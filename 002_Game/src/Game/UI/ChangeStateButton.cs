@@ -46,7 +46,7 @@ namespace Game.UI
 			{
 				// Matching is by owner alone, so a second callback for the same owner is dropped
 				// with a warning.
-				if (callback.Key.Equals(obj))
+				if (object.Equals(callback.Key, obj))
 				{
 					Debug.LogWarning("object has addListener already");
 					return;
@@ -60,7 +60,7 @@ namespace Game.UI
 			for (int i = 0; i < this.callbackList.Count; i++)
 			{
 				// Only the first entry for the owner is removed; the callback argument is ignored.
-				if (this.callbackList[i].Key.Equals(obj))
+				if (object.Equals(this.callbackList[i].Key, obj))
 				{
 					this.callbackList.RemoveAt(i);
 					break;
@@ -70,9 +70,8 @@ namespace Game.UI
 
 		public void OnClickButton()
 		{
-			// Adding or removing a listener from inside a callback changes the list mid-loop and
-			// throws.
-			foreach (KeyValuePair<object, OnClickButtonCallBack> callback in this.callbackList)
+			// A copy is walked, so a callback may add or remove listeners.
+			foreach (KeyValuePair<object, OnClickButtonCallBack> callback in this.callbackList.ToArray())
 			{
 				callback.Value(callback.Key);
 			}

@@ -19,13 +19,15 @@ namespace Game.UI
         {
             _transfrom = this.GetComponent<RectTransform>();
             _originalSize = new Vector2(_transfrom.sizeDelta.x, _transfrom.sizeDelta.y);
+            // Scales stored by a Resize before Awake are applied now.
+            Resize(_scaleX, _scaleY);
         }
 
         public void Resize(float scaleX, float scaleY)
         {
             _scaleX = scaleX;
             _scaleY = scaleY;
-            // Before Awake, the scales are only stored.
+            // Before Awake, the scales are only stored; Awake applies them.
             if (_transfrom != null)
             {
                 _transfrom.sizeDelta = new Vector2(_originalSize.x*_scaleX, _originalSize.y*_scaleY);

@@ -38,7 +38,7 @@ namespace Game.UI
 		{
 			foreach (KeyValuePair<object, OnClickButtonCallBack> callback in this.callbackList)
 			{
-				if (callback.Key.Equals(obj))
+				if (object.Equals(callback.Key, obj))
 				{
 					Debug.LogWarning("object has addListener already");
 					return;
@@ -51,7 +51,7 @@ namespace Game.UI
 		{
 			for (int i = 0; i < this.callbackList.Count; i++)
 			{
-				if (this.callbackList[i].Key.Equals(obj))
+				if (object.Equals(this.callbackList[i].Key, obj))
 				{
 					this.callbackList.RemoveAt(i);
 					break;
@@ -61,7 +61,8 @@ namespace Game.UI
 
 		public void OnClickButton()
 		{
-			foreach (KeyValuePair<object, OnClickButtonCallBack> callback in this.callbackList)
+			// A copy is walked, so a callback may add or remove listeners.
+			foreach (KeyValuePair<object, OnClickButtonCallBack> callback in this.callbackList.ToArray())
 			{
 				callback.Value(callback.Key);
 			}

@@ -58,7 +58,7 @@ namespace Game.UI
             {
                 Transform trans = host.transform.GetChild(i);
                 IStateChangeable temp =
-                    trans.gameObject.GetComponent<UIBehaviour>() as IStateChangeable;
+                    trans.gameObject.GetComponent<IStateChangeable>();
                 if (temp != null)
                 {
                     list.Add(temp);

@@ -145,7 +145,7 @@ namespace Game.UI
 				// The template is inactive, so each clone must be activated; the item component is
 				// added at runtime rather than taken from the template.
 				var itemGo = Instantiate(_template);
-				itemGo.transform.parent = this.transform;
+				itemGo.transform.SetParent(this.transform, false);
 				itemGo.SetActive(true);
 
 				var itemObj = itemGo.AddComponent<T>();
@@ -169,7 +169,7 @@ namespace Game.UI
 		public T AddItemAt<T>(object data, int index) where T : KListItemBase
 		{
 			var itemGo = Instantiate(_template);
-			itemGo.transform.parent = this.transform;
+			itemGo.transform.SetParent(this.transform, false);
 			itemGo.SetActive(true);
 
 			var itemObj = itemGo.AddComponent<T>();

@@ -33,9 +33,9 @@ namespace Game.UI
 			// the scrollbar looks.
 			transition = Selectable.Transition.None;	//transition设为none,使用自定义state来管理显示状态切换
 			SetState("normal");
-			UpdateHandleSize();	//更新滑动器可见区域(Size)
 			value = 0;	//因为要根据滑动器的可见区域(Size)计算划过的进度,设为0可以修正Size发生变化时对进度值的影响
 			size = 0;
+			UpdateHandleSize();	//更新滑动器可见区域(Size)
 		}
 
 		protected virtual void SetDirection()

@@ -78,7 +78,7 @@ namespace Game.UI
         private void TriggerChangeEvent()
         {
             // Keyed listeners run in registration order, before the serialized event.
-            foreach (KeyValuePair<object, OnSelectedIndexChanged> kv in onSelectedChangedList)
+            foreach (KeyValuePair<object, OnSelectedIndexChanged> kv in onSelectedChangedList.ToArray())
             {
                 kv.Value(kv.Key, _selectedIndex);
             }
@@ -94,7 +94,7 @@ namespace Game.UI
         {
             foreach (KeyValuePair<object, OnSelectedIndexChanged> kv in onSelectedChangedList)
             {
-                if (kv.Key.Equals(obj))
+                if (object.Equals(kv.Key, obj))
                 {
                     Debug.LogWarning("object has addSelectChangeListener already");
                     return;
@@ -111,7 +111,7 @@ namespace Game.UI
         {
             for (int i = 0; i < onSelectedChangedList.Count; ++i)
             {
-                if (onSelectedChangedList[i].Key.Equals(obj))
+                if (object.Equals(onSelectedChangedList[i].Key, obj))
                 {
                     onSelectedChangedList.RemoveAt(i);
                     return;
@@ -121,7 +121,7 @@ namespace Game.UI
 
         private void TriggerUnSelectEvent()
         {
-            foreach (KeyValuePair<object, OnUnSelectedIndexChanged> kv in onUnSelectedChangedList)
+            foreach (KeyValuePair<object, OnUnSelectedIndexChanged> kv in onUnSelectedChangedList.ToArray())
             {
                 kv.Value(kv.Key, _selectedIndex);
             }
@@ -131,7 +131,7 @@ namespace Game.UI
         {
             foreach (KeyValuePair<object, OnUnSelectedIndexChanged> kv in onUnSelectedChangedList)
             {
-                if (kv.Key.Equals(obj))
+                if (object.Equals(kv.Key, obj))
                 {
                     Debug.LogWarning("object has addSelectChangeListener already");
                     return;
@@ -145,7 +145,7 @@ namespace Game.UI
         {
             for (int i = 0; i < onUnSelectedChangedList.Count; ++i)
             {
-                if (onUnSelectedChangedList[i].Key.Equals(obj))
+                if (object.Equals(onUnSelectedChangedList[i].Key, obj))
                 {
                     onUnSelectedChangedList.RemoveAt(i);
                     return;

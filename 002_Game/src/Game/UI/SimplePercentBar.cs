@@ -24,7 +24,8 @@ namespace Game.UI
             get { return _value; }
         }
 
-        protected override void Start()
+        // Found on Awake, so Percent and Value can be set right after instantiation.
+        protected override void Awake()
         {
             _bar = GetComponent<StateImage>();
         }
