@@ -34,7 +34,7 @@ public class ByteBuffer
         Reserve(1)[0] = v;
     }
 
-    public void WriteUnit8(byte v)
+    public void WriteUint8(byte v)
     {
         WriteByte(v);
     }

@@ -202,7 +202,7 @@ namespace network.protocol
             if (field.IsArray)
             {
                 byte a = (byte)(field.Id << 3 | (byte)WireType.WT_LENGTH_DELIMI);
-                buff.WriteUnit8(a);
+                buff.WriteUint8(a);
             }
             else
             {
@@ -210,13 +210,13 @@ namespace network.protocol
                 {
                     // 基础类型
                     byte a = (byte)(field.Id << 3 | (byte)DataTypeInfo[field.Type].Key);
-                    buff.WriteUnit8(a);
+                    buff.WriteUint8(a);
                 }
                 else
                 {
                     // 自定义类型
                     byte a = (byte)(field.Id << 3 | (byte)WireType.WT_LENGTH_DELIMI);
-                    buff.WriteUnit8(a);
+                    buff.WriteUint8(a);
                 }
             }
         }
