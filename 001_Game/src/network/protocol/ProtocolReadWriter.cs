@@ -57,21 +57,21 @@ namespace network.protocol
         private void WriteCustom(LuaTable reader, ByteBuffer buff, Struct st, Group group, Field fieldParent = null, bool isTableObject = false)
         {
 
-            foreach (var pair in reader.Keys)
+            foreach (var key in reader.Keys)
             {
-                string keyName = pair.ToString();
+                string keyName = key.ToString();
                 Field field = st.GetField( keyName );
                 if (field == null)
                 {
                     continue;
                 }
 
-                WriteFiled(reader, buff, group, field);
+                WriteField(reader, buff, group, field);
             }
         }
 
         // 编码一个字段
-        private void WriteFiled(LuaTable reader, ByteBuffer buff, Group group, Field field)
+        private void WriteField(LuaTable reader, ByteBuffer buff, Group group, Field field)
         {
             WriteOneKey(field, buff);
 
@@ -79,26 +79,26 @@ namespace network.protocol
             {
                 // 数组编码
                 // 预留数据长度
-                int NowWritePosiont = buff.ToBytes().Length;
+                int lengthPos = buff.ToBytes().Length;
                 buff.WriteInt(0);
                 // 元素个数,根据实际个数重写
-                int nPlace = buff.ToBytes().Length;
+                int countPos = buff.ToBytes().Length;
                 buff.WriteUint16(0);
-                UInt16 dataLength = 0;
+                UInt16 elementCount = 0;
 
                 // 编码所有元素
                 LuaTable tbDataBuf = (LuaTable)reader[field.Name];
-                foreach (var fieldReaderString in tbDataBuf.Keys)
+                foreach (var index in tbDataBuf.Keys)
                 {
-                    WriteOneVal(tbDataBuf, buff, field, group, (double)fieldReaderString, true);
-                    dataLength++;
+                    WriteOneVal(tbDataBuf, buff, field, group, (double)index, true);
+                    elementCount++;
                 }
 
-                int arrayCount = buff.ToBytes().Length - NowWritePosiont - 4; //第一个记录一个字段的长度, 后面4个字节保留数组的总长度
+                int arrayLength = buff.ToBytes().Length - lengthPos - 4; //第一个记录一个字段的长度, 后面4个字节保留数组的总长度
                 // 置入元素总数
-                buff.ReplaceUshort(nPlace, dataLength);
+                buff.ReplaceUshort(countPos, elementCount);
                 // 置入数组总长度
-                buff.ReplaceInt32(NowWritePosiont, arrayCount);
+                buff.ReplaceInt32(lengthPos, arrayLength);
             }
             else
             {
@@ -183,7 +183,7 @@ namespace network.protocol
             }
             else
             {
-                int NowWritePosiont = buff.ToBytes().Length;
+                int lengthPos = buff.ToBytes().Length;
                 buff.WriteInt(0);
 
                 // 根据自定义结构写协议
@@ -191,8 +191,8 @@ namespace network.protocol
                 LuaTable tableObject = (LuaTable)val;
                 this.WriteCustom(tableObject, buff, st, group);
 
-                int nArySize = buff.ToBytes().Length - NowWritePosiont - 4;
-                buff.ReplaceInt32(NowWritePosiont, nArySize);
+                int structLength = buff.ToBytes().Length - lengthPos - 4;
+                buff.ReplaceInt32(lengthPos, structLength);
             }
         }
 
