@@ -125,59 +125,47 @@ namespace network.protocol
                 switch (field.Type)
                 {
                     case "int8":
-                        short ws1 = (short)(double)val;
-                        buff.WriteByte((byte)ws1);
+                        buff.WriteByte((byte)(short)(double)val);
                         break;
                     case "uint8":
-                        ushort ws2 = (ushort)(double)val;
-                        buff.WriteByte((byte)ws2);
+                        buff.WriteByte((byte)(ushort)(double)val);
                         break;
                     case "bool":
-                        Boolean ws8 = (Boolean)val;
-                        if (ws8)
+                        if ((Boolean)val)
                         {
-                            buff.WriteByte((byte)1);
+                            buff.WriteByte(1);
                         }
                         else
                         {
-                            buff.WriteByte((byte)0);
+                            buff.WriteByte(0);
                         }
                         break;
                     case "int16":
-                        short ws3 = (short)(double)val;
-                        buff.WriteInt16(ws3);
+                        buff.WriteInt16((short)(double)val);
                         break;
                     case "uint16":
-                        UInt16 ws4 = (UInt16)(double)val;
-                        buff.WriteUint16(ws4);
+                        buff.WriteUint16((UInt16)(double)val);
                         break;
                     case "int32":
-                        int ws5 = (int)(double)val;
-                        buff.WriteInt(ws5);
+                        buff.WriteInt((int)(double)val);
                         break;
                     case "uint32":
-                        uint ws6 = (uint)(double)val;
-                        buff.WriteUint(ws6);
+                        buff.WriteUint((uint)(double)val);
                         break;
                     case "int64":
-                        Int64 ws9 = (Int64)(double)val;
-                        buff.WriteLong(ws9);
+                        buff.WriteLong((Int64)(double)val);
                         break;
                     case "uint64":
-                        UInt64 ws10 = (UInt64)(double)val;
-                        buff.WriteUlong(System.Convert.ToUInt64(ws10));
+                        buff.WriteUlong((UInt64)(double)val);
                         break;
                     case "float":
-                        float ws11 = (float)(double)val;
-                        buff.WriteFloat(System.Convert.ToSingle(ws11));
+                        buff.WriteFloat((float)(double)val);
                         break;
                     case "double":
-                        double ws12 = (double)val;
-                        buff.WriteDouble(ws12);
+                        buff.WriteDouble((double)val);
                         break;
                     case "string":
-                        string ws7 = (string)val;
-                        buff.WriteString(ws7);
+                        buff.WriteString((string)val);
                         break;
                 }
             }
@@ -201,22 +189,19 @@ namespace network.protocol
         {
             if (field.IsArray)
             {
-                byte a = (byte)(field.Id << 3 | (byte)WireType.WT_LENGTH_DELIMI);
-                buff.WriteUint8(a);
+                buff.WriteUint8((byte)(field.Id << 3 | (byte)WireType.WT_LENGTH_DELIMI));
             }
             else
             {
                 if (DataTypeInfo.ContainsKey(field.Type))
                 {
                     // 基础类型
-                    byte a = (byte)(field.Id << 3 | (byte)DataTypeInfo[field.Type].Key);
-                    buff.WriteUint8(a);
+                    buff.WriteUint8((byte)(field.Id << 3 | (byte)DataTypeInfo[field.Type].Key));
                 }
                 else
                 {
                     // 自定义类型
-                    byte a = (byte)(field.Id << 3 | (byte)WireType.WT_LENGTH_DELIMI);
-                    buff.WriteUint8(a);
+                    buff.WriteUint8((byte)(field.Id << 3 | (byte)WireType.WT_LENGTH_DELIMI));
                 }
             }
         }
@@ -280,10 +265,9 @@ namespace network.protocol
         {
             byte keyandtype = bytebuff.ReadByte();
             UInt16 id = (UInt16)(keyandtype >> 3);
-            int iWire_Type = (int)keyandtype & 7;
 
             //数据类型：4（0100）表示数据长度。比如string，bytes，message，
-            WireType wire_type = (WireType)iWire_Type;
+            WireType wire_type = (WireType)(keyandtype & 7);
 
             Field field = st.GetField(id);
             if (field != null)
@@ -324,7 +308,7 @@ namespace network.protocol
                 {
                     case "int8":
                         byte bs1 = bytebuff.ReadByte();
-                        int bs1_v = (int)bs1;
+                        int bs1_v = bs1;
                         if (bs1 >= 128)
                         {
                             bs1_v -= 256;
@@ -355,22 +339,22 @@ namespace network.protocol
                         {
                             if (bs8 == 1)
                             {
-                                writer[arryIndex] = (Boolean)true;
+                                writer[arryIndex] = true;
                             }
                             else
                             {
-                                writer[arryIndex] = (Boolean)false;
+                                writer[arryIndex] = false;
                             }
                         }
                         else
                         {
                             if (bs8 == 1)
                             {
-                                writer[field.Name] = (Boolean)true;
+                                writer[field.Name] = true;
                             }
                             else
                             {
-                                writer[field.Name] = (Boolean)false;
+                                writer[field.Name] = false;
                             }
                         }
                         break;
