@@ -122,10 +122,10 @@ public class NetworkManager
         byte[] protocalbytes = protocalbuffer.ToBytes();
 
         // 发往逻辑服务器包体加头
-        ByteBuffer bufftemp = new ByteBuffer();
-        bufftemp.WriteVchar(System.Convert.ToUInt32(protocalbytes.Length));
-        bufftemp.WriteBytes( protocalbytes );
-        protocalbytes = bufftemp.ToBytes();
+        ByteBuffer lengthBuffer = new ByteBuffer();
+        lengthBuffer.WriteVchar(System.Convert.ToUInt32(protocalbytes.Length));
+        lengthBuffer.WriteBytes( protocalbytes );
+        protocalbytes = lengthBuffer.ToBytes();
 
         ByteBuffer byteBuffer = new ByteBuffer();
 
@@ -140,10 +140,10 @@ public class NetworkManager
         ByteBuffer timeSpanBytes = new ByteBuffer();
         timeSpanBytes.WriteBytes(System.BitConverter.GetBytes(uTime));
         timeSpanBytes.WriteBytes(System.BitConverter.GetBytes(MessageIndex));
-        ulong temp = System.BitConverter.ToUInt64(timeSpanBytes.ToBytes(), 0);
+        ulong timeAndIndex = System.BitConverter.ToUInt64(timeSpanBytes.ToBytes(), 0);
 
         //DES加密
-        byte[] desDataArray = DesCreator.Encrypt(System.BitConverter.GetBytes(temp));
+        byte[] desDataArray = DesCreator.Encrypt(System.BitConverter.GetBytes(timeAndIndex));
 
         // 发往逻辑服务器增加消息头        
         byteBuffer.WriteUlong(System.BitConverter.ToUInt64(desDataArray, 0));
@@ -152,7 +152,7 @@ public class NetworkManager
         //out socket
         client.SendMessage(byteBuffer);
 
-        bufftemp.Close();
+        lengthBuffer.Close();
         timeSpanBytes.Close();
         protocalbuffer.Close();
     }
@@ -243,11 +243,9 @@ public class NetworkManager
             Debugger.LogError( e.ToString() );
         }
 
-        int _d = 0;
         for (int i = 0, j = _deleted_clients.Count; i < j; ++i)
         {
-            _d = _deleted_clients[i];
-            _clients.Remove(_d);
+            _clients.Remove(_deleted_clients[i]);
         }
 
         _deleted_clients.Clear();
@@ -278,9 +276,9 @@ public class NetworkManager
 
         try
         {
-            foreach (var pair in _packets)
+            foreach (var packet in _packets)
             {
-                OnPacket(id, pair);
+                OnPacket(id, packet);
             }
         }
         finally
@@ -302,8 +300,8 @@ public class NetworkManager
             {
                 break;
             }
-            ByteBuffer db = new ByteBuffer(buffer.ReadLength((int)msg_len - 4));
-            OnMessage(id, protocol_msg, err, db);
+            ByteBuffer data = new ByteBuffer(buffer.ReadLength((int)msg_len - 4));
+            OnMessage(id, protocol_msg, err, data);
         }
 
         buffer.Close();
@@ -311,17 +309,17 @@ public class NetworkManager
 
     private void OnMessage(int id, network.protocol.Msg protocol_msg, UInt16 err, ByteBuffer data)
     {
-        LuaTable role = null;
+        LuaTable message = null;
         LuaTable evnt = null;
-        role = LuaManager.Lua.lua.NewTable();
-        protocolReadWriter.RecvRet(protocol_msg.Id, data, role, networkProtocolGroup);
+        message = LuaManager.Lua.lua.NewTable();
+        protocolReadWriter.RecvRet(protocol_msg.Id, data, message, networkProtocolGroup);
 
         evnt = LuaManager.Lua.lua.NewTable();
         evnt["name"] = "OnData";
         evnt["client"] = id;
         evnt["code"] = protocol_msg.Name;
         evnt["err"] = err;
-        evnt["msg"] = role;
+        evnt["msg"] = message;
         cb.Call( evnt );
     }
 }
