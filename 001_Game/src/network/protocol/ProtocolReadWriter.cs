@@ -299,7 +299,7 @@ namespace network.protocol
         }
 
 
-        private void ReadOneValue(LuaTable writer, ByteBuffer bytebuff, Field field, Group group, int arryIndex = 0, bool isArray = false)
+        private void ReadOneValue(LuaTable writer, ByteBuffer bytebuff, Field field, Group group, int arrayIndex = 0, bool isArray = false)
         {
             // 基础类型
             if (TypeValReadFuncs.ContainsKey(field.Type))
@@ -315,7 +315,7 @@ namespace network.protocol
                         }
                         if (isArray)
                         {
-                            writer[arryIndex] = bs1_v;
+                            writer[arrayIndex] = bs1_v;
                         }
                         else
                         {
@@ -326,7 +326,7 @@ namespace network.protocol
                         byte bs2 = bytebuff.ReadByte();
                         if (isArray)
                         {
-                            writer[arryIndex] = bs2;
+                            writer[arrayIndex] = bs2;
                         }
                         else
                         {
@@ -339,11 +339,11 @@ namespace network.protocol
                         {
                             if (bs8 == 1)
                             {
-                                writer[arryIndex] = true;
+                                writer[arrayIndex] = true;
                             }
                             else
                             {
-                                writer[arryIndex] = false;
+                                writer[arrayIndex] = false;
                             }
                         }
                         else
@@ -362,7 +362,7 @@ namespace network.protocol
                         Int16 bs3 = bytebuff.ReadShort();
                         if (isArray)
                         {
-                            writer[arryIndex] = bs3;
+                            writer[arrayIndex] = bs3;
                         }
                         else
                         {
@@ -373,7 +373,7 @@ namespace network.protocol
                         UInt16 bs4 = bytebuff.ReadUshort();
                         if (isArray)
                         {
-                            writer[arryIndex] = bs4;
+                            writer[arrayIndex] = bs4;
                         }
                         else
                         {
@@ -384,7 +384,7 @@ namespace network.protocol
                         int bs5 = bytebuff.ReadInt();
                         if (isArray)
                         {
-                            writer[arryIndex] = bs5;
+                            writer[arrayIndex] = bs5;
                         }
                         else
                         {
@@ -395,7 +395,7 @@ namespace network.protocol
                         uint bs6 = bytebuff.ReadUint();
                         if (isArray)
                         {
-                            writer[arryIndex] = bs6;
+                            writer[arrayIndex] = bs6;
                         }
                         else
                         {
@@ -406,7 +406,7 @@ namespace network.protocol
                         Int64 bs9 = bytebuff.ReadLong();
                         if (isArray)
                         {
-                            writer[arryIndex] = bs9;
+                            writer[arrayIndex] = bs9;
                         }
                         else
                         {
@@ -417,7 +417,7 @@ namespace network.protocol
                         UInt64 bs10 = bytebuff.ReadUlong();
                         if (isArray)
                         {
-                            writer[arryIndex] = bs10;
+                            writer[arrayIndex] = bs10;
                         }
                         else
                         {
@@ -428,7 +428,7 @@ namespace network.protocol
                         string bs7 = bytebuff.ReadString();
                         if (isArray)
                         {
-                            writer[arryIndex] = bs7;
+                            writer[arrayIndex] = bs7;
                         }
                         else
                         {
@@ -439,7 +439,7 @@ namespace network.protocol
                         float bs11 = bytebuff.ReadFloat();
                         if (isArray)
                         {
-                            writer[arryIndex] = bs11;
+                            writer[arrayIndex] = bs11;
                         }
                         else
                         {
@@ -450,7 +450,7 @@ namespace network.protocol
                         double bs12 = bytebuff.ReadDouble();
                         if (isArray)
                         {
-                            writer[arryIndex] = bs12;
+                            writer[arrayIndex] = bs12;
                         }
                         else
                         {
@@ -479,7 +479,7 @@ namespace network.protocol
             {
                 if (string.IsNullOrEmpty(field.Key))
                 {
-                    writer[arryIndex] = newWriterObject;
+                    writer[arrayIndex] = newWriterObject;
                 }
                 else
                 {
