@@ -57,21 +57,21 @@ namespace network.protocol
         private void WriteCustom(LuaTable reader, ByteBuffer buff, Struct st, Group group, Field fieldParent = null, bool isTableObject = false)
         {
 
-            foreach (var pair in reader.Keys)
+            foreach (var key in reader.Keys)
             {
-                string keyName = pair.ToString();
+                string keyName = key.ToString();
                 Field field = st.GetField( keyName );
                 if (field == null)
                 {
                     continue;
                 }
 
-                WriteFiled(reader, buff, group, field);
+                WriteField(reader, buff, group, field);
             }
         }
 
         // 编码一个字段
-        private void WriteFiled(LuaTable reader, ByteBuffer buff, Group group, Field field)
+        private void WriteField(LuaTable reader, ByteBuffer buff, Group group, Field field)
         {
             WriteOneKey(field, buff);
 
@@ -79,26 +79,26 @@ namespace network.protocol
             {
                 // 数组编码
                 // 预留数据长度
-                int NowWritePosiont = buff.ToBytes().Length;
+                int lengthPos = buff.ToBytes().Length;
                 buff.WriteInt(0);
                 // 元素个数,根据实际个数重写
-                int nPlace = buff.ToBytes().Length;
+                int countPos = buff.ToBytes().Length;
                 buff.WriteUint16(0);
-                UInt16 dataLength = 0;
+                UInt16 elementCount = 0;
 
                 // 编码所有元素
                 LuaTable tbDataBuf = (LuaTable)reader[field.Name];
-                foreach (var fieldReaderString in tbDataBuf.Keys)
+                foreach (var index in tbDataBuf.Keys)
                 {
-                    WriteOneVal(tbDataBuf, buff, field, group, (double)fieldReaderString, true);
-                    dataLength++;
+                    WriteOneVal(tbDataBuf, buff, field, group, (double)index, true);
+                    elementCount++;
                 }
 
-                int arrayCount = buff.ToBytes().Length - NowWritePosiont - 4; //第一个记录一个字段的长度, 后面4个字节保留数组的总长度
+                int arrayLength = buff.ToBytes().Length - lengthPos - 4; //第一个记录一个字段的长度, 后面4个字节保留数组的总长度
                 // 置入元素总数
-                buff.ReplaceUshort(nPlace, dataLength);
+                buff.ReplaceUshort(countPos, elementCount);
                 // 置入数组总长度
-                buff.ReplaceInt32(NowWritePosiont, arrayCount);
+                buff.ReplaceInt32(lengthPos, arrayLength);
             }
             else
             {
@@ -125,65 +125,53 @@ namespace network.protocol
                 switch (field.Type)
                 {
                     case "int8":
-                        short ws1 = (short)(double)val;
-                        buff.WriteByte((byte)ws1);
+                        buff.WriteByte((byte)(short)(double)val);
                         break;
                     case "uint8":
-                        ushort ws2 = (ushort)(double)val;
-                        buff.WriteByte((byte)ws2);
+                        buff.WriteByte((byte)(ushort)(double)val);
                         break;
                     case "bool":
-                        Boolean ws8 = (Boolean)val;
-                        if (ws8)
+                        if ((Boolean)val)
                         {
-                            buff.WriteByte((byte)1);
+                            buff.WriteByte(1);
                         }
                         else
                         {
-                            buff.WriteByte((byte)0);
+                            buff.WriteByte(0);
                         }
                         break;
                     case "int16":
-                        short ws3 = (short)(double)val;
-                        buff.WriteInt16(ws3);
+                        buff.WriteInt16((short)(double)val);
                         break;
                     case "uint16":
-                        UInt16 ws4 = (UInt16)(double)val;
-                        buff.WriteUint16(ws4);
+                        buff.WriteUint16((UInt16)(double)val);
                         break;
                     case "int32":
-                        int ws5 = (int)(double)val;
-                        buff.WriteInt(ws5);
+                        buff.WriteInt((int)(double)val);
                         break;
                     case "uint32":
-                        uint ws6 = (uint)(double)val;
-                        buff.WriteUint(ws6);
+                        buff.WriteUint((uint)(double)val);
                         break;
                     case "int64":
-                        Int64 ws9 = (Int64)(double)val;
-                        buff.WriteLong(ws9);
+                        buff.WriteLong((Int64)(double)val);
                         break;
                     case "uint64":
-                        UInt64 ws10 = (UInt64)(double)val;
-                        buff.WriteUlong(System.Convert.ToUInt64(ws10));
+                        buff.WriteUlong((UInt64)(double)val);
                         break;
                     case "float":
-                        float ws11 = (float)(double)val;
-                        buff.WriteFloat(System.Convert.ToSingle(ws11));
+                        buff.WriteFloat((float)(double)val);
                         break;
                     case "double":
-                        double ws12 = (double)val;
-                        buff.WriteDouble(ws12);
+                        buff.WriteDouble((double)val);
                         break;
                     case "string":
-                        string ws7 = (string)val;
-                        buff.WriteString(ws7);
+                        buff.WriteString((string)val);
                         break;
                 }
             }
             else
             {
-                int NowWritePosiont = buff.ToBytes().Length;
+                int lengthPos = buff.ToBytes().Length;
                 buff.WriteInt(0);
 
                 // 根据自定义结构写协议
@@ -191,8 +179,8 @@ namespace network.protocol
                 LuaTable tableObject = (LuaTable)val;
                 this.WriteCustom(tableObject, buff, st, group);
 
-                int nArySize = buff.ToBytes().Length - NowWritePosiont - 4;
-                buff.ReplaceInt32(NowWritePosiont, nArySize);
+                int structLength = buff.ToBytes().Length - lengthPos - 4;
+                buff.ReplaceInt32(lengthPos, structLength);
             }
         }
 
@@ -201,22 +189,19 @@ namespace network.protocol
         {
             if (field.IsArray)
             {
-                byte a = (byte)(field.Id << 3 | (byte)WireType.WT_LENGTH_DELIMI);
-                buff.WriteUnit8(a);
+                buff.WriteUint8((byte)(field.Id << 3 | (byte)WireType.WT_LENGTH_DELIMI));
             }
             else
             {
                 if (DataTypeInfo.ContainsKey(field.Type))
                 {
                     // 基础类型
-                    byte a = (byte)(field.Id << 3 | (byte)DataTypeInfo[field.Type].Key);
-                    buff.WriteUnit8(a);
+                    buff.WriteUint8((byte)(field.Id << 3 | (byte)DataTypeInfo[field.Type].Key));
                 }
                 else
                 {
                     // 自定义类型
-                    byte a = (byte)(field.Id << 3 | (byte)WireType.WT_LENGTH_DELIMI);
-                    buff.WriteUnit8(a);
+                    buff.WriteUint8((byte)(field.Id << 3 | (byte)WireType.WT_LENGTH_DELIMI));
                 }
             }
         }
@@ -280,10 +265,9 @@ namespace network.protocol
         {
             byte keyandtype = bytebuff.ReadByte();
             UInt16 id = (UInt16)(keyandtype >> 3);
-            int iWire_Type = (int)keyandtype & 7;
 
             //数据类型：4（0100）表示数据长度。比如string，bytes，message，
-            WireType wire_type = (WireType)iWire_Type;
+            WireType wire_type = (WireType)(keyandtype & 7);
 
             Field field = st.GetField(id);
             if (field != null)
@@ -315,7 +299,7 @@ namespace network.protocol
         }
 
 
-        private void ReadOneValue(LuaTable writer, ByteBuffer bytebuff, Field field, Group group, int arryIndex = 0, bool isArray = false)
+        private void ReadOneValue(LuaTable writer, ByteBuffer bytebuff, Field field, Group group, int arrayIndex = 0, bool isArray = false)
         {
             // 基础类型
             if (TypeValReadFuncs.ContainsKey(field.Type))
@@ -324,14 +308,14 @@ namespace network.protocol
                 {
                     case "int8":
                         byte bs1 = bytebuff.ReadByte();
-                        int bs1_v = (int)bs1;
+                        int bs1_v = bs1;
                         if (bs1 >= 128)
                         {
                             bs1_v -= 256;
                         }
                         if (isArray)
                         {
-                            writer[arryIndex] = bs1_v;
+                            writer[arrayIndex] = bs1_v;
                         }
                         else
                         {
@@ -342,7 +326,7 @@ namespace network.protocol
                         byte bs2 = bytebuff.ReadByte();
                         if (isArray)
                         {
-                            writer[arryIndex] = bs2;
+                            writer[arrayIndex] = bs2;
                         }
                         else
                         {
@@ -355,22 +339,22 @@ namespace network.protocol
                         {
                             if (bs8 == 1)
                             {
-                                writer[arryIndex] = (Boolean)true;
+                                writer[arrayIndex] = true;
                             }
                             else
                             {
-                                writer[arryIndex] = (Boolean)false;
+                                writer[arrayIndex] = false;
                             }
                         }
                         else
                         {
                             if (bs8 == 1)
                             {
-                                writer[field.Name] = (Boolean)true;
+                                writer[field.Name] = true;
                             }
                             else
                             {
-                                writer[field.Name] = (Boolean)false;
+                                writer[field.Name] = false;
                             }
                         }
                         break;
@@ -378,7 +362,7 @@ namespace network.protocol
                         Int16 bs3 = bytebuff.ReadShort();
                         if (isArray)
                         {
-                            writer[arryIndex] = bs3;
+                            writer[arrayIndex] = bs3;
                         }
                         else
                         {
@@ -389,7 +373,7 @@ namespace network.protocol
                         UInt16 bs4 = bytebuff.ReadUshort();
                         if (isArray)
                         {
-                            writer[arryIndex] = bs4;
+                            writer[arrayIndex] = bs4;
                         }
                         else
                         {
@@ -400,7 +384,7 @@ namespace network.protocol
                         int bs5 = bytebuff.ReadInt();
                         if (isArray)
                         {
-                            writer[arryIndex] = bs5;
+                            writer[arrayIndex] = bs5;
                         }
                         else
                         {
@@ -411,7 +395,7 @@ namespace network.protocol
                         uint bs6 = bytebuff.ReadUint();
                         if (isArray)
                         {
-                            writer[arryIndex] = bs6;
+                            writer[arrayIndex] = bs6;
                         }
                         else
                         {
@@ -422,7 +406,7 @@ namespace network.protocol
                         Int64 bs9 = bytebuff.ReadLong();
                         if (isArray)
                         {
-                            writer[arryIndex] = bs9;
+                            writer[arrayIndex] = bs9;
                         }
                         else
                         {
@@ -433,7 +417,7 @@ namespace network.protocol
                         UInt64 bs10 = bytebuff.ReadUlong();
                         if (isArray)
                         {
-                            writer[arryIndex] = bs10;
+                            writer[arrayIndex] = bs10;
                         }
                         else
                         {
@@ -444,7 +428,7 @@ namespace network.protocol
                         string bs7 = bytebuff.ReadString();
                         if (isArray)
                         {
-                            writer[arryIndex] = bs7;
+                            writer[arrayIndex] = bs7;
                         }
                         else
                         {
@@ -455,7 +439,7 @@ namespace network.protocol
                         float bs11 = bytebuff.ReadFloat();
                         if (isArray)
                         {
-                            writer[arryIndex] = bs11;
+                            writer[arrayIndex] = bs11;
                         }
                         else
                         {
@@ -466,7 +450,7 @@ namespace network.protocol
                         double bs12 = bytebuff.ReadDouble();
                         if (isArray)
                         {
-                            writer[arryIndex] = bs12;
+                            writer[arrayIndex] = bs12;
                         }
                         else
                         {
@@ -495,7 +479,7 @@ namespace network.protocol
             {
                 if (string.IsNullOrEmpty(field.Key))
                 {
-                    writer[arryIndex] = newWriterObject;
+                    writer[arrayIndex] = newWriterObject;
                 }
                 else
                 {
