@@ -35,7 +35,7 @@ public class ResourceManager : MonoBehaviour
     /**
      * 等待加载的被依赖包，优先加载，控制最大线程数
      */
-    private static List<string> m_waitingLoadDenfenceNames = new List<string>();
+    private static List<string> m_waitingLoadDependenceNames = new List<string>();
 
     /**
     * 等待加载的独立包，value为1表示是预设，控制最大线程数
@@ -153,15 +153,15 @@ public class ResourceManager : MonoBehaviour
     {
         // Keys are stored lower-case with the .assetbundle suffix, the same form OnLoadAsset
         // builds, so callers pass the bare name.
-        string tempAb = assetBundleName.ToLower() + ".assetbundle";
+        string abName = assetBundleName.ToLower() + ".assetbundle";
         // Dropping a queued request first keeps LoadNext from starting a download for a bundle
         // that has just been released.
-        m_waitingLoadDenfenceNames.Remove(tempAb);
-        m_waitingLoadPrefabNames.Remove(tempAb);
+        m_waitingLoadDependenceNames.Remove(abName);
+        m_waitingLoadPrefabNames.Remove(abName);
         // The bundle's own count drops before its dependencies'. UnloadDependencies then forgets
         // the list, so a repeated call won't decrement the dependencies twice.
-        UnloadAssetBundleInternal(tempAb);
-        UnloadDependencies(tempAb);
+        UnloadAssetBundleInternal(abName);
+        UnloadDependencies(abName);
     }
 
     /// <summary>
@@ -179,7 +179,7 @@ public class ResourceManager : MonoBehaviour
         {
             // Entries are cleared after the loop because the dictionary cannot change while it is
             // enumerated.
-            pair.Value.url.Dispose();
+            pair.Value.download.Dispose();
         }
         m_downloadingWWWs.Clear();
         //停止operation
@@ -193,7 +193,7 @@ public class ResourceManager : MonoBehaviour
             }
         }
         m_inProgressOperations.Clear();
-        m_waitingLoadDenfenceNames.Clear();
+        m_waitingLoadDependenceNames.Clear();
         m_waitingLoadPrefabNames.Clear();
         // Clearing errors lets a bundle that failed be requested and reported afresh.
         m_downloadingErrors.Clear();
@@ -305,7 +305,7 @@ public class ResourceManager : MonoBehaviour
             return CurLoadState.Loading;
         }
         //已经在等待加载
-        if (m_waitingLoadDenfenceNames.Contains(assetBundleName) || m_waitingLoadPrefabNames.ContainsKey(assetBundleName))
+        if (m_waitingLoadDependenceNames.Contains(assetBundleName) || m_waitingLoadPrefabNames.ContainsKey(assetBundleName))
         {
             // A repeated request for a queued name queues nothing more; a dependency request
             // records its reference, added when the download finishes.
@@ -322,7 +322,7 @@ public class ResourceManager : MonoBehaviour
             // bundles keep their prefab flag for when they start.
             if (isDependence)
             {
-                m_waitingLoadDenfenceNames.Add(assetBundleName);
+                m_waitingLoadDependenceNames.Add(assetBundleName);
             }
             else
             {
@@ -887,10 +887,10 @@ public class ResourceManager : MonoBehaviour
     {
         // Called once per finished download, so at most one slot is refilled and the
         // MAX_DOWNLOAD_THREADS cap holds. Queued dependencies go first, oldest first.
-        if (m_waitingLoadDenfenceNames.Count > 0)
+        if (m_waitingLoadDependenceNames.Count > 0)
         {
-            string name = m_waitingLoadDenfenceNames[0];
-            m_waitingLoadDenfenceNames.RemoveAt(0);
+            string name = m_waitingLoadDependenceNames[0];
+            m_waitingLoadDependenceNames.RemoveAt(0);
             LoadAssetBundleInternal(name , true, false,false);
         }
         else if (m_waitingLoadPrefabNames.Count > 0)
@@ -906,7 +906,7 @@ public class ResourceManager : MonoBehaviour
     }
 
     //下载中记录的依赖引用计数，加到新加载的AssetBundleInfo上
-    private static void checkToAddDeferenceCount(AssetBundleInfo abInfo,string abname)
+    private static void checkToAddDependenceCount(AssetBundleInfo abInfo,string abname)
     {
         if (m_dependencesReferencedCount.ContainsKey(abname))
         {
@@ -929,7 +929,7 @@ public class ResourceManager : MonoBehaviour
         foreach (var pair in m_downloadingWWWs)
         {
             ResourceLoadInfo info = pair.Value;
-            download = info.url;
+            download = info.download;
             // Errors are checked before isDone because a failed download also reports done. The
             // error stays recorded until StopAllLoading clears it.
             if (download.error != null)
@@ -947,7 +947,7 @@ public class ResourceManager : MonoBehaviour
                 //记录 下载完成的 Asset
                 m_loadedAssetBundles.Add(pair.Key, newABInfo);
                 // References gathered while downloading are added as soon as the info exists.
-                checkToAddDeferenceCount(newABInfo,pair.Key);
+                checkToAddDependenceCount(newABInfo,pair.Key);
                 target.Add(pair.Key);
             }
         }
@@ -997,13 +997,13 @@ public class ResourceManager : MonoBehaviour
 
         public string abname;
         public bool isOtherDependence;
-        public WWW url;
+        public WWW download;
         private bool isDenfencesAndPrefab;
-        public ResourceLoadInfo(string name, WWW url, bool isDef)
+        public ResourceLoadInfo(string name, WWW download, bool isDependence)
         {
             abname = name;
-            isOtherDependence = isDef;
-            this.url = url;
+            isOtherDependence = isDependence;
+            this.download = download;
             isDenfencesAndPrefab = false;
         }
 
@@ -1025,8 +1025,8 @@ public class ResourceManager : MonoBehaviour
         {
             abname = null;
 
-            url.Dispose();
-            url = null;
+            download.Dispose();
+            download = null;
         }
     }
 }
