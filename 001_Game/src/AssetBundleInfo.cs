@@ -10,7 +10,7 @@ public class AssetBundleInfo
     private List<string> asset_name_list;//该AssetBundle 里面资源的名字
 
     public AssetBundle m_assetBundle;
-    private Dictionary<string, UnityEngine.Object> m_dic = new Dictionary<string, UnityEngine.Object>();
+    private Dictionary<string, UnityEngine.Object> m_assetDic = new Dictionary<string, UnityEngine.Object>();
     private Dictionary<string, AssetBundleRequest> m_abrDic = new Dictionary<string, AssetBundleRequest>();
 
     private Dictionary<string, UnityEngine.Object> m_instanceDic = new Dictionary<string, UnityEngine.Object>();
@@ -26,17 +26,17 @@ public class AssetBundleInfo
         m_assetBundle = assetBundle;
         // Starts at one for the load that created this info.
         m_referencedCount = 1;
-        setAssetNameDic();
+        setAssetNameList();
     }
 
     public T GetAsset<T>(string assetName) where T : UnityEngine.Object
     {
-        if (m_dic == null)
+        if (m_assetDic == null)
         {
             return null;
         }
         UnityEngine.Object obj;
-        m_dic.TryGetValue(assetName, out obj);
+        m_assetDic.TryGetValue(assetName, out obj);
         if (obj!=null)
         {
             return obj as T;
@@ -54,7 +54,7 @@ public class AssetBundleInfo
                     obj = assetRequest.asset;
                     // Set, not added: a name cached as null (missing from the bundle) is asked for
                     // again and overwritten.
-                    m_dic[assetName] = obj;
+                    m_assetDic[assetName] = obj;
                     m_abrDic[assetName] = assetRequest;
                     checkCanUnloadAssetBundle(assetName);
                     return obj as T;
@@ -120,15 +120,14 @@ public class AssetBundleInfo
         }
 
         //从字典中加载资源并实例化
-        m_dic.TryGetValue(assetName, out obj);
+        m_assetDic.TryGetValue(assetName, out obj);
         if (obj != null)
         {
             // Instantiates from the cached asset, so the bundle need not still be loaded.
-            UnityEngine.Object instantiate = (UnityEngine.Object)(UnityEngine.Object.Instantiate(obj));
+            UnityEngine.Object instantiate = UnityEngine.Object.Instantiate(obj);
             // A destroyed instance is replaced by the new copy.
             m_instanceDic[assetName] = instantiate;
-            T t = instantiate as T;
-            return t;
+            return instantiate as T;
         }
 
         //从AssetBundle中加载资源
@@ -138,10 +137,10 @@ public class AssetBundleInfo
             if (assetRequest!=null&&assetRequest.isDone)
             {
                 obj = assetRequest.asset;
-                m_dic[assetName] = obj;
+                m_assetDic[assetName] = obj;
                 m_abrDic[assetName] = assetRequest;
                 //实例资源
-                UnityEngine.Object instantiate = (UnityEngine.Object)(UnityEngine.Object.Instantiate(obj));
+                UnityEngine.Object instantiate = UnityEngine.Object.Instantiate(obj);
                 m_instanceDic[assetName] = instantiate;
                 checkCanUnloadAssetBundle(assetName);
                 return instantiate as T;
@@ -182,9 +181,9 @@ public class AssetBundleInfo
             m_assetBundle.Unload(false);
             m_assetBundle = null;
         }
-        if (m_dic != null)
+        if (m_assetDic != null)
         {
-            foreach (KeyValuePair<string, UnityEngine.Object> item in m_dic)
+            foreach (KeyValuePair<string, UnityEngine.Object> item in m_assetDic)
             {
                 UnityEngine.Object thing = item.Value;
                 thing = null;
@@ -204,13 +203,13 @@ public class AssetBundleInfo
             }
         }
 
-        m_dic = null;
+        m_assetDic = null;
         m_abrDic = null;
         m_instanceDic = null;
         asset_name_list = null;
     }
 
-    private void setAssetNameDic()
+    private void setAssetNameList()
     {
         asset_name_list = new List<string>();
 
