@@ -7,8 +7,8 @@ using System.Collections.Generic;
 /// skin. It then combines them into one skinned mesh bound to the model's bones.
 /// </summary>
 public class DressPlayer : MonoBehaviour {
-	private const string outPutPath = "OutPut/Character/Skin/";
-	private const string outPutPath2 = "OutPut/Character/Model/";
+	private const string outPutSkinPath = "OutPut/Character/Skin/";
+	private const string outPutModelPath = "OutPut/Character/Model/";
 	private GameObject model;           //模型
 	private GameObject suit;			//换装容器
 	private Transform rootBone;
@@ -59,7 +59,7 @@ public class DressPlayer : MonoBehaviour {
 		if (hasAdd) {
 			if (ani == null) {
 				// For example "OutPut/Character/Model/town_girl" for a female suit.
-				string path = outPutPath2 + cur_aniCtrl;
+				string path = outPutModelPath + cur_aniCtrl;
 				RuntimeAnimatorController aniCtrl = (RuntimeAnimatorController)Instantiate (Resources.Load (path));
 				ani = model.AddComponent<Animator> ();
 				ani.runtimeAnimatorController = aniCtrl;
@@ -82,7 +82,7 @@ public class DressPlayer : MonoBehaviour {
 			return;
 		}
 		cur_sex = sex;
-		string path = outPutPath2 + sex;
+		string path = outPutModelPath + sex;
 
 		model = (GameObject)Instantiate (Resources.Load (path));
 		model.transform.Rotate (new Vector3 (0, 180, 0));
@@ -113,8 +113,8 @@ public class DressPlayer : MonoBehaviour {
 		// For female, heroine001 and toufa this gives
 		// "OutPut/Character/Skin/female/heroine001/heroine001_toufa". The bone list is the same
 		// path plus "_bonenames".
-		string pathAsset = outPutPath + sex + "/" + cur_suit + "/" + cur_suit + "_" + componentName;
-		string pathBoneNames = outPutPath + sex + "/" + cur_suit + "/" + cur_suit + "_" + componentName  + "_bonenames";
+		string pathAsset = outPutSkinPath + sex + "/" + cur_suit + "/" + cur_suit + "_" + componentName;
+		string pathBoneNames = outPutSkinPath + sex + "/" + cur_suit + "/" + cur_suit + "_" + componentName  + "_bonenames";
 
 		GameObject srcAsset = (GameObject)Resources.Load (pathAsset);
 
@@ -161,7 +161,7 @@ public class DressPlayer : MonoBehaviour {
 		MeshFilter meshFilter;
 		MeshRenderer mr;
 		SkinnedMeshRenderer[] smrs;
-		List<Transform> combineBoneNames = new List<Transform> ();
+		List<Transform> combineBones = new List<Transform> ();
 		List<Material> materials = new List<Material>();
 		List<CombineInstance> combineInstances = new List<CombineInstance>();
     
@@ -169,10 +169,10 @@ public class DressPlayer : MonoBehaviour {
         // Meshes and materials are appended in the same order, so each submesh lines up with its
         // material.
         foreach (var dressData in componentDataMap.Values) {
-            newSuit = (GameObject)GameObject.Instantiate(dressData.srcAsset);
+            newSuit = GameObject.Instantiate(dressData.srcAsset);
 			foreach (string boneName in dressData.boneNames) {
 				if (boneMap.ContainsKey(boneName)) {
-					combineBoneNames.Add (boneMap[boneName]);
+					combineBones.Add (boneMap[boneName]);
 				}
 			}
 			
@@ -205,7 +205,7 @@ public class DressPlayer : MonoBehaviour {
 			Destroy (newSuit);
         }
 
-        smr.bones = combineBoneNames.ToArray();
+        smr.bones = combineBones.ToArray();
 		smr.sharedMesh = new Mesh();
 		// mergeSubMeshes false keeps one submesh per CombineInstance to match the materials array.
 		// useMatrices false takes vertices without applying any transform.
