@@ -56,7 +56,7 @@ public class NewFNSdk {
         InitSupportFunc();
         if (hasInitSDKSucc){
             //获取功能是否支持 ANDROID—>CSharp 的回调就注册完成了
-            GetSupprotFunc ();
+            GetSupportFunc ();
         }
         has_call_init = true;
     }
@@ -107,7 +107,7 @@ public class NewFNSdk {
         AndroidProxy.CallAndroidFunction("onInitFNSDK");
     }
 
-    private static void GetSupprotFunc()
+    private static void GetSupportFunc()
     {
         AndroidProxy.CallAndroidFunction("initSupportFuncCallBackUnity");
     }
@@ -449,7 +449,7 @@ public class NewFNSdk {
         string act_type = (string)jsdata["Action"];
         switch (act_type) {
             case "ACT_CHECK_SUPPORT":
-			GetSupprotFuncBack(jsmsg);
+			GetSupportFuncBack(jsmsg);
                 break;
             case "ACT_INIT_SUCC":
                 //安卓初始化成功
@@ -457,7 +457,7 @@ public class NewFNSdk {
                 if (has_call_init)
                 {
                     //激活SDK 获取功能支持
-                    GetSupprotFunc();
+                    GetSupportFunc();
                 }
                 break;
             default:
@@ -473,7 +473,7 @@ public class NewFNSdk {
     /// 获取平台支持的功能
     /// </summary>
     /// <param name="jsmsg">成功时 会收到 ACT_CHECK_SUPPORT 协议枚数据.</param>
-	private static void GetSupprotFuncBack(string jsmsg) {
+	private static void GetSupportFuncBack(string jsmsg) {
         JsonData jsdata = JsonMapper.ToObject(jsmsg);
         string str = (string)jsdata["msg"];
         string[] items = str.Split(SeparatorChar);
