@@ -59,9 +59,9 @@ public class CommonUtil
     /// <summary>
     /// do imageColor
     /// </summary>
-    public static Tweener TweenerImageColor(Image image,Color endValue, float druation, LuaFunction func)
+    public static Tweener TweenerImageColor(Image image,Color endValue, float duration, LuaFunction func)
     {
-        return image.DOColor(endValue, druation).OnComplete(delegate ()
+        return image.DOColor(endValue, duration).OnComplete(delegate ()
         {
             if (func != null) {
                 func.Call();
@@ -69,17 +69,17 @@ public class CommonUtil
         });
     }
 
-    public static Tweener TweenerImageColor(Image image, Color endValue, float druation)
+    public static Tweener TweenerImageColor(Image image, Color endValue, float duration)
     {
-        return image.DOColor(endValue, druation);
+        return image.DOColor(endValue, duration);
     }
 
     /// <summary>
     /// do ImageFillAmount value
     /// </summary>
-    public static Tweener TweenerImageFillAmount(Image image, float endValue, float druation, LuaFunction func)
+    public static Tweener TweenerImageFillAmount(Image image, float endValue, float duration, LuaFunction func)
     {
-        return image.DOFillAmount(endValue, druation).OnComplete(delegate ()
+        return image.DOFillAmount(endValue, duration).OnComplete(delegate ()
         {
             if (func != null) {
                 func.Call();
@@ -87,8 +87,8 @@ public class CommonUtil
         });
     }
 
-    public static Tweener TweenerImageFillAmount(Image image, float endValue, float druation)
+    public static Tweener TweenerImageFillAmount(Image image, float endValue, float duration)
     {
-        return image.DOFillAmount(endValue, druation);
+        return image.DOFillAmount(endValue, duration);
     }
 }
