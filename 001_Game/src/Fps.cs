@@ -31,8 +31,7 @@ public class Fps : MonoBehaviour
             // Example: 31 frames over 1.02s shows 30.39FPS.
             float fFps = _frames / _accum;
 
-            string strFps = string.Format("{0:F2}FPS ", fFps);
-            m_strFps = strFps;
+            m_strFps = string.Format("{0:F2}FPS ", fFps);
 
             // The overshoot belongs to the frames just counted, so the next window starts empty.
             _accum = 0f;
