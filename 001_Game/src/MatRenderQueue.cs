@@ -18,9 +18,9 @@ public class MatRenderQueue : MonoBehaviour {
 
     void Update_Render_Queue()
     {
-        SkinnedMeshRenderer[] ss = this.gameObject.GetComponentsInChildren<SkinnedMeshRenderer>();
+        SkinnedMeshRenderer[] renderers = this.gameObject.GetComponentsInChildren<SkinnedMeshRenderer>();
 
-        foreach (Renderer r in ss)
+        foreach (Renderer r in renderers)
         {          
             Material[] mats = r.sharedMaterials;
             foreach (var mat in mats)
