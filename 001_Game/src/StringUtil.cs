@@ -1,6 +1,5 @@
 /// <summary>
-/// Named only by LuaBinder: scripts reach the class through StringUtilWrap. Nothing in the game
-/// calls a member of it, so it has none.
+/// Named only by LuaBinder: scripts reach the class through StringUtilWrap.
 /// </summary>
 public class StringUtil
 {

@@ -1,8 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Named only by LuaBinder: scripts reach the component through UGUIDragHandlerWrap. Nothing in
-/// the game calls a member of it, so it has none.
+/// Named only by LuaBinder: scripts reach the component through UGUIDragHandlerWrap.
 /// </summary>
 public class UGUIDragHandler : MonoBehaviour
 {
