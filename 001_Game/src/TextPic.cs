@@ -206,8 +206,7 @@ public class TextPic : Text, IPointerClickHandler
 			
 		    //判断是否换行
 		    Now = vbo[i - 2];
-		    var now = Now.position.x;
-		    if (now == OneX)
+		    if (Now.position.x == OneX)
 		    {
 		    	Count ++;
 		    }
@@ -266,11 +265,11 @@ public class TextPic : Text, IPointerClickHandler
             // The pool grows by at most one per match, so image i always serves the i-th quad.
             if (m_ImagesVertexIndex.Count > m_ImagesPool.Count)
             {
-                var resources = new GameObject(picName);
+                var go = new GameObject(picName);
 
-                resources.AddComponent<Image>();
-                resources.layer = gameObject.layer;
-                var rt = resources.transform as RectTransform;
+                go.AddComponent<Image>();
+                go.layer = gameObject.layer;
+                var rt = go.transform as RectTransform;
                 if (rt)
                 {
                     rt.SetParent(rectTransform);
@@ -279,7 +278,7 @@ public class TextPic : Text, IPointerClickHandler
                     rt.localScale = Vector3.one;
                 }
                 
-                m_ImagesPool.Add(resources.GetComponent<Image>());
+                m_ImagesPool.Add(go.GetComponent<Image>());
             }
 
             var image = m_ImagesPool[m_ImagesVertexIndex.Count - 1];
