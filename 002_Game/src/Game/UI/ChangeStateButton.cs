@@ -13,7 +13,7 @@ namespace Game.UI
 	/// </summary>
 	public class ChangeStateButton : Button, IKContainer, IPointerUpHandler, IEventSystemHandler, IPointerDownHandler, IPointerEnterHandler, IPointerExitHandler
 	{
-		private readonly Vector2 privot_middle = new Vector2(0.5f, 0.5f);
+		private readonly Vector2 pivot_middle = new Vector2(0.5f, 0.5f);
 
 		private readonly float scale_time = 0.2f;
 

@@ -6,7 +6,7 @@ namespace Game.UI
 {
     public class ImageResizer : UIBehaviour
     {
-        private RectTransform _transfrom;
+        private RectTransform _transform;
         private Vector2 _originalSize;
         private float _scaleX = 1f;
         private float _scaleY = 1f;
@@ -17,8 +17,8 @@ namespace Game.UI
         /// </summary>
         protected override void Awake()
         {
-            _transfrom = this.GetComponent<RectTransform>();
-            _originalSize = new Vector2(_transfrom.sizeDelta.x, _transfrom.sizeDelta.y);
+            _transform = this.GetComponent<RectTransform>();
+            _originalSize = new Vector2(_transform.sizeDelta.x, _transform.sizeDelta.y);
             // Scales stored by a Resize before Awake are applied now.
             Resize(_scaleX, _scaleY);
         }
@@ -28,9 +28,9 @@ namespace Game.UI
             _scaleX = scaleX;
             _scaleY = scaleY;
             // Before Awake, the scales are only stored; Awake applies them.
-            if (_transfrom != null)
+            if (_transform != null)
             {
-                _transfrom.sizeDelta = new Vector2(_originalSize.x*_scaleX, _originalSize.y*_scaleY);
+                _transform.sizeDelta = new Vector2(_originalSize.x*_scaleX, _originalSize.y*_scaleY);
             }
         }
     }

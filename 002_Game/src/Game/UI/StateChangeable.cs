@@ -50,7 +50,7 @@ namespace Game.UI
 				ShowStateGameObject(state);
 				// The new state is the current one before its child is scaled.
 				_currentState = state;
-				UndateCurrentStateGameObject();
+				UpdateCurrentStateGameObject();
 				return true;
 			}
 			return false;
@@ -89,7 +89,7 @@ namespace Game.UI
 				if (value != _scaleX)
 				{
 					_scaleX = value;
-					UndateCurrentStateGameObject();
+					UpdateCurrentStateGameObject();
 				}
 			}
 		}
@@ -105,12 +105,12 @@ namespace Game.UI
 				if (value != _scaleY)
 				{
 					_scaleY = value;
-					UndateCurrentStateGameObject();
+					UpdateCurrentStateGameObject();
 				}
 			}
 		}
 
-		protected void UndateCurrentStateGameObject()
+		protected void UpdateCurrentStateGameObject()
 		{
 			UpdateScale();
 		}
