@@ -30,7 +30,7 @@ namespace Game.UI
                         {
                             // With isIncludeHost false, any match named like the host is skipped,
                             // not only the host.
-                            if (@host.name != tran.name)
+                            if (host.name != tran.name)
                             {
                                 return tran.gameObject;
                             }
@@ -47,8 +47,7 @@ namespace Game.UI
         {
             // Always allows the host itself to match.
             GameObject child = GetChild(host, childName);
-            T component = (T) child.GetComponent<T>();
-            return component;
+            return child.GetComponent<T>();
         }
 
         public static List<IStateChangeable> GetStateChangeableChildren(GameObject host)
@@ -57,11 +56,11 @@ namespace Game.UI
             for (int i = 0; i < host.transform.childCount; ++i)
             {
                 Transform trans = host.transform.GetChild(i);
-                IStateChangeable temp =
+                IStateChangeable stateChangeable =
                     trans.gameObject.GetComponent<IStateChangeable>();
-                if (temp != null)
+                if (stateChangeable != null)
                 {
-                    list.Add(temp);
+                    list.Add(stateChangeable);
                 }
             }
             return list;

@@ -104,12 +104,12 @@ namespace Game.UI
 
 			if (handleImage != null)
 			{
-				var handleAreaRectTransform = _handleAreaGo.GetComponent<UnityEngine.RectTransform>();
-				var RectTransform = _handleGo.GetComponent<UnityEngine.RectTransform>();
+				var handleAreaRectTransform = _handleAreaGo.GetComponent<RectTransform>();
+				var handleRectTransform = _handleGo.GetComponent<RectTransform>();
 
 				if (direction == Direction.LeftToRight || direction == Direction.RightToLeft)
 				{
-					var w = RectTransform.sizeDelta.x;
+					var w = handleRectTransform.sizeDelta.x;
 					// For example, with an area of 200, a size of 0.5 and a handle 20 wide, the
 					// scale is (100 + 20) / 20 = 6.
 					var v = handleAreaRectTransform.sizeDelta.x * size + w;
@@ -117,7 +117,7 @@ namespace Game.UI
 				}
 				else
 				{
-					var h = RectTransform.sizeDelta.y;
+					var h = handleRectTransform.sizeDelta.y;
 					var v = handleAreaRectTransform.sizeDelta.y * size + h;
 					handleImage.ScaleY = v / h;
 				}
