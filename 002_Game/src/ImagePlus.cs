@@ -24,13 +24,11 @@ public class ImagePlus:Image
     {
         bool isContain = false;
         Ray ray= camera.ScreenPointToRay(p);
-        RaycastHit2D hitInfo = new RaycastHit2D();
         // Only the first 2D collider within 1000 units counts, so another collider in front blocks
         // this image.
-        RaycastHit2D h=Physics2D.Raycast(ray.origin, ray.direction, 1000);
-        hitInfo = h;
+        RaycastHit2D hitInfo=Physics2D.Raycast(ray.origin, ray.direction, 1000);
 
-        if (h && hitInfo.collider==collider)
+        if (hitInfo && hitInfo.collider==collider)
             isContain = true;
         return isContain;
     }

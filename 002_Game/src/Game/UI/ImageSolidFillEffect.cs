@@ -43,7 +43,7 @@ namespace Game.UI
         Material GetMaterial(){
             string key = string.Format("{0}_{1}_{2}", mode, percentage.ToString(), color.ToString());
             if (!_materialPool.ContainsKey (key)) {
-                Material mat = Object.Instantiate(material) as Material;
+                Material mat = Object.Instantiate(material);
                 mat.SetFloat ("_percentage", percentage);
                 mat.SetColor ("_solidFillColor", color);
                 _materialPool [key] = mat;
