@@ -207,18 +207,18 @@ namespace Game.UI
 					px = _padding.left + i / _rowCount * (itemRectTransform.sizeDelta.x + _columnGap);
 					py = _padding.top + i % _rowCount * (itemRectTransform.sizeDelta.y + _rowGap);	
 				}
-				var rightOrBottom = px + itemRectTransform.sizeDelta.x + _padding.right;
+				var itemRight = px + itemRectTransform.sizeDelta.x + _padding.right;
 				// The list only ever grows to fit items; removing items never shrinks it back.
-				if (rightOrBottom > listWidth)
+				if (itemRight > listWidth)
 				{
-					listWidth = rightOrBottom;
+					listWidth = itemRight;
 				}
 
-				var bottomOrRight = py + itemRectTransform.sizeDelta.y + _padding.bottom;
+				var itemBottom = py + itemRectTransform.sizeDelta.y + _padding.bottom;
 
-				if (bottomOrRight > listHeight)
+				if (itemBottom > listHeight)
 				{
-					listHeight = bottomOrRight;
+					listHeight = itemBottom;
 				}
 				// Y is negated because items run downward from a top-left anchor.
 				itemRectTransform.anchoredPosition = new Vector2(px, -py);

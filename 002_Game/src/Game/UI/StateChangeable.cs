@@ -118,8 +118,8 @@ namespace Game.UI
 		protected virtual void UpdateScale()
 		{
 			// Only the visible state child is scaled; hidden ones keep their last scale.
-			RectTransform component = GetStateGameObject(_currentState).GetComponent<RectTransform>();
-			component.localScale = new Vector3(_scaleX, _scaleY, 1f);
+			RectTransform rectTransform = GetStateGameObject(_currentState).GetComponent<RectTransform>();
+			rectTransform.localScale = new Vector3(_scaleX, _scaleY, 1f);
 		}
 	}
 	public class StateChangeable<T> : StateChangeable where T : MaskableGraphic

@@ -10,11 +10,11 @@ namespace Game.UI
 		/// </summary>
 		protected override void UpdateScale()
 		{
-			ImageResizer componentInChildren = GetComponentInChildren<ImageResizer>();
+			ImageResizer resizer = GetComponentInChildren<ImageResizer>();
 			// Having no ImageResizer is allowed; the scale is then not applied.
-			if (componentInChildren != null)
+			if (resizer != null)
 			{
-				componentInChildren.Resize(_scaleX, _scaleY);
+				resizer.Resize(_scaleX, _scaleY);
 			}
 		}
 	}
