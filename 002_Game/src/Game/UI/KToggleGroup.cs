@@ -39,8 +39,8 @@ namespace Game.UI
                 _toggleList.Clear();
             }
 
-            KToggle[] toggleListTemp = GetComponentsInChildren<KToggle>();
-            foreach (KToggle toggle in toggleListTemp)
+            KToggle[] toggles = GetComponentsInChildren<KToggle>();
+            foreach (KToggle toggle in toggles)
             {
                 // The listener is removed before it is re-added, so repeated rebuilds never
                 // subscribe twice; only toggles that already have a group are tracked.
