@@ -50,7 +50,7 @@ namespace Game.UI
 				ShowStateGameObject(state);
 				// The new state is the current one before its child is scaled.
 				_currentState = state;
-				UndateCurrentStateGameObject();
+				UpdateCurrentStateGameObject();
 				return true;
 			}
 			return false;
@@ -89,7 +89,7 @@ namespace Game.UI
 				if (value != _scaleX)
 				{
 					_scaleX = value;
-					UndateCurrentStateGameObject();
+					UpdateCurrentStateGameObject();
 				}
 			}
 		}
@@ -105,12 +105,12 @@ namespace Game.UI
 				if (value != _scaleY)
 				{
 					_scaleY = value;
-					UndateCurrentStateGameObject();
+					UpdateCurrentStateGameObject();
 				}
 			}
 		}
 
-		protected void UndateCurrentStateGameObject()
+		protected void UpdateCurrentStateGameObject()
 		{
 			UpdateScale();
 		}
@@ -118,8 +118,8 @@ namespace Game.UI
 		protected virtual void UpdateScale()
 		{
 			// Only the visible state child is scaled; hidden ones keep their last scale.
-			RectTransform component = GetStateGameObject(_currentState).GetComponent<RectTransform>();
-			component.localScale = new Vector3(_scaleX, _scaleY, 1f);
+			RectTransform rectTransform = GetStateGameObject(_currentState).GetComponent<RectTransform>();
+			rectTransform.localScale = new Vector3(_scaleX, _scaleY, 1f);
 		}
 	}
 	public class StateChangeable<T> : StateChangeable where T : MaskableGraphic
