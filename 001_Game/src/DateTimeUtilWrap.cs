@@ -6,14 +6,14 @@ public class DateTimeUtilWrap
 	static System.Type classType = typeof(DateTimeUtil);
 	public static void Register(System.IntPtr L)
 	{
-		var m = new[]
+		var regs = new[]
 		{
 			new LuaMethod("now_millisecond", now_millisecond),
 			new LuaMethod("New", _CreateDateTimeUtil),
 			new LuaMethod("GetClassType", GetClassType) 
 		};
-		var f = new LuaField[0];
-		LuaScriptMgr.RegisterLib(L, "DateTimeUtil", typeof(DateTimeUtil), m, f, typeof(object));
+		var fields = new LuaField[0];
+		LuaScriptMgr.RegisterLib(L, "DateTimeUtil", typeof(DateTimeUtil), regs, fields, typeof(object));
 	}
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int _CreateDateTimeUtil(System.IntPtr L)

@@ -7,7 +7,7 @@ public class MotionTextWrap
 
 	public static void Register(IntPtr L)
 	{
-		LuaMethod[] regs1 = new LuaMethod[]
+		LuaMethod[] regs = new LuaMethod[]
 		{
 			new LuaMethod("Generate", Generate),
 			new LuaMethod("New", _CreateMotionText),
@@ -15,12 +15,12 @@ public class MotionTextWrap
 			new LuaMethod("__eq", Lua_Eq),
 		};
 
-		LuaField[] regs2 = new LuaField[]
+		LuaField[] fields = new LuaField[]
 		{
 			new LuaField("onHrefClick", get_onHrefClick, set_onHrefClick),
 		};
 
-		LuaScriptMgr.RegisterLib(L, "MotionText", typeof(MotionText), regs1, regs2, typeof(UnityEngine.MonoBehaviour));
+		LuaScriptMgr.RegisterLib(L, "MotionText", typeof(MotionText), regs, fields, typeof(UnityEngine.MonoBehaviour));
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
