@@ -1,7 +1,7 @@
 using LuaInterface;
 
 /// <summary>
-/// The DOTween replacement's RotateMode values by name, and IntToEnum for a stored number.
+/// DOTween's RotateMode values by name, and IntToEnum for a stored number.
 /// </summary>
 public class DG_Tweening_RotateModeWrap
 {

@@ -1,7 +1,7 @@
 using System;
 using LuaInterface;
 
-// The stand-in's SleepTimeout holds its values as int constants, so they are read-only fields here.
+// SleepTimeout holds its values as int constants, so they are read-only fields here.
 public class SleepTimeoutWrap
 {
 	static Type classType = typeof(UnityEngine.SleepTimeout);
