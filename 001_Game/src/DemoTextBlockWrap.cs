@@ -127,7 +127,7 @@ public class DemoTextBlockWrap
 			}
 		}
 
-		LuaScriptMgr.Push(L, (Delegate)obj.onClickLink);
+		LuaScriptMgr.Push(L, obj.onClickLink);
 		return 1;
 	}
 

@@ -258,8 +258,7 @@ public class Game_UI_KToggleGroupWrap
         // The index is truncated and used as a zero-based child position.
         int index = (int)LuaScriptMgr.GetNumber(L, 2);
         KToggle toggle = group[index];
-        // The cast to UnityEngine.Object selects the Push overload meant for Unity objects.
-        LuaScriptMgr.Push(L, (UnityEngine.Object)toggle);
+        LuaScriptMgr.Push(L, toggle);
         return 1;
     }
 
@@ -268,9 +267,7 @@ public class Game_UI_KToggleGroupWrap
     {
         LuaScriptMgr.CheckArgsCount(L, 2);
         KToggleGroup group = GetSelf(L);
-        // The object cast is needed because the converter returns a general object. A value of
-        // another type makes the cast throw.
-        KToggle toggle = (KToggle)(object)LuaScriptMgr.GetUnityObject(L, 2, typeof(KToggle));
+        KToggle toggle = (KToggle)LuaScriptMgr.GetUnityObject(L, 2, typeof(KToggle));
         group.RegisterToggle(toggle);
         return 0;
     }
@@ -280,7 +277,7 @@ public class Game_UI_KToggleGroupWrap
     {
         LuaScriptMgr.CheckArgsCount(L, 2);
         KToggleGroup group = GetSelf(L);
-        KToggle toggle = (KToggle)(object)LuaScriptMgr.GetUnityObject(L, 2, typeof(KToggle));
+        KToggle toggle = (KToggle)LuaScriptMgr.GetUnityObject(L, 2, typeof(KToggle));
         group.UnregisterToggle(toggle);
         return 0;
     }
@@ -292,7 +289,7 @@ public class Game_UI_KToggleGroupWrap
         KToggleGroup group = GetSelf(L);
         string path = LuaScriptMgr.GetLuaString(L, 2);
         UnityEngine.GameObject child = group.GetChild(path);
-        LuaScriptMgr.Push(L, (UnityEngine.Object)child);
+        LuaScriptMgr.Push(L, child);
         return 1;
     }
 

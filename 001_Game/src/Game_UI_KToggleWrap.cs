@@ -151,7 +151,7 @@ public class Game_UI_KToggleWrap
         string path = LuaScriptMgr.GetLuaString(L, 2);
         // A missing path throws inside GetChild instead of pushing nil.
         UnityEngine.GameObject child = toggle.GetChild(path);
-        LuaScriptMgr.Push(L, (UnityEngine.Object)child);
+        LuaScriptMgr.Push(L, child);
         return 1;
     }
 

@@ -145,8 +145,7 @@ public class UnityEngine_UI_GraphicRaycasterWrap
 			}
 		}
 		
-		// Casting to System.Enum selects the enum overload of Push.
-		LuaScriptMgr.Push(L, (System.Enum)obj.blockingObjects);
+		LuaScriptMgr.Push(L, obj.blockingObjects);
 		return 1;
 	}
 
@@ -170,9 +169,7 @@ public class UnityEngine_UI_GraphicRaycasterWrap
 			}
 		}
 		
-		// Casting to UnityEngine.Object selects the Unity object overload, so a missing camera
-		// reaches Lua as a Unity null.
-		LuaScriptMgr.Push(L, (UnityEngine.Object)obj.eventCamera);
+		LuaScriptMgr.Push(L, obj.eventCamera);
 		return 1;
 	}
 
