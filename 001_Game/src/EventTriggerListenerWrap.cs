@@ -232,8 +232,8 @@ public class EventTriggerListenerWrap
 		// Stack slot 3 holds the assigned value, since Lua passes (object, key, value) to a field
 		// setter. A Lua function is wrapped in a new VoidDelegate. Any other value goes through
 		// GetNetObject, and the cast fails unless that value is already a VoidDelegate or nil.
-		LuaInterface.LuaTypes luaTypes2 = LuaInterface.LuaDLL.lua_type(L, 3);
-		if (luaTypes2 != LuaInterface.LuaTypes.LUA_TFUNCTION)
+		LuaInterface.LuaTypes funcType = LuaInterface.LuaDLL.lua_type(L, 3);
+		if (funcType != LuaInterface.LuaTypes.LUA_TFUNCTION)
 		{
 			// When nil is assigned here, the handler is cleared, so scripts can detach a callback
 			// by setting the field to nil.
@@ -248,10 +248,10 @@ public class EventTriggerListenerWrap
 			// state is still open.
 			eventTriggerListener.onClick = delegate(UnityEngine.GameObject param0)
 			{
-				int num = luaFunction.BeginPCall();
+				int top = luaFunction.BeginPCall();
 				LuaScriptMgr.Push(L, param0);
-				luaFunction.PCall(num, 1);
-				luaFunction.EndPCall(num);
+				luaFunction.PCall(top, 1);
+				luaFunction.EndPCall(top);
 			};
 		}
 		return 0;
@@ -274,8 +274,8 @@ public class EventTriggerListenerWrap
 				LuaInterface.LuaDLL.luaL_error(L, "unknown member name onDown");
 			}
 		}
-		LuaInterface.LuaTypes luaTypes2 = LuaInterface.LuaDLL.lua_type(L, 3);
-		if (luaTypes2 != LuaInterface.LuaTypes.LUA_TFUNCTION)
+		LuaInterface.LuaTypes funcType = LuaInterface.LuaDLL.lua_type(L, 3);
+		if (funcType != LuaInterface.LuaTypes.LUA_TFUNCTION)
 		{
 			eventTriggerListener.onDown = (EventTriggerListener.VoidDelegate)LuaScriptMgr.GetNetObject(L, 3, typeof(EventTriggerListener.VoidDelegate));
 		}
@@ -286,10 +286,10 @@ public class EventTriggerListenerWrap
 			LuaInterface.LuaFunction luaFunction = LuaScriptMgr.ToLuaFunction(L, 3);
 			eventTriggerListener.onDown = delegate(UnityEngine.GameObject param0)
 			{
-				int num = luaFunction.BeginPCall();
+				int top = luaFunction.BeginPCall();
 				LuaScriptMgr.Push(L, param0);
-				luaFunction.PCall(num, 1);
-				luaFunction.EndPCall(num);
+				luaFunction.PCall(top, 1);
+				luaFunction.EndPCall(top);
 			};
 		}
 		return 0;
@@ -312,8 +312,8 @@ public class EventTriggerListenerWrap
 				LuaInterface.LuaDLL.luaL_error(L, "unknown member name onEnter");
 			}
 		}
-		LuaInterface.LuaTypes luaTypes2 = LuaInterface.LuaDLL.lua_type(L, 3);
-		if (luaTypes2 != LuaInterface.LuaTypes.LUA_TFUNCTION)
+		LuaInterface.LuaTypes funcType = LuaInterface.LuaDLL.lua_type(L, 3);
+		if (funcType != LuaInterface.LuaTypes.LUA_TFUNCTION)
 		{
 			eventTriggerListener.onEnter = (EventTriggerListener.VoidDelegate)LuaScriptMgr.GetNetObject(L, 3, typeof(EventTriggerListener.VoidDelegate));
 		}
@@ -322,10 +322,10 @@ public class EventTriggerListenerWrap
 			LuaInterface.LuaFunction luaFunction = LuaScriptMgr.ToLuaFunction(L, 3);
 			eventTriggerListener.onEnter = delegate(UnityEngine.GameObject param0)
 			{
-				int num = luaFunction.BeginPCall();
+				int top = luaFunction.BeginPCall();
 				LuaScriptMgr.Push(L, param0);
-				luaFunction.PCall(num, 1);
-				luaFunction.EndPCall(num);
+				luaFunction.PCall(top, 1);
+				luaFunction.EndPCall(top);
 			};
 		}
 		return 0;
@@ -348,8 +348,8 @@ public class EventTriggerListenerWrap
 				LuaInterface.LuaDLL.luaL_error(L, "unknown member name onExit");
 			}
 		}
-		LuaInterface.LuaTypes luaTypes2 = LuaInterface.LuaDLL.lua_type(L, 3);
-		if (luaTypes2 != LuaInterface.LuaTypes.LUA_TFUNCTION)
+		LuaInterface.LuaTypes funcType = LuaInterface.LuaDLL.lua_type(L, 3);
+		if (funcType != LuaInterface.LuaTypes.LUA_TFUNCTION)
 		{
 			eventTriggerListener.onExit = (EventTriggerListener.VoidDelegate)LuaScriptMgr.GetNetObject(L, 3, typeof(EventTriggerListener.VoidDelegate));
 		}
@@ -358,10 +358,10 @@ public class EventTriggerListenerWrap
 			LuaInterface.LuaFunction luaFunction = LuaScriptMgr.ToLuaFunction(L, 3);
 			eventTriggerListener.onExit = delegate(UnityEngine.GameObject param0)
 			{
-				int num = luaFunction.BeginPCall();
+				int top = luaFunction.BeginPCall();
 				LuaScriptMgr.Push(L, param0);
-				luaFunction.PCall(num, 1);
-				luaFunction.EndPCall(num);
+				luaFunction.PCall(top, 1);
+				luaFunction.EndPCall(top);
 			};
 		}
 		return 0;
@@ -384,8 +384,8 @@ public class EventTriggerListenerWrap
 				LuaInterface.LuaDLL.luaL_error(L, "unknown member name onUp");
 			}
 		}
-		LuaInterface.LuaTypes luaTypes2 = LuaInterface.LuaDLL.lua_type(L, 3);
-		if (luaTypes2 != LuaInterface.LuaTypes.LUA_TFUNCTION)
+		LuaInterface.LuaTypes funcType = LuaInterface.LuaDLL.lua_type(L, 3);
+		if (funcType != LuaInterface.LuaTypes.LUA_TFUNCTION)
 		{
 			eventTriggerListener.onUp = (EventTriggerListener.VoidDelegate)LuaScriptMgr.GetNetObject(L, 3, typeof(EventTriggerListener.VoidDelegate));
 		}
@@ -394,10 +394,10 @@ public class EventTriggerListenerWrap
 			LuaInterface.LuaFunction luaFunction = LuaScriptMgr.ToLuaFunction(L, 3);
 			eventTriggerListener.onUp = delegate(UnityEngine.GameObject param0)
 			{
-				int num = luaFunction.BeginPCall();
+				int top = luaFunction.BeginPCall();
 				LuaScriptMgr.Push(L, param0);
-				luaFunction.PCall(num, 1);
-				luaFunction.EndPCall(num);
+				luaFunction.PCall(top, 1);
+				luaFunction.EndPCall(top);
 			};
 		}
 		return 0;
@@ -420,8 +420,8 @@ public class EventTriggerListenerWrap
 				LuaInterface.LuaDLL.luaL_error(L, "unknown member name onSelect");
 			}
 		}
-		LuaInterface.LuaTypes luaTypes2 = LuaInterface.LuaDLL.lua_type(L, 3);
-		if (luaTypes2 != LuaInterface.LuaTypes.LUA_TFUNCTION)
+		LuaInterface.LuaTypes funcType = LuaInterface.LuaDLL.lua_type(L, 3);
+		if (funcType != LuaInterface.LuaTypes.LUA_TFUNCTION)
 		{
 			eventTriggerListener.onSelect = (EventTriggerListener.VoidDelegate)LuaScriptMgr.GetNetObject(L, 3, typeof(EventTriggerListener.VoidDelegate));
 		}
@@ -430,10 +430,10 @@ public class EventTriggerListenerWrap
 			LuaInterface.LuaFunction luaFunction = LuaScriptMgr.ToLuaFunction(L, 3);
 			eventTriggerListener.onSelect = delegate(UnityEngine.GameObject param0)
 			{
-				int num = luaFunction.BeginPCall();
+				int top = luaFunction.BeginPCall();
 				LuaScriptMgr.Push(L, param0);
-				luaFunction.PCall(num, 1);
-				luaFunction.EndPCall(num);
+				luaFunction.PCall(top, 1);
+				luaFunction.EndPCall(top);
 			};
 		}
 		return 0;
@@ -456,8 +456,8 @@ public class EventTriggerListenerWrap
 				LuaInterface.LuaDLL.luaL_error(L, "unknown member name onUpdateSelect");
 			}
 		}
-		LuaInterface.LuaTypes luaTypes2 = LuaInterface.LuaDLL.lua_type(L, 3);
-		if (luaTypes2 != LuaInterface.LuaTypes.LUA_TFUNCTION)
+		LuaInterface.LuaTypes funcType = LuaInterface.LuaDLL.lua_type(L, 3);
+		if (funcType != LuaInterface.LuaTypes.LUA_TFUNCTION)
 		{
 			eventTriggerListener.onUpdateSelect = (EventTriggerListener.VoidDelegate)LuaScriptMgr.GetNetObject(L, 3, typeof(EventTriggerListener.VoidDelegate));
 		}
@@ -466,10 +466,10 @@ public class EventTriggerListenerWrap
 			LuaInterface.LuaFunction luaFunction = LuaScriptMgr.ToLuaFunction(L, 3);
 			eventTriggerListener.onUpdateSelect = delegate(UnityEngine.GameObject param0)
 			{
-				int num = luaFunction.BeginPCall();
+				int top = luaFunction.BeginPCall();
 				LuaScriptMgr.Push(L, param0);
-				luaFunction.PCall(num, 1);
-				luaFunction.EndPCall(num);
+				luaFunction.PCall(top, 1);
+				luaFunction.EndPCall(top);
 			};
 		}
 		return 0;
